@@ -656,7 +656,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().UpaliWheelOfFortuneEkran();
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().UpaliWheelOfFortuneEkran();
             }
 
 
@@ -830,7 +830,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakCoinShop[0]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakCoinShop[0]);
             }
            
 
@@ -852,7 +852,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[0]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[0]);
             }
            
 
@@ -873,7 +873,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakCoinShop[2]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakCoinShop[2]);
             }
             
 
@@ -893,7 +893,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[2]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[2]);
             }
            
 
@@ -916,7 +916,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakCoinShop[3]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakCoinShop[3]);
             }
             
 
@@ -936,7 +936,7 @@ public class Komunikacija : MonoBehaviour {
             
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[3]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[3]);
             }
            
 
@@ -959,7 +959,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakCoinShop[4]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakCoinShop[4]);
             }
 
             if (GameObject.Find("CoinsControler") != null)
@@ -978,7 +978,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[4]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[4]);
             }
            
 
@@ -1001,7 +1001,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakCoinShop[5]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakCoinShop[5]);
             }
             
 
@@ -1021,7 +1021,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[5]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[5]);
             }
            
 
@@ -1044,7 +1044,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakCoinShop[6]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakCoinShop[6]);
             }
            
             if (GameObject.Find("CoinsControler") != null)
@@ -1063,7 +1063,7 @@ public class Komunikacija : MonoBehaviour {
 
             if (GameObject.Find("KontrolaZaShopProtoka") != null)
             {
-                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkraneZaShop>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[6]);
+                GameObject.Find("KontrolaZaShopProtoka").GetComponent<KontrolaProtokaKrozEkrane>().PodesiRewardDijalog(Konstante.dobitakDiamondsShop[6]);
             }
            
 
@@ -1131,6 +1131,20 @@ public class Komunikacija : MonoBehaviour {
             RazneFunkcije("ShareGalery0");
         } else {
             RazneFunkcije("ShareGalery1");
+        }
+    }
+
+    /// <summary>
+    /// Sent by TusiranjeSoba after a bath. The makeup is painted on the makeup head's material (no
+    /// PlayerPrefs key holds it), so it is removed by giving that head the plain head texture again,
+    /// as PodesiMaterijalSminkanje.Start does.
+    /// </summary>
+    public void SkiniSminkuSkroz()
+    {
+        PodesiMaterijalSminkanje sminkanje = FindObjectOfType<PodesiMaterijalSminkanje>();
+        if (sminkanje != null)
+        {
+            sminkanje.materialSminkanjeGlava.mainTexture = sminkanje.materialGlavni.mainTexture;
         }
     }
 

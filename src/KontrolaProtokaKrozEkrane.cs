@@ -205,7 +205,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 
             Konstante.prviputMainScene = false;
         }
-        KontrolaZadataka.kontrolaMisija.PodesiMisije();
+        MisijeGlavnaKontrola.kontrolaMisija.PodesiMisije();
 
         // A pending level-up comes before the tutorial mission. The flag is cleared before the
         // call, so a level-up that reloads the scene cannot run twice.
@@ -996,12 +996,16 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     {
         Debug.Log("Prazna Galerija Dijalog");
     }
+	// Stone n indexes brojeviStranaZaStikere. AreYouYears (DayType.InstallGame1) is taken as arg 1, a choice.
+	public enum StoneName { FruitStone, SportsStone, AlphabetStone, SeaStone, NatureStone }
+	public enum InstallGame { AreYouYears = 1, Espion = 2 }
 	/// <summary>
 	/// Arabic text uses a bare "1" as its placeholder instead of "[1]", so every "1" in that string
 	/// is replaced.
 	/// </summary>
-	public void PrikaziDijalogZaGameStone(int arg)
+	public void PrikaziDijalogZaGameStone(StoneName kamen)
 	{
+		int arg = (int)kamen;
         DijalogZaGameStone.pageNum = brojeviStranaZaStikere[arg];
 		string ins = xmlParser.GetComponent<xmlParserKojiVracaTekst>().VratiMiTekstInterfejs(214);
 		string fin;
@@ -1019,8 +1023,9 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 	/// arg 1 picks text 177, and any other value picks text 179. The button name keeps arg so the
 	/// install handler can read which app was chosen.
 	/// </summary>
-	public void DijalogZaInstallGame(int arg)
+	public void DijalogZaInstallGame(InstallGame igra)
 	{
+		int arg = (int)igra;
 		string appName;
 		if(arg == 1){
 			appName = xmlParser.GetComponent<xmlParserKojiVracaTekst>().VratiMiTekstInterfejs(177);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Does the same as ReturnToIdlePatch, but sends to KontrolaAnimacijaPregled.
+/// Does the same as ReturnToIdlePatch, for the checkup (Pregled) scene's animator.
 /// </summary>
 public class ReturnToIdlePatchPregled : StateMachineBehaviour {
 
@@ -10,7 +10,7 @@ public class ReturnToIdlePatchPregled : StateMachineBehaviour {
 	{
 	
 		if(GameObject.Find("AnimationKontroler")!=null){
-                                    GameObject.Find("AnimationKontroler").GetComponent<KontrolaAnimacijaPregled>().VratiUIdlePoPotrebi(stateInfo.length);
+                                    GameObject.Find("AnimationKontroler").GetComponent<KontrolaAnimacija>().VratiUIdlePoPotrebi(stateInfo.length);
 		}
   	}//Enter
 

@@ -1,0 +1,89 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+/// <summary>
+/// The save slots (on the object "Komunikacija"): slot n is the file
+/// persistentDataPath/playerInfo&lt;n&gt;.dat that Komunikacija counts at start, holding the game's
+/// progress kept in PlayerPrefs. "brojSacuvanihProgresa" holds how many slots there are.
+/// </summary>
+public class SaveLoadControll : MonoBehaviour
+{
+	[Serializable]
+	public class SnimljenaIgra
+	{
+		public string vreme;
+		public List<string> intKljucevi = new List<string>();
+		public List<int> intVrednosti = new List<int>();
+		public List<string> stringKljucevi = new List<string>();
+		public List<string> stringVrednosti = new List<string>();
+	}
+
+	// The PlayerPrefs keys of the game's progress: level and points, wallet, stickers, pet size, chests, name.
+	static readonly string[] intKljucevi = { "TrenutniLevel", "TrenutniPoeni", "brojKoina", "brojDijamanata", "NeotvoreniStikeri", "velicinaModela", "prethodnoSmanjenaNaLevel" };
+	static readonly string[] stringKljucevi = { "imeAvatara", "datumRodjenja", "OstavljenDaSpava", "kovceg1kupljen", "kovceg2kupljen", "kovceg3kupljen" };
+
+	public void PodesiLoadSaveEkranNaPocetku(int broj)
+	{
+		// The save screen lists as many slots as this count, and new saves go after them.
+		PlayerPrefs.SetInt("brojSacuvanihProgresa", broj);
+		Debug.Log("Broj slotova za snimanje: " + broj);
+	}
+
+	/// <summary>
+	/// The plainest choice: the autosave keeps the newest slot up to date and makes slot 1 when
+	/// there is none yet.
+	/// </summary>
+	public void AutoSave()
+	{
+		SnimiIgru(Mathf.Max(PlayerPrefs.GetInt("brojSacuvanihProgresa", 0), 1));
+	}
+
+	/// <summary>
+	/// Writes the progress into slot n, counting it as a new slot when it is past the last one.
+	/// </summary>
+	public static void SnimiIgru(int slot)
+	{
+		SnimljenaIgra igra = new SnimljenaIgra();
+		igra.vreme = DateTime.Now.ToString("dd.MM.yyyy HH:mm");
+		for (int i = 0; i < intKljucevi.Length; i++)
+		{
+			if (PlayerPrefs.HasKey(intKljucevi[i]))
+			{
+				igra.intKljucevi.Add(intKljucevi[i]);
+				igra.intVrednosti.Add(PlayerPrefs.GetInt(intKljucevi[i]));
+			}
+		}
+		// The worn item of each dress-up category.
+		for (int i = 0; i < 10; i++)
+		{
+			if (PlayerPrefs.HasKey("characterActive" + i))
+			{
+				igra.intKljucevi.Add("characterActive" + i);
+				igra.intVrednosti.Add(PlayerPrefs.GetInt("characterActive" + i));
+			}
+		}
+		for (int i = 0; i < stringKljucevi.Length; i++)
+		{
+			if (PlayerPrefs.HasKey(stringKljucevi[i]))
+			{
+				igra.stringKljucevi.Add(stringKljucevi[i]);
+				igra.stringVrednosti.Add(PlayerPrefs.GetString(stringKljucevi[i]));
+			}
+		}
+
+		File.WriteAllText(PutanjaSlota(slot), JsonUtility.ToJson(igra));
+
+		if (slot > PlayerPrefs.GetInt("brojSacuvanihProgresa", 0))
+		{
+			PlayerPrefs.SetInt("brojSacuvanihProgresa", slot);
+		}
+		Debug.Log("Snimljena igra u slot " + slot);
+	}
+
+	public static string PutanjaSlota(int slot)
+	{
+		return Application.persistentDataPath + "/playerInfo" + slot + ".dat";
+	}
+}
