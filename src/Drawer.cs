@@ -168,6 +168,7 @@ public class Drawer : MonoBehaviour
 	
 	public void PaliDrawer()
 	{
+		gameObject.SetActive(true);
 	}
 	
 	public void UgasiDrawer()

@@ -466,6 +466,9 @@ public class FirebaseSve : MonoBehaviour {
 		Loguj("CheckCode : " + s);
 		checkCode = true;
 		codeToBeChecked = s;
+		// As GetMyCode: the list is read afresh, so a code already used or removed is not found again.
+		kljuceviZaSifre.Clear();
+		ListaSifara.Clear();
 		GetAllCodes();
 	}	
 	private void Loguj(string s){

@@ -519,6 +519,8 @@ public class Komunikacija : MonoBehaviour {
     {
         LogujFirebase("rewarded_all_start");
         lokacijaVideoReklame = arg;
+        // A video closed before its end gets no reply: its place's flag must not take this video's reward.
+        Konstante.pustenVideoZaDressUp = Konstante.pustenVideoZaHranu = Konstante.pustenVideoZaDoubleReward = Konstante.pustenVideoZaSkipSleep = false;
 
         if (arg.Contains("minigames"))
         {

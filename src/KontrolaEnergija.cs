@@ -200,24 +200,36 @@ public class KontrolaEnergija : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The meters are read in whole points, as they are kept: a meter just filled stays full until it has lost
+	/// half a point, so the kitchen's full pet and the bedroom's rested pet hold (the rooms compare with 100).
+	/// </summary>
 	public float VratiEnergijuSpavaca()
 	{
-		return spavanje;
+		return Mathf.Round(spavanje);
+	}
+
+	/// <summary>
+	/// Seconds of sleep left until the sleep meter is full, for the bedroom's timer.
+	/// </summary>
+	public float VratiVremeDoNaspavanosti()
+	{
+		return (100f - spavanje) / spavanjePoSekundi;
 	}
 
 	public float VratiEnergijuKuhinja()
 	{
-		return hrana;
+		return Mathf.Round(hrana);
 	}
 
 	public float VratiEnergijuKupatilo()
 	{
-		return kupatilo;
+		return Mathf.Round(kupatilo);
 	}
 
 	public float VratiEnergijuCistoce()
 	{
-		return cistoca;
+		return Mathf.Round(cistoca);
 	}
 
 	public void DodajEnergijuKuhinja(int koliko)

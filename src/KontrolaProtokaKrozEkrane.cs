@@ -657,6 +657,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 
     public void UpaliFacebookEkran()
     {
+        faceEkran.PrikaziEkran();
     }
 
     public void UpaliFacebookEkranPrikazModela()

@@ -37,7 +37,7 @@ namespace Assets.MyCatSleep.Scripts
 		/// </summary>
 		void OsveziTekst()
 		{
-			float preostalo = (100f - energije.VratiEnergijuSpavaca()) / KontrolaEnergija.spavanjePoSekundi;
+			float preostalo = energije.VratiVremeDoNaspavanosti();
 			int sekunde = Mathf.CeilToInt(Mathf.Clamp(preostalo, 0f, float.MaxValue));
 			tekstTajmera.text = string.Format("{0}:{1:00}:{2:00}", sekunde / 3600, (sekunde / 60) % 60, sekunde % 60);
 		}

@@ -71,7 +71,7 @@ public class KuhinjaSoba : MonoBehaviour
 	void PodesiPozicijuUsta()
 	{
 		int size = PlayerPrefs.GetInt("velicinaModela", 1);
-		pozicijaUsta.localPosition = new Vector3(pozicijaUsta.localPosition.x, vrednostiPozicijeUsta[size-1], pozicijaUsta.localPosition.x);
+		pozicijaUsta.localPosition = new Vector3(pozicijaUsta.localPosition.x, vrednostiPozicijeUsta[size-1], pozicijaUsta.localPosition.z);
 	}
 
 	void OnEnable()

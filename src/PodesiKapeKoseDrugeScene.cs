@@ -22,11 +22,9 @@ public class PodesiKapeKoseDrugeScene : MonoBehaviour {
 			if(indexObjekta==15){
 				kapeKoseKostimi[indexObjekta].transform.GetComponent<Renderer>().material.mainTexture=Resources.Load(pathToResourcesHair+"3") as Texture2D;
 			}else if(indexObjekta==11){
-				// This branch and the one for 5 retexture an object in the regular array while the
-				// object made active is in the costume array.
-				kapeKoseRegular[indexObjekta].transform.GetComponent<Renderer>().material.mainTexture=Resources.Load(pathToResourcesHair+"7") as Texture2D;
+				kapeKoseKostimi[indexObjekta].transform.GetComponent<Renderer>().material.mainTexture=Resources.Load(pathToResourcesHair+"7") as Texture2D;
 			}else if(indexObjekta==5){
-				kapeKoseRegular[indexObjekta].transform.GetComponent<Renderer>().material.mainTexture=Resources.Load(pathToResourcesHair+"5") as Texture2D;
+				kapeKoseKostimi[indexObjekta].transform.GetComponent<Renderer>().material.mainTexture=Resources.Load(pathToResourcesHair+"5") as Texture2D;
 			}else if(indexObjekta==4){
 				kapeKoseKostimi[indexObjekta].transform.GetComponent<Renderer>().material.mainTexture=Resources.Load(pathToResourcesHair+"1") as Texture2D;
 			}else if(indexObjekta==8){

@@ -49,8 +49,6 @@ public class RefreshDiamondsText : MonoBehaviour {
 			tekst = ArabicFixer.Fix (tekst);
 		}
 		GetComponent<Text> ().text = tekst;
-		// This line overwrites the localized text, so the label ends up showing only the number.
-		GetComponent<Text> ().text = brojDij.ToString ();
 	}
 
 	private void SrediFont(Text textPremium)

@@ -4,7 +4,9 @@ using UnityEngine.UI;
 /// <summary>
 /// The shop screen (screen 6, object "6.ShopZaCoinsEkran"), its friend-code part: shows the
 /// player's own code from the database (FirebaseSve through Komunikacija.MyCode), and for a
-/// friend's valid code opens a chest, else says the code is wrong.
+/// friend's valid code opens a chest, else says the code is wrong. Its pack buttons carry the names
+/// Komunikacija.KupioInApp pays ("PaketKoini1", "PaketDijamanti3", "SpecialOfferKoini"...): a tap asks
+/// the phone's billing for that pack; X goes back to the room.
 /// </summary>
 public class ShopZaCoinsEkran : MonoBehaviour
 {
@@ -12,6 +14,9 @@ public class ShopZaCoinsEkran : MonoBehaviour
 	public GameObject kovcegOtvoren;
 	public GameObject neispravnaSifra;
 	public ItemsControllScript kontrolaItema;
+	public Camera HudCamera;
+	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+	string rez2dKamera;
 
 	Konstante.DayType[] kovcezi = { Konstante.DayType.Chest1, Konstante.DayType.Chest2, Konstante.DayType.Chest3 };
 
@@ -43,5 +48,45 @@ public class ShopZaCoinsEkran : MonoBehaviour
 	{
 		kovcegOtvoren.SetActive(false);
 		neispravnaSifra.SetActive(true);
+	}
+
+	void Update()
+	{
+		// Press and release must hit the same object.
+		if (Input.GetMouseButtonDown(0))
+		{
+			rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
+		}
+		else if (Input.GetMouseButtonUp(0))
+		{
+			string tap = RaycastFunct2DCamera(Input.mousePosition);
+			if (rez2dKamera == tap)
+			{
+				KlikNa2DObjekat(tap);
+			}
+		}
+	}
+
+	void KlikNa2DObjekat(string imeObjekta)
+	{
+		if ((imeObjekta.StartsWith("Paket") || imeObjekta.StartsWith("SpecialOffer")) && GameObject.Find("Komunikacija") != null)
+		{
+			GameObject.Find("Komunikacija").GetComponent<Komunikacija>().InAppKupovina(imeObjekta);
+		}
+		else if (imeObjekta == "xDugme")
+		{
+			kontrolaProtoka.UpaliPrethodnuSobu();
+		}
+	}
+
+	string RaycastFunct2DCamera(Vector3 tach)
+	{
+		RaycastHit hit;
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if (Physics.Raycast(ray, out hit, 30.0f))
+		{
+			return hit.transform.name;
+		}
+		return string.Empty;
 	}
 }

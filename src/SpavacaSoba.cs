@@ -764,6 +764,8 @@ public class SpavacaSoba : MonoBehaviour
             OtvoriExternuIgru("com.kimmysuperstarcat.virtualpet", "prazno");
         }
 
+        else if (imeObjekta == "DijamantDugme")
+            kontrolaProtoka.UpaliSleepTajmerDijalogNormal();
         else if (imeObjekta == "closeBubbleDugme")
         {
             kontrolaProtoka.UgasiSveBubblove();

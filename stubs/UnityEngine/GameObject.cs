@@ -81,6 +81,8 @@ namespace UnityEngine
             }
             m_Components.Add(c);
             if (c is Behaviour b) Engine.s_Behaviours.Add(b);
+            // As Unity's [RequireComponent(typeof(RectTransform))] on UI graphics.
+            if (c is UI.Graphic && !(m_Transform is RectTransform)) AddComponentInternal(typeof(RectTransform));
             return c;
         }
 
