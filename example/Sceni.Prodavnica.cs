@@ -4,8 +4,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Scene 2's shop, ads and services (jobs J26-J35, J38): the shop screen (6) with its packs and friend code, the share
 /// offers (2), voucher (19), save (28), overwrite (22), pre-video (38), install-game (13) and game-stone (14) dialogs,
-/// the video button, the native ad bubbles, the mini games screen's sister apps, and the database's bridge
-/// "FirebaseSve" kept under "Komunikacija". The Connect mini game's end screen is a scene of its own (ScenaConnect).
+/// the video button, the native ad bubbles and the mini games screen's sister apps. The Connect mini game's end
+/// screen is a scene of its own (ScenaConnect).
 /// </summary>
 public static partial class Sceni
 {
@@ -17,9 +17,6 @@ public static partial class Sceni
 	static partial void DodajProdavnicuIReklame(GlavnaScena g)
 	{
 		KontrolaProtokaKrozEkrane p = g.protok;
-		// The database's bridge lives with the phone's bridge, kept across scenes, made once.
-		GameObject kom = GameObject.Find("Komunikacija");
-		if (kom != null && FirebaseSve.firebaseSve == null) Deo("FirebaseSve", kom.transform).AddComponent<FirebaseSve>();
 
 		// The shop (screen 6): coin packs on the left, diamond packs on the right, the offers below, the friend code.
 		ShopZaCoinsEkran shop = g.ekrani[6].AddComponent<ShopZaCoinsEkran>();

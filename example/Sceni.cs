@@ -136,6 +136,10 @@ public static partial class Sceni
 		kom.nativeInterstitialObject = NativeInterstitial(k.transform, kom);
 		kom.xmlObjekat = Napravi("xmlParser");
 		kom.xmlObjekat.AddComponent<xmlParserKojiVracaTekst>();
+		kom.mikrofonEkranAndroid = Napravi("MikrofonEkranAndroid", k.transform);
+		kom.mikrofonEkranAndroid2 = Napravi("MikrofonEkranAndroid2", k.transform);
+		// The database's bridge lives with the phone's bridge, kept across scenes.
+		Deo("FirebaseSve", k.transform).AddComponent<FirebaseSve>();
 
 		GameObject l = Napravi("LoaderPreUlazneReklame");
 		LoaderPreUlazneReklame loader = l.AddComponent<LoaderPreUlazneReklame>();
