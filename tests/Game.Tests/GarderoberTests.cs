@@ -7,22 +7,6 @@ using Xunit;
 /// <summary>Wardrobe, decor, levels, stickers, colouring, rings, screenshot, missions and wheel (J15-J25) on scene 2.</summary>
 public class GarderoberTests : Osnova
 {
-	GlavnaScena g;
-
-	/// <summary>A later run: scene 0, the phone's starting balance (1800 coins, 80 diamonds), then the main house.</summary>
-	void Kuca()
-	{
-		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
-		Engine.StartScene(0);
-		Engine.Frame();
-		GameObject.Find("Komunikacija").SendMessage("PodesiBalans", "a");
-		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2 && Sceni.Glavna.sobeHUD[0].activeSelf));
-		g = Sceni.Glavna;
-		Engine.Run(0.1f);
-	}
-
-	void Tap(string ime) => Tapni(ime, g.hudKamera);
-
 	DressUpSoba Dress => g.sobeHUD[10].GetComponent<DressUpSoba>();
 	GameObject Stanje => g.sobeHUD[10].transform.Find("SelectButtons").Cast<Transform>().Single(t => t.gameObject.activeSelf).gameObject;
 	string Ime => Dress.ElementName.text;

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
 
 /// <summary>
 /// Base of every test: a fresh engine, a fresh prefs folder, the scenes registered, and the game's static state
@@ -13,6 +15,8 @@ public abstract class Osnova : IDisposable
 {
 	static readonly Dictionary<FieldInfo, object> pocetne = new Dictionary<FieldInfo, object>();
 	protected readonly string folder;
+	/// <summary>The main scene as the example built it.</summary>
+	protected GlavnaScena g;
 
 	static Osnova()
 	{
@@ -56,6 +60,21 @@ public abstract class Osnova : IDisposable
 		}
 		return uslov();
 	}
+
+	/// <summary>A later run: scene 0, the phone's starting balance (1800 coins, 80 diamonds), then the main house.</summary>
+	protected void Kuca()
+	{
+		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
+		Engine.StartScene(0);
+		Engine.Frame();
+		GameObject.Find("Komunikacija").SendMessage("PodesiBalans", "a");
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2 && Sceni.Glavna.sobeHUD[0].activeSelf));
+		g = Sceni.Glavna;
+		Engine.Run(0.1f);
+	}
+
+	/// <summary>Taps a button of the main scene's HUD.</summary>
+	protected void Tap(string ime) => Tapni(ime, g.hudKamera);
 
 	/// <summary>Taps the object with the given name through the main camera, as a finger would.</summary>
 	protected static void Tapni(string ime, Camera kamera = null)

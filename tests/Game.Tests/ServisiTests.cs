@@ -15,8 +15,6 @@ using Xunit;
 /// </summary>
 public class ServisiTests : Osnova
 {
-	GlavnaScena g;
-
 	static GameObject Kom => GameObject.Find("Komunikacija");
 	static void Telefon(string metoda, object arg = null) => Kom.SendMessage(metoda, arg ?? "x");
 	static int Pozivi(string metoda) => Engine.NativeCalls.Count(c => c.Method == metoda);
@@ -25,7 +23,7 @@ public class ServisiTests : Osnova
 	static DataSnapshot Snimak(string put) => Baza.Child(put).GetValueAsync().Result;
 
 	/// <summary>Scene 0's bridge to the phone started, then the main house.</summary>
-	void Kuca()
+	void KucaSaTelefonom()
 	{
 		Engine.StartScene(0);
 		Engine.Frame();
@@ -34,7 +32,6 @@ public class ServisiTests : Osnova
 		g = Sceni.Glavna;
 	}
 
-	void Tap(string ime) => Tapni(ime, g.hudKamera);
 	void Tap(GameObject o) => Tapni(o, g.hudKamera);
 
 	static AdLoader Loader(string polje) => (AdLoader)typeof(Komunikacija).GetField(polje, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Kom.GetComponent<Komunikacija>());
@@ -48,7 +45,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J26_InterstitialTelefonPitaNajviseJednomU30s()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		Telefon("Reklame", "Kuhinja");
 		Assert.True(Pitan("ChartboostReklame", "Kuhinja"));
 		// No native interstitial ready: the phone shows its own for the same place.
@@ -74,7 +71,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J27_NativeInterstitialZaustavljaVremeIKlikoveDoZatvaranja()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		Loader("adLoaderNativeInterstitialDialog").RaiseLoaded(Oglas(new Texture2D(1200, 400)));
 		Engine.Frame();
 		Telefon("Reklame", "Dnevna");
@@ -103,7 +100,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J28_NativeBubblePokazujeOglasPrijavljujeKlikIZatvaraSe()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		UnifiedNativeAd oglas = Oglas();
 		Loader("adLoaderBubble").RaiseLoaded(oglas);
 		Engine.Frame();
@@ -130,7 +127,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J29_VideoDugmeVodiKrozDijalogDoTockaINagradePoMestu()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		GameObject spin = g.zajednickoZaSobe.transform.Find("NoveVideoReklame/SpinTheWheelDugme").gameObject;
 		Assert.False(spin.activeSelf);
 		Telefon("ProverioVideoReklame", "ima");
@@ -188,7 +185,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J30_PaketDajeSamoOdgovorNaplate()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
 		Tap("FreeShopDugme");
 		Assert.True(g.ekrani[6].activeSelf);
@@ -216,7 +213,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J31_SvakiUspesanShareDajeNagradu()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		int koini = Konstante.brojKoina;
 		string[] odgovori = { "UspesanFacebookShareShop", "UspesanTwitterShareShop", "UspesanInstaShareShop", "UspesanDefaultShareShop", "UspesanGoogleInvite" };
 		for (int i = 0; i < odgovori.Length; i++)
@@ -236,7 +233,7 @@ public class ServisiTests : Osnova
 		FirebaseDatabase.RunContinuationsInline(() =>
 		{
 			Baza.RemoveValueAsync();
-			Kuca();
+			KucaSaTelefonom();
 			g.protok.UpaliShopZaCoins();
 			ShopZaCoinsEkran shop = g.ekrani[6].GetComponent<ShopZaCoinsEkran>();
 			Telefon("GetMyCode");
@@ -274,7 +271,7 @@ public class ServisiTests : Osnova
 		{
 			Baza.RemoveValueAsync();
 			Baza.Child("kuponi").SetRawJsonValueAsync("{\"listaKodova\":[\"AAA111\",\"BBB222\",\"CCC333\"],\"tipKoda\":[\"koini1\",\"dijamanti1\",\"koini2\"]}");
-			Kuca();
+			KucaSaTelefonom();
 			int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
 			g.protok.UpaliPromoCodesDijalog();
 			vaucerDijalog v = g.dijalozi[19].GetComponent<vaucerDijalog>();
@@ -309,7 +306,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J34_AutosaveSlotoviPrepisivanjeIOblak()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		Assert.True(File.Exists(SaveLoadControll.PutanjaSlota(1)));
 		Assert.Equal(-1, Koini(1));
 		Engine.Run(5, 0.25f);
@@ -390,7 +387,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J38_SestrinskeIgreIDijaloziZaOtkljucavanje()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		g.protok.UpaliSobuKuhinju();
 		g.protok.UpaliBubble(7);
 		Tap("emmaDugme");
@@ -421,7 +418,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void VideoKojiNijeOdgledanNeUzimaNagraduSledecem()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		// A food video closed before its end (no reply), then the spin video watched: the wheel opens.
 		Telefon("PustiVideoReklame", "food");
 		Telefon("PustiVideoReklame", "dugme_spin");
@@ -432,7 +429,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void NativeOglasNazadZatvaraURealnomVremenuIOglasSeTrosi()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		Loader("adLoaderNativeInterstitialDialog").RaiseLoaded(Oglas(new Texture2D(600, 600)));
 		Engine.Frame();
 		Telefon("Reklame", "Dnevna");
@@ -463,7 +460,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void SaveEkranNudiNoviSlotDokImaMestaIPokazujeSamoPostojece()
 	{
-		Kuca();
+		KucaSaTelefonom();
 		g.protok.UpaliSaveGameEkran();
 		SaveGameEkran s = g.dijalozi[28].GetComponent<SaveGameEkran>();
 		for (int i = 0; i < 3; i++) Tap("NoviSaveDugme");
@@ -483,7 +480,7 @@ public class ServisiTests : Osnova
 		{
 			Baza.RemoveValueAsync();
 			Baza.Child("SifreKovceg/k1").SetValueAsync(new Dictionary<string, object> { { "sifra", "654321" }, { "utcCreatedUnix", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() } });
-			Kuca();
+			KucaSaTelefonom();
 			g.protok.UpaliShopZaCoins();
 			ShopZaCoinsEkran shop = g.ekrani[6].GetComponent<ShopZaCoinsEkran>();
 			Telefon("CheckCode", "654321");

@@ -7,20 +7,6 @@ using Xunit;
 /// <summary>The pet's needs, kitchen, fridge, bedroom, bath and reactions (J9-J14) on scene 2 as the example builds it.</summary>
 public class SobeTests : Osnova
 {
-	GlavnaScena g;
-
-	/// <summary>A later run: scene 0, the phone's starting balance (1800 coins, 80 diamonds), then the main house.</summary>
-	void Kuca()
-	{
-		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
-		Engine.StartScene(0);
-		Engine.Frame();
-		GameObject.Find("Komunikacija").SendMessage("PodesiBalans", "a");
-		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2 && Sceni.Glavna.sobeHUD[0].activeSelf));
-		g = Sceni.Glavna;
-		Engine.Run(0.1f);
-	}
-
 	/// <summary>Meters as the game keeps them, set before the main house loads.</summary>
 	static void Metri(int spavanje = 100, int hrana = 100, int kupatilo = 100, int cistoca = 100, int zabava = 100)
 	{
@@ -31,7 +17,6 @@ public class SobeTests : Osnova
 		PlayerPrefs.SetInt("EnergijaZabava", zabava);
 	}
 
-	void Tap(string ime) => Tapni(ime, g.hudKamera);
 	int Anim => g.avatarAnimator.GetInteger("BrojAnimacije");
 	bool Soba(int n) => Enumerable.Range(0, 13).All(i => g.sobe3D[i].activeSelf == (i == n) && g.sobeHUD[i].activeSelf == (i == n));
 	KuhinjaSoba Kuhinja => g.sobe3D[1].GetComponent<KuhinjaSoba>();

@@ -7,16 +7,12 @@ using Xunit;
 /// <summary>Flow, dialogs and settings on the main scene as the example builds it (J4-J6, J8, J36, J37, J39).</summary>
 public class TokTests : Osnova
 {
-	GlavnaScena g;
-
 	void Glavna()
 	{
 		Engine.StartScene(2);
 		Engine.Run(0.2f);
 		g = Sceni.Glavna;
 	}
-
-	void Tap(string ime) => Tapni(ime, g.hudKamera);
 
 	static void Nazad()
 	{
