@@ -72,6 +72,20 @@ public static partial class Sceni
 		}
 		g.animacije.turpija = Napravi("Turpija", g.ljubimac.transform);
 
+		// The pet's controller: a state per animation id, entered when BrojAnimacije holds it, each reporting its
+		// length so the pet goes back to idle; eating (14) reports it for the eating reaction, the second licking
+		// idle (77) shows the nail file, the dress-up idle (48) reports nothing, the styling (46, on "stajling") goes
+		// on from its start to its end. The neutral idles 1000-1003 and the looks at the food (200-500) hold the pet.
+		Animator pet = g.avatarAnimator;
+		ReturnToIdlePatch uIdle = ScriptableObject.CreateInstance<ReturnToIdlePatch>();
+		ReturnAnimDurationDressUp stajling = ScriptableObject.CreateInstance<ReturnAnimDurationDressUp>();
+		pet.AddState("46 Menja Stajling pocetak", "stajling", true, next: "46 Menja Stajling kraj", behaviours: stajling);
+		pet.AddState("46 Menja Stajling kraj", null, null, behaviours: stajling);
+		for (int i = 0; i < g.animacije.niz_animacija.Length; i++)
+			if (i != 46) pet.AddState("Anim" + i, "BrojAnimacije", i, behaviours: i == 14 ? new StateMachineBehaviour[] { ScriptableObject.CreateInstance<ReturnAnimDuration>() }
+				: i == 48 ? new StateMachineBehaviour[0] : i == 77 ? new StateMachineBehaviour[] { uIdle, ScriptableObject.CreateInstance<UpaliTurpiju>() } : new[] { uIdle });
+		foreach (int i in new[] { 200, 300, 400, 500, 1000, 1001, 1002, 1003 }) pet.AddState("Anim" + i, "BrojAnimacije", i);
+
 		// Bubbles: need bubbles with their text, promo bubbles with the sister game's button, each with its close button.
 		int[] tekstoviBubbla = { 0, 0, 0, 142, 136, 141 };
 		for (int i = 0; i < 17; i++)
@@ -199,7 +213,10 @@ public static partial class Sceni
 		t9.screenShootKontroler = slikanje; t9.logicKupatilo = decorKupatilo; t9.kontrolaNovcica = g.coins;
 		t9.SapunCeoTransform = Dugme("Sapunce", kupanje3D, new Vector3(1.8f, -4.2f, 66.3f)).transform;
 		t9.TusCeoTransform = Dugme("TUSSS", kupanje3D, new Vector3(-1.8f, 3, 108.3f)).transform;
+		// The shower's water falls towards the camera and down, onto the foam under the pet (9.2 lower at its depth).
 		t9.vodaTus = Ugasen("VodaTus", t9.TusCeoTransform);
+		t9.vodaTus.transform.localRotation = Quaternion.Euler(10.78f, 180, 0);
+		t9.vodaTus.AddComponent<ParticleSystem>();
 		t9.drzacPene = Deo("DrzacPene", kupanje3D).transform;
 		t9.drzacPene.localPosition = new Vector3(0, 0, 60);
 		Dugme("GlavaColider", kupanje3D, new Vector3(0, 1, 50));
@@ -211,6 +228,7 @@ public static partial class Sceni
 			Deo("Trokutic", t9.penaPrefab[i].transform);
 			t9.penaPrefab[i].AddComponent<Animation>();
 			t9.penaPrefab[i].AddComponent<proveraKolizijePena>();
+			t9.penaPrefab[i].AddComponent<BoxCollider>().size = new Vector3(1.5f, 2, 1);
 		}
 		Dugme("CloseDuggme", kupanjeHud, new Vector3(2.3f, 4.4f, 0));
 		Dugme("ScreenshotDugme", kupanjeHud, new Vector3(2.3f, 3.5f, 0));

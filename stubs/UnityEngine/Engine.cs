@@ -44,17 +44,29 @@ namespace UnityEngine
         {
             Time.Advance(deltaTime);
             AdvanceInput();
+            // What changed an animator since the last frame (a phone's reply, the end of the frame) is seen first.
+            StepAnimators();
             Behaviour[] all = s_Behaviours.ToArray();
             foreach (Behaviour b in all)
                 if (!b.m_Started && b.m_Awoken && b.isActiveAndEnabled) { b.m_Started = true; RunStart(b); }
-            foreach (Behaviour b in all) if (b.m_Started && b.isActiveAndEnabled) Message(b, "Update");
+            // As in Unity, a behaviour enabled during a pass gets its first call of it in the next frame.
+            foreach (Behaviour b in Enabled(all)) if (b.isActiveAndEnabled) Message(b, "Update");
             StepCoroutines(false);
             RunInvokes();
-            foreach (Behaviour b in all) if (b.m_Started && b.isActiveAndEnabled) Message(b, "LateUpdate");
+            StepAnimators();
+            EmitParticles();
+            foreach (Behaviour b in Enabled(all)) if (b.isActiveAndEnabled) Message(b, "LateUpdate");
             StepCoroutines(true);
             RunDestroys();
             RunSceneLoads();
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
+        }
+
+        static Behaviour[] Enabled(Behaviour[] all) => Array.FindAll(all, b => b.m_Started && b.isActiveAndEnabled);
+
+        static void StepAnimators()
+        {
+            foreach (Behaviour b in s_Behaviours.ToArray()) if (b is Animator a && a.isActiveAndEnabled) a.Step();
         }
 
         /// <summary>Runs frames of deltaTime until the given seconds (unscaled) have passed.</summary>
@@ -73,7 +85,7 @@ namespace UnityEngine
                 g.m_Destroyed = true;
                 foreach (Component c in g.m_Components) c.m_Destroyed = true;
             }
-            s_Roots.Clear(); s_Behaviours.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_Destroys.Clear();
+            s_Roots.Clear(); s_Behaviours.Clear(); s_Particles.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_Destroys.Clear();
             ResetScenes();
             Time.ResetTime();
             ResetInput();

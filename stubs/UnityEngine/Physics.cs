@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine API (no engine here): Physics.Raycast against colliders taken as axis-aligned
-// boxes (position + center, size x lossyScale), Ray, RaycastHit, Collider, BoxCollider and Rigidbody (no simulation).
+// boxes (position + center, size x lossyScale), Ray, RaycastHit, Collider, BoxCollider and Rigidbody (no simulation),
+// and ParticleSystem's collisions.
 using System;
 using System.Globalization;
 
@@ -57,6 +58,33 @@ namespace UnityEngine
         public float mass { get; set; } = 1f;
         public bool isKinematic { get; set; }
         public bool useGravity { get; set; } = true;
+    }
+
+    /// <summary>
+    /// Particles are not simulated: while its object is active, a system sends one particle a frame from where it is
+    /// along its axis (transform.forward); the nearest collider in that path gets OnParticleCollision with the
+    /// system's object, as Unity sends it to the objects its particles hit.
+    /// </summary>
+    public partial class ParticleSystem : Component
+    {
+        public ParticleSystem() { Engine.s_Particles.Add(this); }
+
+        internal void Emit()
+        {
+            if (Physics.Raycast(transform.position, transform.forward, out RaycastHit hit))
+                hit.collider.gameObject.SendMessage("OnParticleCollision", gameObject, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    public static partial class Engine
+    {
+        internal static readonly System.Collections.Generic.List<ParticleSystem> s_Particles = new System.Collections.Generic.List<ParticleSystem>();
+
+        static void EmitParticles()
+        {
+            s_Particles.RemoveAll(p => p.m_Destroyed);
+            foreach (ParticleSystem p in s_Particles.ToArray()) if (p.m_GameObject != null && p.m_GameObject.activeInHierarchy) p.Emit();
+        }
     }
 
     public partial class Physics

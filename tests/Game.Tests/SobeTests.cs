@@ -34,15 +34,22 @@ public class SobeTests : Osnova
 		Engine.Frame();
 	}
 
-	/// <summary>The Animator enters the state just asked for: its behaviour reports the length (1 s) to the pet's controller.</summary>
-	void UdjiUStanje() => ScriptableObject.CreateInstance<ReturnToIdlePatch>().OnStateEnter(g.avatarAnimator, g.avatarAnimator.GetCurrentAnimatorStateInfo(0), 0);
-
-	/// <summary>The shower's water hits each piece of foam as many times as given (the engine's particle collisions).</summary>
-	void Pokvasi(int puta)
+	/// <summary>The shower pressed and held over the foam, one piece after another (the water falls 9.2 lower at the
+	/// foam's depth), until the given number of pieces is washed away; then lifted.</summary>
+	void Tusiraj(int komada = 1000)
 	{
 		TusiranjeSoba t = g.sobe3D[9].GetComponent<TusiranjeSoba>();
-		foreach (Transform pena in t.drzacPene.Cast<Transform>().ToList())
-			for (int i = 0; i < puta; i++) pena.gameObject.SendMessage("OnParticleCollision", t.vodaTus);
+		Engine.Press(g.kamera3D.WorldToScreenPoint(t.TusCeoTransform.position));
+		Engine.Frame();
+		int bilo = t.drzacPene.childCount;
+		for (int i = 0; i < 1200 && t.drzacPene.childCount > 0 && bilo - t.drzacPene.childCount < komada; i++)
+		{
+			Engine.Drag(g.kamera3D.WorldToScreenPoint(t.drzacPene.GetChild(0).position + new Vector3(0, 9.2f, 0)));
+			Engine.Frame();
+		}
+		Engine.Run(0.1f);
+		Engine.Release();
+		Engine.Frame();
 	}
 
 	/// <summary>The soap pressed and dragged to and fro over the pet's bath for the given frames, then lifted.</summary>
@@ -55,6 +62,7 @@ public class SobeTests : Osnova
 			Engine.Drag(new Vector3(200 + (i % 40) * 15, 150, 0));
 			Engine.Frame();
 		}
+		Engine.Run(0.1f);
 		Engine.Release();
 		Engine.Frame();
 	}
@@ -80,7 +88,7 @@ public class SobeTests : Osnova
 		Assert.False(Konstante.spavaAvatar);
 		Assert.False(Konstante.umoranJe);
 		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
-		Assert.Equal(28, Anim);
+		Assert.Equal(3, Anim);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -103,6 +111,7 @@ public class SobeTests : Osnova
 		Assert.Equal(hrana.tanjiri[0].position, napitak.position);
 		Assert.Equal(hrana.tanjiri[1].position, pice.position);
 		Assert.True(Kuhinja.tanjiriAnim.All(a => a.GetBool("idiDesno")));
+		Engine.Run(0.5f);
 
 		Prevuci(pice, Kuhinja.pozicijaUsta.position);
 		Assert.Equal(70f, g.energija.VratiEnergijuKuhinja());
@@ -110,7 +119,11 @@ public class SobeTests : Osnova
 		Assert.Equal(84f, g.energija.VratiEnergijuKupatilo());
 		Assert.Equal(92f, g.energija.VratiEnergijuCistoce());
 		Assert.Equal(31, PlayerPrefs.GetInt("TrenutniPoeni"));
+		// The eating reaction lasts its clip (1 s), then the pet is back in its idle.
+		Engine.Run(0.9f);
 		Assert.Equal(14, Anim);
+		Engine.Run(0.2f);
+		Assert.Equal(0, Anim);
 
 		g.energija.SmanjiEnergijuKupatilo(80);
 		Prevuci(pice, Kuhinja.pozicijaUsta.position);
@@ -227,15 +240,10 @@ public class SobeTests : Osnova
 		Assert.True(t.VratiDaLiJensapunjan());
 		Assert.Equal(1810, Konstante.brojKoina);
 
-		Engine.Press(g.kamera3D.WorldToScreenPoint(t.TusCeoTransform.position));
-		Engine.Frame();
-		Assert.True(t.vodaTus.activeSelf);
-		Pokvasi(3);
-		Engine.Run(0.2f);
+		Tusiraj();
 		Assert.Equal(0, t.drzacPene.childCount);
 		Assert.Equal(1820, Konstante.brojKoina);
-		Engine.Release();
-		Engine.Frame();
+		Assert.False(t.vodaTus.activeSelf);
 		Assert.Equal(100f, g.energija.VratiEnergijuCistoce());
 		Assert.False(Konstante.prljavJe);
 		Assert.Equal(22, Anim);
@@ -257,7 +265,6 @@ public class SobeTests : Osnova
 		Tap("KuhinjaSobaDugme");
 		Engine.Run(0.1f);
 		Assert.Equal(8, Anim);
-		UdjiUStanje();
 		Engine.Run(1.1f);
 		Assert.True(g.bubbles.bubbles[5].activeSelf);
 		Assert.Equal("Put your\npet to bed\nwhen it\ngets\ntired.", g.bubbles.bubbles[5].GetComponentInChildren<TextMesh>().text);
@@ -274,17 +281,27 @@ public class SobeTests : Osnova
 			Assert.True(Konstante.zabranaKlika);
 			Tapni("GlavaKol");
 			Assert.Equal(i < 4 ? 30 : 45, Anim);
-			UdjiUStanje();
 			Engine.Run(1.1f);
 			Assert.Equal(8, Anim);
 			Assert.False(Konstante.zabranaKlika);
 		}
 
-		UpaliTurpiju turpija = ScriptableObject.CreateInstance<UpaliTurpiju>();
-		turpija.OnStateEnter(g.avatarAnimator, g.avatarAnimator.GetCurrentAnimatorStateInfo(0), 0);
-		Assert.True(g.animacije.turpija.activeSelf);
-		Engine.Run(1.1f);
-		Assert.False(g.animacije.turpija.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Idle_BezPotrebaDvaIdlaPaLizanjeSaTurpijomPaBubble()
+	{
+		Kuca();
+		int[] niz = new int[5];
+		for (int i = 0; i < 5; i++)
+		{
+			niz[i] = Anim;
+			Assert.Equal(i == 2, g.animacije.turpija.activeSelf);
+			Engine.Run(1f);
+		}
+		Assert.Equal(new[] { 0, 0, 77, 0, 0 }, niz);
+		Assert.NotNull(Aktivan(g.bubbles.bubbles));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -420,20 +437,13 @@ public class SobeTests : Osnova
 		Sapunjaj(250);
 		Assert.True(t.drzacPene.childCount > 20);
 
-		Engine.Press(g.kamera3D.WorldToScreenPoint(t.TusCeoTransform.position));
-		Engine.Frame();
-		Pokvasi(2);
-		Engine.Release();
+		int pena = t.drzacPene.childCount;
+		Tusiraj(5);
 		Engine.Run(0.2f);
-		Assert.True(t.drzacPene.childCount > 20);
+		Assert.InRange(t.drzacPene.childCount, 1, pena - 5);
 		Assert.Equal(50f, g.energija.VratiEnergijuCistoce());
 
-		Engine.Press(g.kamera3D.WorldToScreenPoint(t.TusCeoTransform.position));
-		Engine.Frame();
-		Pokvasi(1);
-		Engine.Run(0.2f);
-		Engine.Release();
-		Engine.Frame();
+		Tusiraj();
 		Assert.Equal(100f, g.energija.VratiEnergijuCistoce());
 		Assert.Equal(1800, Konstante.brojKoina);
 		Assert.Empty(Engine.Exceptions);

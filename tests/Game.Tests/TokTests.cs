@@ -79,7 +79,7 @@ public class TokTests : Osnova
 			Tap(dugme);
 			Assert.False(g.dijalozi[12].activeSelf);
 			Assert.False(Engine.QuitCalled);
-			g.protok.UpaliQuitDijalog();
+			Nazad();
 		}
 		PlayerPrefs.DeleteKey("StaroVremeIzlaz");
 		Tap("YesDugme");
