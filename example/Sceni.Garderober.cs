@@ -52,6 +52,10 @@ public static partial class Sceni
 			d.catArray[c] = Kategorija(prvi + c, Element(tip + 0, DT.Free, props), Element(tip + 1, DT.Coins, props, 2000), Element(tip + 2, DT.Chest1, props));
 			if (c == 0) d.catArray[c].elements.Add(Element(tip + 3, DT.Coins, props, 300, 2));
 		}
+		// Each item stands in its room and in that room's decor set (room + 4), seen while decorating.
+		foreach (LogikaElemenata.Category c in d.catArray)
+			for (int i = 0; i < c.elements.Length; i++)
+				if (c.elements[i].props.Length > 0) c.elements[i].props = new[] { c.elements[i].props[0], Napravi(c.elements[i].elementName, g.sobe3D[soba + 4].transform) };
 		return d;
 	}
 
@@ -102,6 +106,30 @@ public static partial class Sceni
 		for (int x = 0; x < 8; x++) for (int y = 0; y < 8; y++) t.SetPixel(x, y, boja);
 		t.Apply();
 		return t;
+	}
+
+	/// <summary>
+	/// Scene 3, the colouring books (their play is not in the game's scripts): a tile per picture, with its lock,
+	/// price, level and image, playing a random animation with its sound.
+	/// </summary>
+	public static void ScenaBojanke()
+	{
+		Kamera("Main Camera", new Vector3(0, 0, -10), "MainCamera");
+		for (int i = 0; i < 10; i++)
+		{
+			GameObject o = Napravi("PaintBox" + i);
+			o.transform.position = new Vector3(-2 + i % 3 * 2, 3 - i / 3 * 2, 0);
+			PodesiPaintBox box = o.AddComponent<PodesiPaintBox>();
+			box.pozadinaObjekat = Deo("Pozadina", o.transform);
+			box.cenaObjekat = Deo("Cena", o.transform);
+			box.cenaText = UITekst("CenaText", box.cenaObjekat.transform);
+			box.levelObjekat = Deo("Level", o.transform);
+			box.levelText = UITekst("LevelText", box.levelObjekat.transform);
+			box.glavnaSlika = Deo("Slika", o.transform).AddComponent<RawImage>();
+			o.AddComponent<Animator>();
+			o.AddComponent<PodesiRandomAnim>().zvuciAnim = new[] { o.AddComponent<AudioSource>(), o.AddComponent<AudioSource>(), o.AddComponent<AudioSource>(), o.AddComponent<AudioSource>() };
+			o.SetActive(true);
+		}
 	}
 
 	static partial void DodajGarderoberuINivoe(GlavnaScena g)

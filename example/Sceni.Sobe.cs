@@ -145,6 +145,7 @@ public static partial class Sceni
 		k.friziderDugme = Dugme("FriziderDugme", kuhinjaHud, new Vector3(2.3f, 1.8f, 0));
 		k.friziderDugme.AddComponent<Animator>();
 		k.rukaZaHranu = Ugasen("RukaZaHranu", kuhinjaHud, new Vector3(-1.2f, -2.5f, 0));
+		Dugme("GalleryDugme", kuhinjaHud, new Vector3(2.3f, 1f, 0));
 
 		// The fridge shop (screen 9): a button per store across the top, the store's foods in a row, the close button.
 		FrizideriSvi f = g.ekrani[9].AddComponent<FrizideriSvi>();
@@ -177,7 +178,10 @@ public static partial class Sceni
 
 		// Bedroom (room 3): the lamp and the stars in 3D; the timer with its diamond button, the video box on the HUD.
 		Transform spavaca3D = g.sobe3D[3].transform, spavacaHud = g.sobeHUD[3].transform;
+		// The lamp and, on the wall, the posters of two sister games.
 		Dugme("LampaCol", spavaca3D, new Vector3(1.8f, 2, 0));
+		Dugme("EmmaDugme", spavaca3D, new Vector3(1, 3.6f, 0));
+		Dugme("MVPDugme", spavaca3D, new Vector3(-0.2f, 3.6f, 0));
 		DugmiciSobe(spavacaHud);
 		KontrolaTajmeraSpavanje tajmer = spavacaHud.gameObject.AddComponent<KontrolaTajmeraSpavanje>();
 		tajmer.energije = g.energija;
@@ -232,6 +236,8 @@ public static partial class Sceni
 		}
 		Dugme("CloseDuggme", kupanjeHud, new Vector3(2.3f, 4.4f, 0));
 		Dugme("ScreenshotDugme", kupanjeHud, new Vector3(2.3f, 3.5f, 0));
+		Dugme("CoinsHolderDugme", kupanjeHud, new Vector3(-0.9f, 4.4f, 0));
+		Dugme("DiamondsHolderDugme", kupanjeHud, new Vector3(0.5f, 4.4f, 0));
 		t9.novcicEfekat = Ugasen("NovcicEfekat", kupanjeHud);
 		t9.Hand1 = Ugasen("RukaSapun", kupanjeHud, new Vector3(1.8f, -3.6f, 0));
 		t9.Hand2 = Ugasen("RukaTus", kupanjeHud, new Vector3(-1.8f, 2.4f, 0));

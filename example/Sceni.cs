@@ -61,6 +61,8 @@ public static partial class Sceni
 		Engine.RegisterScene(0, "Ulaz", Scena0);
 		Engine.RegisterScene(1, "MedjuScena", Scena1);
 		Engine.RegisterScene(2, "GlavnaScena", Scena2);
+		Engine.RegisterScene(3, "Bojanke", ScenaBojanke);
+		Engine.RegisterScene(4, "Connect", ScenaConnect);
 		Engine.RegisterScene(13, "IntroIGodine", () => { });
 	}
 
@@ -267,8 +269,9 @@ public static partial class Sceni
 			g.zvuk.sviZvuci[i] = new KontrolaZvuka.Zvuci { ime_animacije = "Zvuk" + i, clip = zvuk.AddComponent<AudioSource>() };
 
 		g.coins = Deo("CoinsControler", kontrole.transform).AddComponent<CoinsKontroler>();
-		g.coins.koiniText = Tekst("KoiniText", g.zajednickoZaSobe.transform);
-		g.coins.dijamantiText = Tekst("DijamantiText", g.zajednickoZaSobe.transform);
+		// The wallet at the top of the rooms' shared HUD: each counter is a button to its shop.
+		g.coins.koiniText = Tekst("KoiniText", Dugme("CoinsHolderDugme", g.zajednickoZaSobe.transform, new Vector3(-0.9f, 4.4f, 0)).transform);
+		g.coins.dijamantiText = Tekst("DijamantiText", Dugme("DiamondsHolderDugme", g.zajednickoZaSobe.transform, new Vector3(0.5f, 4.4f, 0)).transform);
 
 		g.xmlParser = Deo("xmlParser", kontrole.transform);
 		g.xmlParser.AddComponent<xmlParserKojiVracaTekst>();
@@ -338,6 +341,12 @@ public static partial class Sceni
 		g.drawer = drawerObj.AddComponent<Drawer>();
 		g.drawer.HUDCamera = g.hudKamera;
 		g.drawer.input = Deo("ImeInput", drawerObj.transform).AddComponent<InputField>();
+		// The drawer is the level's info (UpaliLevelInfo): the progress of the pregnancy in weeks, "[X]" its place.
+		PregnancyProgressionChargeControll trudnoca = Deo("NapredakTrudnoce", drawerObj.transform).AddComponent<PregnancyProgressionChargeControll>();
+		trudnoca.scaleObj = Deo("Fill", trudnoca.transform).transform;
+		trudnoca.movingObj = Deo("Beba", trudnoca.transform).transform;
+		trudnoca.weekText = UITekst("Nedelja", trudnoca.transform);
+		trudnoca.weekText.text = "[X]";
 
 		g.protok = Deo("KontrolaProtokaKrozEkrane", kontrole.transform).AddComponent<KontrolaProtokaKrozEkrane>();
 		KontrolaProtokaKrozEkrane p = g.protok;

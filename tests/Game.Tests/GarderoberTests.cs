@@ -150,7 +150,7 @@ public class GarderoberTests : Osnova
 		Tap("DecorDugme");
 		Assert.True(g.sobeHUD[5].activeSelf);
 		Tap("DecorDesno");
-		Assert.True(kuhinja.Find("KuhinjskiElementi1").gameObject.activeSelf);
+		Assert.True(g.sobe3D[5].transform.Find("KuhinjskiElementi1").gameObject.activeInHierarchy);
 		Assert.False(kuhinja.Find("KuhinjskiElementi0").gameObject.activeSelf);
 		SelectButtonInterface izaberi = g.sobeHUD[5].GetComponent<DecorKuhinjaInterfejs>().dugmeIzaberi;
 		Assert.Equal("2000", izaberi.buyPriceText.text);
@@ -281,16 +281,12 @@ public class GarderoberTests : Osnova
 	[Fact]
 	public void J22_PoljeBojankeZakljucanoSaCenomIliNivoomISlika()
 	{
-		GameObject o = Sceni.Napravi("PaintBox");
-		PodesiPaintBox box = o.AddComponent<PodesiPaintBox>();
-		box.pozadinaObjekat = Sceni.Deo("Pozadina", o.transform);
-		box.cenaObjekat = Sceni.Deo("Cena", o.transform); box.cenaText = Sceni.UITekst("CenaText", box.cenaObjekat.transform);
-		box.levelObjekat = Sceni.Deo("Level", o.transform); box.levelText = Sceni.UITekst("LevelText", box.levelObjekat.transform);
-		box.glavnaSlika = Sceni.Deo("Slika", o.transform).AddComponent<RawImage>();
-		AudioSource[] zvuci = Enumerable.Range(0, 4).Select(i => o.AddComponent<AudioSource>()).ToArray();
-		o.AddComponent<Animator>();
-		o.AddComponent<PodesiRandomAnim>().zvuciAnim = zvuci;
-		o.SetActive(true);
+		Kuca();
+		Tap("BojankaDugme");
+		Engine.Frame();
+		GameObject o = GameObject.Find("PaintBox3");
+		PodesiPaintBox box = o.GetComponent<PodesiPaintBox>();
+		AudioSource[] zvuci = o.GetComponent<PodesiRandomAnim>().zvuciAnim;
 		int anim = o.GetComponent<Animator>().GetInteger("brojkaAnimacija");
 		Assert.InRange(anim, 0, 3);
 		Engine.Run(0.25f);

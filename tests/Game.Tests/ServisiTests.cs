@@ -344,7 +344,6 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J35_KrajConnectaRezultatRekordTablaRestartIIzlaz()
 	{
-		Engine.RegisterScene(4, "Connect", Sceni.ScenaConnect);
 		Engine.StartScene(0);
 		Engine.Frame();
 		PlayerPrefs.SetInt("ConnectHighScore", 40);

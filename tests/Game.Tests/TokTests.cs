@@ -132,6 +132,40 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
+	public void Pravilo_NovcanikFiokaGalerijaIPosteriOdgovarajuNaDodir()
+	{
+		Engine.NativeReplies["getLaunchIntentForPackage"] = null;
+		Kuca();
+		Tap("CoinsHolderDugme");
+		Assert.True(g.ekrani[6].activeSelf && Konstante.coinsShop);
+		Tap("xDugme");
+		Tap("DiamondsHolderDugme");
+		Assert.True(g.ekrani[6].activeSelf && Konstante.diamondsShop);
+		Tap("xDugme");
+
+		Tap("LevelDugme");
+		Assert.Equal("1/9", g.drawer.GetComponentInChildren<PregnancyProgressionChargeControll>().weekText.text);
+		Engine.Run(0.6f);
+		Tap("PromoCodesButton");
+		Assert.True(g.dijalozi[19].activeSelf);
+		Tap("xDugme");
+		Tap("xButton");
+		Engine.Run(0.6f);
+
+		Tap("KuhinjaSobaDugme");
+		Tap("ScreenshotDugme");
+		Engine.Frame();
+		Tap("GalleryDugme");
+		Assert.True(Pozvan("ProveriPermisijuExternalStorage"));
+
+		Tap("SpavacaSobaDugme");
+		Tapni("EmmaDugme");
+		Tapni("MVPDugme");
+		Assert.Equal(new[] { "com.mycatemma.virtualpet", "com.myvirtualpetgame.talkingpet" }, Engine.OpenedUrls.Select(u => u.Split("id=")[1]));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void J8_EfekatPetljaKasnjenjeIMuzikaIskljucena()
 	{
 		Glavna();
