@@ -56,6 +56,7 @@ public static partial class Sceni
 		Dugme("MusicButton", dr.transform, new Vector3(-1.2f, 2, -2));
 		Dugme("NotificationsButton", dr.transform, new Vector3(-1.2f, 1, -2));
 		Dugme("HowToPlayButton", dr.transform, new Vector3(-1.2f, 0, -2));
+		Dugme("SaveLoadButton", dr.transform, new Vector3(-1.2f, -1, -2));
 		SettingsScreenController podesavanja = dr.gameObject.AddComponent<SettingsScreenController>();
 		podesavanja.kontrolaProtoka = p;
 		podesavanja.muzikaIskljucena = Napravi("MuzikaIskljucena", dr.transform);

@@ -3,9 +3,9 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Scene 2's shop, ads and services (jobs J26-J35, J38): the shop screen (6) with its packs and friend code, the share
-/// offers (2), voucher (19), save (28), overwrite (22), pre-video (38), install-game (13) and game-stone (14) dialogs,
-/// the video button, the native ad bubbles and the mini games screen's sister apps. The Connect mini game's end
-/// screen is a scene of its own (ScenaConnect).
+/// offers (2), voucher (19), save (28), overwrite (22), save/load (17), load (29), are-you-sure (23), pre-video (38),
+/// install-game (13) and game-stone (14) dialogs, the video button, the native ad bubbles and the mini games screen's
+/// sister apps. The Connect mini game's end screen is a scene of its own (ScenaConnect).
 /// </summary>
 public static partial class Sceni
 {
@@ -59,6 +59,20 @@ public static partial class Sceni
 		}
 		OverWriteDijalog over = Dijalog<OverWriteDijalog>(g, 22, "xDugme", "YesDugme", "NoDugme");
 		over.HudCamera = g.hudKamera; over.kontrolaProtoka = p; over.SaveGameSkripta = save;
+		// Save/load (17) from the drawer; load (29) lists the slots as the save screen does, are-you-sure (23) asks first.
+		SaveLoadDijalog saveLoad = Dijalog<SaveLoadDijalog>(g, 17, "xDugme", "SaveDugme", "LoadDugme");
+		saveLoad.HudCamera = g.hudKamera; saveLoad.kontrolaProtoka = p;
+		LoadGameEkran load = Dijalog<LoadGameEkran>(g, 29, "xDugme");
+		load.HudCamera = g.hudKamera; load.kontrolaProtoka = p;
+		load.slotovi = new GameObject[4];
+		load.opisiSlotova = new TextMesh[4];
+		for (int i = 0; i < 4; i++)
+		{
+			load.slotovi[i] = Dugme("Slot" + (i + 1), load.transform, new Vector3(-1.5f, 2 - 1.2f * i, -3));
+			load.opisiSlotova[i] = Tekst("Vreme", load.slotovi[i].transform);
+		}
+		AreYouSureDijalog siguran = Dijalog<AreYouSureDijalog>(g, 23, "xDugme", "YesDugme", "NoDugme");
+		siguran.HudCamera = g.hudKamera; siguran.kontrolaProtoka = p; siguran.LoadGameSkripta = load;
 
 		PreVideaDijalog pre = Dijalog<PreVideaDijalog>(g, 38, "xDugmePosleOutra", "OKDugme");
 		pre.HudCamera = g.hudKamera; pre.kontrolaProtoka = p; pre.kontrolaZvuka = g.zvuk;

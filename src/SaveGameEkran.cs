@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.IO;
 
 /// <summary>
 /// The save screen (dialog 28): lists the save slots, saves into a new one, or asks through the
@@ -86,17 +85,7 @@ public class SaveGameEkran : MonoBehaviour
 
 	void PrikaziSlotove()
 	{
-		int broj = PlayerPrefs.GetInt("brojSacuvanihProgresa", 0);
-		for (int i = 0; i < slotovi.Length; i++)
-		{
-			bool postoji = i < broj && File.Exists(SaveLoadControll.PutanjaSlota(i + 1));
-			slotovi[i].SetActive(postoji);
-			if (postoji)
-			{
-				opisiSlotova[i].text = JsonUtility.FromJson<SaveLoadControll.SnimljenaIgra>(File.ReadAllText(SaveLoadControll.PutanjaSlota(i + 1))).vreme;
-			}
-		}
-		noviSaveDugme.SetActive(broj < slotovi.Length);
+		noviSaveDugme.SetActive(SaveLoadControll.PrikaziSlotove(slotovi, opisiSlotova) < slotovi.Length);
 	}
 
 	string RaycastFunct2DCamera(Vector3 tach)

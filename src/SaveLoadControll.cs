@@ -2,11 +2,13 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The save slots (on the object "Komunikacija"): slot n is the file
 /// persistentDataPath/playerInfo&lt;n&gt;.dat that Komunikacija counts at start, holding the game's
-/// progress kept in PlayerPrefs. "brojSacuvanihProgresa" holds how many slots there are.
+/// progress kept in PlayerPrefs. "brojSacuvanihProgresa" holds how many slots there are. The save
+/// screen (28) writes a slot, the load screen (29) reads one back.
 /// </summary>
 public class SaveLoadControll : MonoBehaviour
 {
@@ -80,6 +82,44 @@ public class SaveLoadControll : MonoBehaviour
 			PlayerPrefs.SetInt("brojSacuvanihProgresa", slot);
 		}
 		Debug.Log("Snimljena igra u slot " + slot);
+	}
+
+	/// <summary>
+	/// Puts slot n's progress back into PlayerPrefs (keys the slot does not hold were not set when
+	/// it was saved, so they are cleared) and starts the main house again through the in-between scene.
+	/// </summary>
+	public static void UcitajIgru(int slot)
+	{
+		SnimljenaIgra igra = JsonUtility.FromJson<SnimljenaIgra>(File.ReadAllText(PutanjaSlota(slot)));
+		foreach (string kljuc in intKljucevi) PlayerPrefs.DeleteKey(kljuc);
+		foreach (string kljuc in stringKljucevi) PlayerPrefs.DeleteKey(kljuc);
+		for (int i = 0; i < 10; i++) PlayerPrefs.DeleteKey("characterActive" + i);
+		for (int i = 0; i < igra.intKljucevi.Count; i++) PlayerPrefs.SetInt(igra.intKljucevi[i], igra.intVrednosti[i]);
+		for (int i = 0; i < igra.stringKljucevi.Count; i++) PlayerPrefs.SetString(igra.stringKljucevi[i], igra.stringVrednosti[i]);
+		PlayerPrefs.Save();
+		Debug.Log("Ucitana igra iz slota " + slot);
+
+		MedjuScenaLoader.sceneForLoadMedjuscena = 2;
+		SceneManager.LoadScene(1);
+	}
+
+	/// <summary>
+	/// Shows the button of each saved slot (slotovi[i] is slot i+1) with the time it was saved;
+	/// returns how many slots there are.
+	/// </summary>
+	public static int PrikaziSlotove(GameObject[] slotovi, TextMesh[] opisiSlotova)
+	{
+		int broj = PlayerPrefs.GetInt("brojSacuvanihProgresa", 0);
+		for (int i = 0; i < slotovi.Length; i++)
+		{
+			bool postoji = i < broj && File.Exists(PutanjaSlota(i + 1));
+			slotovi[i].SetActive(postoji);
+			if (postoji)
+			{
+				opisiSlotova[i].text = JsonUtility.FromJson<SnimljenaIgra>(File.ReadAllText(PutanjaSlota(i + 1))).vreme;
+			}
+		}
+		return broj;
 	}
 
 	public static string PutanjaSlota(int slot)
