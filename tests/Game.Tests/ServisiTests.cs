@@ -458,6 +458,65 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
+	public void J34_UcitavanjeSlotaVracaNovcanikIOdecuKrozMedjuScenu()
+	{
+		Kuca();
+		bool Nosi(string ime) => g.ljubimac.transform.Find(ime).gameObject.activeSelf;
+		// No slot left (the phone finds none): the load screen shows nothing to tap.
+		File.Delete(SaveLoadControll.PutanjaSlota(1));
+		Telefon("SnimljeniSuFajloviSaClauda");
+		Tap("LevelDugme");
+		Engine.Run(0.6f);
+		Tap("SaveLoadButton");
+		Assert.True(g.dijalozi[17].activeSelf);
+		Tap("LoadDugme");
+		LoadGameEkran l = g.dijalozi[29].GetComponent<LoadGameEkran>();
+		Assert.True(l.gameObject.activeSelf);
+		Assert.All(l.slotovi, o => Assert.False(o.activeSelf));
+		Tap("xDugme");
+		Assert.False(l.gameObject.activeSelf);
+
+		// Save into slot 1, then spend coins on a costume and wear it.
+		Tap("SaveLoadButton");
+		Tap("SaveDugme");
+		Tap("NoviSaveDugme");
+		Assert.Equal(1, PlayerPrefs.GetInt("brojSacuvanihProgresa"));
+		Tap("xDugme");
+		Tap("xButton");
+		Engine.Run(0.6f);
+		Tap("DressUpDugme");
+		Tap("DuggmeKategorijeKostimi");
+		Tap("SelectButtons");
+		Assert.Equal(1600, Konstante.brojKoina);
+		Assert.True(Nosi("Kostim1"));
+		Engine.Key(KeyCode.Escape);
+		Engine.Run(0.2f);
+
+		// Load slot 1: No returns to the list, Yes restarts the house through the in-between scene.
+		Tap("LevelDugme");
+		Engine.Run(0.6f);
+		Tap("SaveLoadButton");
+		Tap("LoadDugme");
+		Assert.Equal(new[] { true, false, false, false }, l.slotovi.Select(o => o.activeSelf));
+		Assert.NotEqual("", l.opisiSlotova[0].text);
+		Tap("Slot1");
+		Assert.True(g.dijalozi[23].activeSelf);
+		Tap("NoDugme");
+		Assert.True(l.gameObject.activeSelf);
+		Tap("Slot1");
+		Tap("YesDugme");
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 1));
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2 && Sceni.Glavna.sobeHUD[0].activeSelf));
+		g = Sceni.Glavna;
+		Engine.Run(0.1f);
+		Assert.Equal(1800, Konstante.brojKoina);
+		Assert.Equal("1800", g.coins.koiniText.text);
+		Assert.False(Nosi("Kostim1"));
+		Assert.True(Nosi("Outfit0"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void SaveEkranNudiNoviSlotDokImaMestaIPokazujeSamoPostojece()
 	{
 		KucaSaTelefonom();
