@@ -82,7 +82,7 @@ public static partial class Sceni
 		dnevna.kontrolaProtokaKrozEkrane = p;
 		g.level.dnevnaScript = dnevna;
 		string[] levo = { "MisijeDugme", "MiniGamesDugme", "BojankaDugme", "DecorDugme", "DressUpDugme" };
-		string[] desno = { "FreeShopDugme", "FacebookEkranDugme", "PranjeZubaDugme", "KupanjeDugme" };
+		string[] desno = { "FreeShopDugme", "FacebookEkranDugme", "PranjeZubaDugme", "KupanjeDugme", "ScreenshotDugme" };
 		for (int i = 0; i < levo.Length; i++) Dugme(levo[i], dnevnaHud.transform, new Vector3(-2.3f, 3f - 0.8f * i, 0));
 		for (int i = 0; i < desno.Length; i++) Dugme(desno[i], dnevnaHud.transform, new Vector3(2.3f, 1.8f - 0.8f * i, 0));
 		MainPageInterface glavna = Deo("MainPageInterface", dnevnaHud.transform).AddComponent<MainPageInterface>();

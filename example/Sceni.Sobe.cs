@@ -62,9 +62,9 @@ public static partial class Sceni
 		DressCharacter garderober = Deo("Garderober", kontrole).AddComponent<DressCharacter>();
 		ScreenShotKontroler slikanje = Deo("ScreenShotKontroler", kontrole).AddComponent<ScreenShotKontroler>();
 
-		// Tap reactions hold off the next tap until the pet is back in its idle; going to bed, sleeping, cuddling
-		// and brushing are loops that do not return to idle by themselves.
-		int[] blokiraju = { 14, 30, 33, 34, 35, 36, 37, 38, 44, 45 }, petlje = { 24, 26, 41, 42, 69 };
+		// Tap reactions hold off the next tap until the pet is back in its idle; going to bed, sleeping, cuddling,
+		// the toilet and brushing are loops that do not return to idle by themselves.
+		int[] blokiraju = { 14, 30, 33, 34, 35, 36, 37, 38, 44, 45 }, petlje = { 24, 26, 41, 42, 66, 67, 69 };
 		foreach (KontrolaAnimacija.Animacija an in g.animacije.niz_animacija)
 		{
 			an.blokirajKlik = Array.IndexOf(blokiraju, an.brojka_animacije) >= 0;
@@ -165,8 +165,21 @@ public static partial class Sceni
 		}
 		k.frizideri = f;
 
-		// Bathroom (room 2): two tubs and two sinks, the hint hands at the one shown.
+		// The living room's pet: its head, belly and tail in 3D; its camera.
+		DnevnaSoba dnevna = g.sobeHUD[0].GetComponent<DnevnaSoba>();
+		dnevna.MainCamera = g.kamera3D; dnevna.screenShootKontroler = slikanje;
+		Dugme("GlavaKol", g.sobe3D[0].transform, new Vector3(0, 1, 0));
+		Dugme("StomakKol", g.sobe3D[0].transform, new Vector3(0, -0.6f, 0));
+		Dugme("RepKol", g.sobe3D[0].transform, new Vector3(1.1f, -1.4f, 0));
+
+		// Bathroom (room 2): the room's buttons and brushing; two tubs and two sinks, the hint hands at the one shown.
 		Transform kupatilo3D = g.sobe3D[2].transform, kupatiloHud = g.sobeHUD[2].transform;
+		DugmiciSobe(kupatiloHud);
+		Dugme("PranjeZubaDugme", kupatiloHud, new Vector3(2.3f, 1.8f, 0));
+		KupatiloSoba kupatilo = kupatiloHud.gameObject.AddComponent<KupatiloSoba>();
+		kupatilo.animacije = g.animacije; kupatilo.HudCamera = g.hudKamera; kupatilo.kontrolaZvuka = g.zvuk;
+		kupatilo.kontrolaProtokaKrozEkrane = p; kupatilo.screenShootKontroler = slikanje;
+		kupatilo.stanjeDugmeta = DugmeSobe(g, "KupatiloSobaDugme");
 		PodesiRukuZaKadu rukaKada = Deo("RukaKada", kupatiloHud).AddComponent<PodesiRukuZaKadu>();
 		rukaKada.pozicije = new[] { new Vector3(-1.5f, -1, 0), new Vector3(1.5f, -1, 0) };
 		rukaKada.kade = new[] { Deo("Kada0", kupatilo3D), Napravi("Kada1", kupatilo3D) };
@@ -175,6 +188,10 @@ public static partial class Sceni
 		rukaLavabo.pozicije = new[] { new Vector3(-1, 1, 0), new Vector3(1, 1, 0) };
 		rukaLavabo.lavaboi = new[] { Napravi("Lavabo0", kupatilo3D), Deo("Lavabo1", kupatilo3D) };
 		rukaLavabo.lavaboiAnimacije = new[] { Napravi("LavaboSjaj0", kupatiloHud), Napravi("LavaboSjaj1", kupatiloHud) };
+
+		// The toilet (room 8).
+		SobaGdePisa wc = g.sobe3D[8].AddComponent<SobaGdePisa>();
+		wc.animacije = g.animacije; wc.kontrolaProtoka = p;
 
 		// Bedroom (room 3): the lamp and the stars in 3D; the timer with its diamond button, the video box on the HUD.
 		Transform spavaca3D = g.sobe3D[3].transform, spavacaHud = g.sobeHUD[3].transform;

@@ -1,23 +1,39 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// The living room. A level-up stops a cuddle under way, without the cuddle's own ending, so the
 /// level-up animation plays next. Its HUD taps and the back key are handled as in the other rooms
 /// (KuhinjaSoba, SpavacaSoba): the shared room buttons lead to the other rooms, screens and dialogs.
+/// The pet (seen by MainCamera): a finger kept on it cuddles it, a tap on its head, belly or tail
+/// plays that part's reaction.
 /// </summary>
 public class DnevnaSoba : MonoBehaviour
 {
 	public KontrolaAnimacija animacije;
 	public DugmeSoba stanjeDugmeta;
-	public Camera HudCamera;
+	public Camera HudCamera, MainCamera;
 	public KontrolaZvuka kontrolaZvuka;
 	public KontrolaProtokaKrozEkrane kontrolaProtokaKrozEkrane;
+	public ScreenShotKontroler screenShootKontroler;
 
-	string rez2dKamera;
+	string rez2dKamera, rez3dKamera;
 	string pom = string.Empty;
+	bool maziGa;
+	float pocetakMazenja;
+
+	/// <summary>The room's number, the part it counts for in mission 61.</summary>
+	protected virtual int BrojSobe { get { return 0; } }
+
+	protected virtual void UpaliDecorSobu()
+	{
+		kontrolaProtokaKrozEkrane.UpaliDecorSobuDnevnu();
+	}
 
 	public void PrekiniMazenjeZbogLevelUp()
 	{
+		StopCoroutine("CekajPaPocniMazenje");
+		maziGa = false;
 		animacije.PrekinuoMazenjeLevelUp();
 	}
 
@@ -59,16 +75,74 @@ public class DnevnaSoba : MonoBehaviour
 		{
 			animacije.UgasiSlushanje();
 			rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
+			rez3dKamera = rez2dKamera == string.Empty ? RaycastFunct3DCamera(Input.mousePosition) : string.Empty;
 			AnimacijaDugmeta(rez2dKamera, 0);
+			if(rez3dKamera != string.Empty)
+			{
+				StartCoroutine("CekajPaPocniMazenje");
+			}
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
+			StopCoroutine("CekajPaPocniMazenje");
 			string rez2dKameraKraj = RaycastFunct2DCamera(Input.mousePosition);
-			if(rez2dKamera != string.Empty && rez2dKamera == rez2dKameraKraj)
+			if(maziGa)
+			{
+				ZavrsiMazenje();
+			}
+			else if(rez2dKamera != string.Empty && rez2dKamera == rez2dKameraKraj)
 			{
 				KlikNa2DObjekat(rez2dKameraKraj);
 			}
+			else if(rez3dKamera != string.Empty && rez3dKamera == RaycastFunct3DCamera(Input.mousePosition))
+			{
+				KlikNa3DObjekat(rez3dKamera);
+			}
 			AnimacijaDugmeta(rez2dKamera, 1);
+		}
+	}
+
+	/// <summary>
+	/// A press on the pet becomes a cuddle if still held after 0.3 s, as a held press follows the
+	/// head in the bath.
+	/// </summary>
+	IEnumerator CekajPaPocniMazenje()
+	{
+		yield return new WaitForSeconds(0.3f);
+		maziGa = true;
+		pocetakMazenja = Time.time;
+		animacije.PoceoMazenje();
+	}
+
+	/// <summary>
+	/// A cuddle held 8 s or more ends with its own ending; lifted earlier, it is cut short.
+	/// </summary>
+	void ZavrsiMazenje()
+	{
+		maziGa = false;
+		if(Time.time - pocetakMazenja >= 8f)
+		{
+			animacije.ZavrshioMazenjePosle8sek();
+		}
+		else
+		{
+			animacije.PrekinuoMazenje();
+		}
+	}
+
+	void KlikNa3DObjekat(string imeObjekta)
+	{
+		if (imeObjekta == "GlavaKol")
+		{
+			animacije.KlikNaGlavu();
+		}
+		else if (imeObjekta == "StomakKol")
+		{
+			animacije.KlikNaStomak();
+		}
+		else if (imeObjekta == "RepKol")
+		{
+			animacije.RepAnimacija();
 		}
 	}
 
@@ -128,7 +202,16 @@ public class DnevnaSoba : MonoBehaviour
 		else if (imeObjekta == "DecorDugme")
 		{
 			kontrolaZvuka.PustiZvukInterface(0);
-			kontrolaProtokaKrozEkrane.UpaliDecorSobuDnevnu();
+			UpaliDecorSobu();
+		}
+		else if (imeObjekta == "ScreenshotDugme")
+		{
+			if(MisijeGlavnaKontrola.kontrolaMisija != null)
+			{
+				MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(MisijeGlavnaKontrola.imeZadatka.Mission61_Take_a_picture_of_your_pet_in_every_room, 1, BrojSobe);
+			}
+			kontrolaZvuka.PustiZvukInterface(1);
+			screenShootKontroler.Slikaj();
 		}
 		else if (imeObjekta == "OptionsDugme")
 		{
@@ -176,6 +259,39 @@ public class DnevnaSoba : MonoBehaviour
 		{
 			kontrolaProtokaKrozEkrane.UgasiSveBubblove();
 		}
+		else if(imeObjekta == "emmaDugme")
+		{
+			OtvoriExternuIgru("com.mycatemma.virtualpet");
+		}
+		else if(imeObjekta == "dog2Dugme")
+		{
+			OtvoriExternuIgru("com.myvirtualpetgames.mytalkingdog2");
+		}
+		else if(imeObjekta == "mashaDugme")
+		{
+			OtvoriExternuIgru("com.emmathegardener.flowergardengames");
+		}
+		else if(imeObjekta == "ladyDogDugme")
+		{
+			OtvoriExternuIgru("com.kimmysuperstarcat.virtualpet");
+		}
+	}
+
+	/// <summary>
+	/// Opens the sister game when it is installed, else its store page, as the bubbles of the other
+	/// rooms do.
+	/// </summary>
+	void OtvoriExternuIgru(string paket)
+	{
+		GameObject kom = GameObject.Find("Komunikacija");
+		if(kom != null && kom.GetComponent<Komunikacija>().IsAppInstalled(paket))
+		{
+			kom.GetComponent<Komunikacija>().OpenExtern(paket);
+		}
+		else
+		{
+			Application.OpenURL("https://play.google.com/store/apps/details?id=" + paket);
+		}
 	}
 
 	void AnimacijaDugmeta(string arg, int on)
@@ -188,6 +304,16 @@ public class DnevnaSoba : MonoBehaviour
 		{
 			GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", on == 0);
 		}
+	}
+
+	string RaycastFunct3DCamera(Vector3 tach)
+	{
+		RaycastHit a;
+		if (MainCamera != null && Physics.Raycast(MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f), out a, 30))
+		{
+			return a.transform.name;
+		}
+		return string.Empty;
 	}
 
 	string RaycastFunct2DCamera(Vector3 tach)

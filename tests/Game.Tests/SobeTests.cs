@@ -22,6 +22,7 @@ public class SobeTests : Osnova
 	KuhinjaSoba Kuhinja => g.sobe3D[1].GetComponent<KuhinjaSoba>();
 	Transform Hud(int soba, string ime) => g.sobeHUD[soba].transform.Find(ime);
 	GameObject Aktivan(GameObject[] niz) => niz.SingleOrDefault(b => b.activeSelf);
+	DugmeSoba DugmeSobe(string ime) => GameObject.Find(ime).GetComponent<DugmeSoba>();
 
 	/// <summary>A finger pressed on a HUD object, moved to a world point and lifted there.</summary>
 	void Prevuci(Transform sta, Vector3 gde)
@@ -302,6 +303,105 @@ public class SobeTests : Osnova
 		}
 		Assert.Equal(new[] { 0, 0, 77, 0, 0 }, niz);
 		Assert.NotNull(Aktivan(g.bubbles.bubbles));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Kupatilo_DugmiciDekorSlikaINazadNaIzlaz()
+	{
+		Kuca();
+		Tap("KupatiloSobaDugme");
+		Assert.True(Soba(2));
+		Assert.True(DugmeSobe("KupatiloSobaDugme").AktivnoDugme.activeSelf);
+		Tap("DecorDugme");
+		Assert.True(Soba(6));
+		Tap("DecorIzlaz");
+		Assert.True(Soba(2));
+		Tap("ScreenshotDugme");
+		Assert.Equal("da", PlayerPrefs.GetString("Misija61_2"));
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.True(g.dijalozi[12].activeSelf);
+		Tap("NoDugme");
+		Tap("KuhinjaSobaDugme");
+		Assert.True(Soba(1));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Toalet_PiskiPaSeVracaUSobuIliNazadRanije()
+	{
+		Metri(kupatilo: 5);
+		Kuca();
+		Tap("KuhinjaSobaDugme");
+		Tap("KupanjeDugme");
+		Assert.True(Soba(8));
+		Engine.Frame();
+		Assert.Equal(66, Anim);
+		Engine.Run(7f);
+		Assert.Equal(67, Anim);
+		Engine.Run(1.5f);
+		Assert.True(Soba(1));
+		Assert.Equal(19, Anim);
+
+		g.energija.SmanjiEnergijuKupatilo(95);
+		Tap("KupanjeDugme");
+		Assert.True(Soba(8));
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Engine.Run(9f);
+		Assert.True(Soba(1));
+		Assert.NotEqual(67, Anim);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Dnevna_MazenjeStomakRepIBubbleSestrinskeIgre()
+	{
+		Engine.NativeReplies["getLaunchIntentForPackage"] = null;
+		Kuca();
+		Vector3 telo = g.kamera3D.WorldToScreenPoint(g.sobe3D[0].transform.Find("StomakKol").position);
+		for (int sekundi = 6; sekundi <= 12; sekundi += 6)
+		{
+			Engine.Press(telo);
+			Engine.Run(sekundi);
+			Assert.Contains(Anim, new[] { 41, 42 });
+			Engine.Release();
+			Engine.Frame();
+			Engine.Frame();
+			Assert.Equal(sekundi == 6 ? 0 : 43, Anim);
+			Engine.Run(1.5f);
+		}
+		Assert.Equal(new[] { 1, 1, 2, 2 }, new[] { 6, 23, 57, 68 }.Select(m => PlayerPrefs.GetInt("Misija" + m)));
+		Assert.Equal("da", PlayerPrefs.GetString("Misija6Ispunjena"));
+
+		Tapni("StomakKol");
+		Engine.Frame();
+		Assert.Equal(33, Anim);
+		Engine.Run(1.5f);
+		Tapni("RepKol");
+		Engine.Frame();
+		Assert.Equal(34, Anim);
+
+		Assert.True(Cekaj(() => g.bubbles.bubbles[7].activeSelf));
+		Tap("emmaDugme");
+		Assert.Contains("https://play.google.com/store/apps/details?id=com.mycatemma.virtualpet", Engine.OpenedUrls);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Misija61_SlikaUSvakojOdCetiriSobe()
+	{
+		Kuca();
+		foreach (string soba in new[] { "DnevnaSobaDugme", "KuhinjaSobaDugme", "KupatiloSobaDugme", "SpavacaSobaDugme" })
+		{
+			Assert.False(PlayerPrefs.HasKey("Misija61Ispunjena"));
+			Tap(soba);
+			Tap("ScreenshotDugme");
+			Engine.Frame();
+		}
+		Assert.Equal(4, PlayerPrefs.GetInt("Misija61"));
+		Assert.Equal("da", PlayerPrefs.GetString("Misija61Ispunjena"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
