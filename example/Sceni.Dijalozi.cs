@@ -23,11 +23,12 @@ public static partial class Sceni
 		if (g.xmlParser.GetComponent<WrapText>() == null) g.xmlParser.AddComponent<WrapText>();
 		xmlParserKojiVracaTekst xml = g.xmlParser.GetComponent<xmlParserKojiVracaTekst>();
 
-		// Room buttons, spread over the screen's width; each shows its room as the active one.
+		// Room buttons, spread over the screen's width; each shows its room as the active one, the first four their room's meter.
 		GameObject traka = Deo("DugmiciSoba", zaj);
 		DugmiciSredina sredina = traka.AddComponent<DugmiciSredina>();
 		sredina.HUDCamera = g.hudKamera;
 		sredina.dugmiciEnergija = new Transform[sobeDugmici.Length];
+		g.energija.dugmiciSoba = new DugmeSoba[4];
 		for (int i = 0; i < sobeDugmici.Length; i++)
 		{
 			GameObject b = Dugme(sobeDugmici[i], traka.transform, new Vector3(-2.2f + i * 0.9f, -4.3f, 0));
@@ -35,7 +36,9 @@ public static partial class Sceni
 			DugmeSoba ds = b.AddComponent<DugmeSoba>();
 			ds.AktivnoDugme = Napravi("Aktivno", b.transform);
 			ds.progressGame = Bar("Progres", b.transform).transform;
+			ds.gradColor = new Gradient();
 			sredina.dugmiciEnergija[i] = b.transform;
+			if (i < 4) g.energija.dugmiciSoba[i] = ds;
 		}
 		GameObject pregled = traka.transform.Find("PregledSobaDugme").gameObject;
 		DugmeSobaZaPregled zaPregled = pregled.AddComponent<DugmeSobaZaPregled>();

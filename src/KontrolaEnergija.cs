@@ -21,6 +21,11 @@ public class KontrolaEnergija : MonoBehaviour
 	/// Potion effects in the kitchen: 0 hungry, 1 baby, 2 adult.
 	/// </summary>
 	public GameObject[] efektiPotiona;
+	/// <summary>
+	/// The room buttons by room, each showing its room's meter: 0 the living room fun (its mini games and
+	/// colouring fill it), 1 the kitchen food, 2 the bathroom cleanliness, 3 the bedroom sleep.
+	/// </summary>
+	public DugmeSoba[] dugmiciSoba;
 
 	// Points per second; the code names no rates, so these are a choice: asleep the pet is rested in an
 	// hour, awake it tires in 8 hours, gets hungry in 6, bored in 4, needs the toilet in 12, and gets
@@ -72,6 +77,11 @@ public class KontrolaEnergija : MonoBehaviour
 		levelKontroler.UcitajNaAwakeIzEnergijaKontrolera();
 	}
 
+	void Start()
+	{
+		PokaziNaDugmicima();
+	}
+
 	void Update()
 	{
 		// Leaving the bath ends a wash that was not finished.
@@ -81,6 +91,7 @@ public class KontrolaEnergija : MonoBehaviour
 		}
 		Protekne(Time.deltaTime, Konstante.spavaAvatar);
 		PostaviZastavice();
+		PokaziNaDugmicima();
 
 		if (Konstante.spavaAvatar && spavanje >= 100f)
 		{
@@ -134,6 +145,18 @@ public class KontrolaEnergija : MonoBehaviour
 		Konstante.pishkiMuSe = kupatilo <= 5f;
 		Konstante.prljavJe = cistoca < 10f;
 		Konstante.prljaviZubi = zubi < 30f;
+	}
+
+	/// <summary>
+	/// In whole points, as the meters are read, so a button's wave rises only when its meter gains a point.
+	/// </summary>
+	void PokaziNaDugmicima()
+	{
+		float[] metri = { zabava, hrana, cistoca, spavanje };
+		for (int i = 0; i < dugmiciSoba.Length; i++)
+		{
+			dugmiciSoba[i].PodesiProgress(Mathf.Round(metri[i]));
+		}
 	}
 
 	void Sacuvaj()

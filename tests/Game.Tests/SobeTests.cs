@@ -440,6 +440,25 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
+	public void DugmiciSoba_MetarSvakeSobePratiNjenuPotrebu()
+	{
+		Metri(spavanje: 80, hrana: 40, cistoca: 60, zabava: 20);
+		PlayerPrefs.SetInt("BrojHraneHranaDrinks1", 1);
+		Kuca();
+		int Metar(string dugme) => Mathf.RoundToInt(GameObject.Find(dugme).transform.Find("Progres").GetComponent<Image>().fillAmount * 100);
+		Assert.Equal(new[] { 20, 40, 60, 80 }, new[] { "DnevnaSobaDugme", "KuhinjaSobaDugme", "KupatiloSobaDugme", "SpavacaSobaDugme" }.Select(Metar));
+
+		// Food falls a sixth an hour, and a drink of 30 fills it back.
+		Engine.Run(3600, 60f);
+		Assert.Equal(23, Metar("KuhinjaSobaDugme"));
+		Tap("KuhinjaSobaDugme");
+		Prevuci(Hud(1, "HranaDrinks1"), Kuhinja.pozicijaUsta.position);
+		Engine.Frame();
+		Assert.Equal(53, Metar("KuhinjaSobaDugme"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void Spavanje_PiskiIliOdmoranNeZaspiUSnuSamoDijamantIBubble()
 	{
 		Metri(spavanje: 50, kupatilo: 5);
