@@ -235,7 +235,7 @@ public static partial class Sceni
 			items.tekstovi[i] = UITekst("Tekst", items.dugmici[i].transform);
 		}
 		NoviLevelUp noviLvl = g.levelUpNovi.GetComponent<NoviLevelUp>() ?? g.levelUpNovi.AddComponent<NoviLevelUp>();
-		noviLvl.itemsKontroler = items; noviLvl.HudCamera = g.hudKamera;
+		noviLvl.itemsKontroler = items; noviLvl.levelKontroler = g.level; noviLvl.HudCamera = g.hudKamera;
 		noviLvl.levelNumber = UITekst("LevelBroj", lvl);
 		noviLvl.dugmeVideo = Dugme("LevelUpVideoDugme", lvl, new Vector3(0, -3.5f, -4)).transform;
 		noviLvl.dugmeZatvori = Dugme("LevelUpZatvoriDugme", lvl, new Vector3(2.2f, 4.4f, -4)).transform;

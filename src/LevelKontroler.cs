@@ -181,7 +181,7 @@ public class LevelKontroler : MonoBehaviour {
             }
 
             // This is cleared before the coroutine starts so Update does not start it again every
-            // frame. The flag is not turned back on in this class; that needs
+            // frame; closing the level-up screen (NoviLevelUp) turns it back on through
             // OmoguciPovecanjeLevela.
             dozvoljenoPovecanjeLevela = false;
             float timeZaLevelUp = 0;

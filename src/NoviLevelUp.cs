@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// shows). On opening it pays the level's reward and fills its items through
 /// ItemsControllScript.SetNewLevelUpDrop, which sets levelNumberText and brojNagrada here. The
 /// video button doubles the reward (Komunikacija "reward", then ItemsControllScript.DoubleReward
-/// and OdgledaoVideoReward); the close button ends the level-up.
+/// and OdgledaoVideoReward); the close button ends the level-up and lets LevelKontroler start the next.
 /// </summary>
 public class NoviLevelUp : MonoBehaviour {
 
@@ -14,6 +14,7 @@ public class NoviLevelUp : MonoBehaviour {
 	public static string levelNumberText = string.Empty;
 
 	public ItemsControllScript itemsKontroler;
+	public LevelKontroler levelKontroler;
 	public Text levelNumber;
 	public Camera HudCamera;
 	public Transform dugmeVideo;
@@ -62,6 +63,7 @@ public class NoviLevelUp : MonoBehaviour {
 					// Nothing else ends the level-up that LevelKontroler began, and the rooms
 					// ignore taps while it lasts.
 					Konstante.levelUpAktivan = false;
+					levelKontroler.OmoguciPovecanjeLevela();
 					gameObject.SetActive(false);
 				}
 			}

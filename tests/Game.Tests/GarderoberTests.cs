@@ -511,6 +511,31 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
+	public void Nivoi_ZatvorenLevelUpPustaSledeciIRukuZaPregled()
+	{
+		// The checkup of level 2 done earlier; level 3's is not.
+		Igrac(1, 0);
+		PlayerPrefs.SetString("TrudnicaBilaUPregleduNaLvl2", "da");
+		Kuca();
+		for (int nivo = 2; nivo <= 3; nivo++)
+		{
+			g.level.PovecajPoene(150);
+			Assert.True(Cekaj(() => g.levelUpNovi.activeSelf, 10));
+			Assert.Equal(nivo, Konstante.level);
+			Assert.True(Cekaj(() => !Konstante.animacijaLevelUpUToku, 10));
+			Tap("LevelUpZatvoriDugme");
+			Assert.False(g.levelUpNovi.activeSelf);
+		}
+		GameObject ruka = GameObject.Find("PregledSobaDugme").GetComponent<UkljuciRukuPregled>().ruka;
+		Assert.False(ruka.activeSelf);
+		g.level.PovecajPoene(200);
+		Engine.Run(3);
+		Assert.True(ruka.activeSelf);
+		Assert.Equal(3, Konstante.level);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void KapeIKoseDrugeSceneKostimSaKosomDobijaSvojuTeksturu()
 	{
 		// Costumes 5 and 11 take hair textures 5 and 7 on the costume's own hat, the one shown.
