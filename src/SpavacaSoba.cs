@@ -382,6 +382,9 @@ public class SpavacaSoba : MonoBehaviour
             {
                 StopCoroutine("Zaspi");
                 Konstante.spavaAvatar = false;
+                OnemoguciKlik = false;
+                AktivirajDugmeKutijuVideoReklame(true);
+                kontrolaTajmeraSpavanje.UkljuciTajmer(false);
                 // Waking with energy under 10 plays the "not rested" reaction instead of the
                 // rested one.
                 if (energije.VratiEnergijuSpavaca() < 10f)

@@ -459,6 +459,24 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
+	public void Lampa_ProbudjenLjubimacBezTajmeraDugmiciSpavaceRade()
+	{
+		Metri(spavanje: 50);
+		Kuca();
+		Tap("SpavacaSobaDugme");
+		Tapni("LampaCol");
+		Engine.Run(3f);
+		Assert.True(Hud(3, "Tajmer").gameObject.activeSelf);
+		Tapni("LampaCol");
+		Assert.False(Konstante.spavaAvatar);
+		Assert.False(Hud(3, "Tajmer").gameObject.activeSelf);
+		Assert.True(Hud(3, "DugmeVideoReklame").gameObject.activeSelf);
+		Tap("KuhinjaSobaDugme");
+		Assert.True(Soba(1));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void Spavanje_PiskiIliOdmoranNeZaspiUSnuSamoDijamantIBubble()
 	{
 		Metri(spavanje: 50, kupatilo: 5);
