@@ -31,9 +31,24 @@ public abstract class SharePonude : MonoBehaviour
 		DajNagradu();
 	}
 
+	bool pokaziNagradu;
+
+	/// <summary>
+	/// Pays at once; the reward dialog, which closes this one, opens on the next frame, after Komunikacija
+	/// has looked this dialog up again for the other kind of share offers.
+	/// </summary>
 	protected void DajNagradu()
 	{
 		kontrolaNovcica.PovecajBrojKoina(nagrada);
-		kontrolaProtoka.PodesiRewardDijalog(nagrada);
+		pokaziNagradu = true;
+	}
+
+	void Update()
+	{
+		if (pokaziNagradu)
+		{
+			pokaziNagradu = false;
+			kontrolaProtoka.PodesiRewardDijalog(nagrada);
+		}
 	}
 }

@@ -225,6 +225,7 @@ public class ServisiTests : Osnova
 			Assert.True(g.dijalozi[4].activeSelf);
 			Assert.Equal("+50", g.rewardText.text);
 		}
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
