@@ -196,11 +196,12 @@ public static partial class Sceni
 		g.SetActive(true);
 	}
 
-	// The other helpers' parts of scene 2 (example/Sceni.Dijalozi.cs, Sceni.Sobe.cs, Sceni.Garderober.cs, Sceni.Prodavnica.cs).
+	// The other helpers' parts of scene 2 (example/Sceni.Dijalozi.cs, Sceni.Sobe.cs, Sceni.Garderober.cs, Sceni.Prodavnica.cs, Sceni.Ekrani.cs).
 	static partial void DodajDijalogeIPodesavanja(GlavnaScena g);
 	static partial void DodajSobe(GlavnaScena g);
 	static partial void DodajGarderoberuINivoe(GlavnaScena g);
 	static partial void DodajProdavnicuIReklame(GlavnaScena g);
+	static partial void DodajEkraneIDijaloge(GlavnaScena g);
 
 	/// <summary>Screens and dialogs have the names the scripts find them by; the rest "n.Ekran", "n.Dijalog".</summary>
 	static string ImeEkrana(int i)
@@ -374,6 +375,7 @@ public static partial class Sceni
 		DodajSobe(g);
 		DodajGarderoberuINivoe(g);
 		DodajProdavnicuIReklame(g);
+		DodajEkraneIDijaloge(g);
 
 		foreach (GameObject koren in g.koreni) koren.SetActive(true);
 	}

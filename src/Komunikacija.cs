@@ -1503,10 +1503,20 @@ public class Komunikacija : MonoBehaviour {
     }
 
 
+    /// <summary>
+    /// Opens the sister app arg (its package name) when it is installed, else its store page, as the
+    /// rooms' bubbles do.
+    /// </summary>
     public void OtvoriExternuIgru(string arg)
     {
-   
-
+        if (IsAppInstalled(arg))
+        {
+            OpenExtern(arg);
+        }
+        else
+        {
+            Application.OpenURL("https://play.google.com/store/apps/details?id=" + arg);
+        }
     }
 
     public void ProveriNet()

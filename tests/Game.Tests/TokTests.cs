@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Flow, dialogs and settings on the main scene as the example builds it (J4-J6, J8, J36, J37, J39).</summary>
+/// <summary>Flow, dialogs, screens and settings on the main scene as the example builds it (J4-J6, J8, J25, J36-J39).</summary>
 public class TokTests : Osnova
 {
 	void Glavna()
@@ -446,5 +446,28 @@ public class TokTests : Osnova
 		PlayerPrefs.SetInt("NeotvoreniStikeri", 3);
 		mp.ProveriDugmice();
 		Assert.False(mp.otvoriShop.GetBool("treperiDugme") || mp.otvoriKesicu.GetBool("treperiDugme"));
+	}
+
+	static bool Pitan(string metoda, object arg) => Engine.NativeCalls.Any(c => c.Method == metoda && c.Args.Contains(arg));
+
+	[Fact]
+	public void Dijalozi_BezSkripteZatvarajuXINazadBezIzlaza()
+	{
+		Kuca();
+		foreach (int broj in new[] { 0, 1, 4, 10, 11, 13, 14, 16, 21, 24, 25, 26, 32 })
+		{
+			g.kontrolaDijaloga.PrikaziDijalog(broj);
+			Assert.True(Konstante.dialogActive);
+			Tapni(g.dijalozi[broj].transform.Find("xDugme").gameObject, g.hudKamera);
+			Assert.False(g.dijalozi[broj].activeSelf || Konstante.dialogActive);
+			g.kontrolaDijaloga.PrikaziDijalog(broj);
+			Nazad();
+			Assert.False(g.dijalozi[broj].activeSelf || g.dijalozi[12].activeSelf);
+		}
+		g.protok.DijalogZaInstallGame(KontrolaProtokaKrozEkrane.InstallGame.Espion);
+		Tap("InstallDugme2");
+		Assert.True(Pitan("getLaunchIntentForPackage", "com.igra.avantura"));
+		Assert.False(g.dijalozi[13].activeSelf);
+		Assert.Empty(Engine.Exceptions);
 	}
 }

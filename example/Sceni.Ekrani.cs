@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene 2's dialogs with no script of their own. Built last, so these take the back key after the rooms have looked at it.
+/// </summary>
+public static partial class Sceni
+{
+	static partial void DodajEkraneIDijaloge(GlavnaScena g)
+	{
+		KontrolaProtokaKrozEkrane p = g.protok;
+
+		// Reward 4 and 32, not enough diamonds 10, volume 11, install game 13, game stone 14, microphone 21, language 0,
+		// legal 1, about 16, cloud save results 24-26.
+		foreach (int broj in new[] { 0, 1, 4, 10, 11, 13, 14, 16, 21, 24, 25, 26, 32 })
+		{
+			ObicanDijalog d = Dijalog<ObicanDijalog>(g, broj, "xDugme", "OKDugme");
+			d.HudCamera = g.hudKamera; d.kojiZvuk = g.zvuk; d.kontrolaProtoka = p;
+		}
+		// The scripts name no package for the install dialog's quiz and adventure games: placeholders.
+		g.dijalozi[13].GetComponent<ObicanDijalog>().igre = new[] { "com.igra.kviz", "com.igra.avantura" };
+	}
+}
