@@ -1,13 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene 2's dialogs with no script of their own. Built last, so these take the back key after the rooms have looked at it.
+/// Scene 2's wheel (13) screen's buttons, and the dialogs with no script of their own. Built last, so these take the back key after the rooms have looked at it.
 /// </summary>
 public static partial class Sceni
 {
 	static partial void DodajEkraneIDijaloge(GlavnaScena g)
 	{
 		KontrolaProtokaKrozEkrane p = g.protok;
+
+		tocakSrece tocak = g.ekrani[13].GetComponent<tocakSrece>();
+		tocak.HudCamera = g.hudKamera;
+		Dugme("SpinDugme", tocak.transform, new Vector3(0, -3.5f, -1));
+		Dugme("xDugme", tocak.transform, new Vector3(2.3f, 4.4f, -1));
 
 		// Reward 4 and 32, not enough diamonds 10, volume 11, install game 13, game stone 14, microphone 21, language 0,
 		// legal 1, about 16, cloud save results 24-26.

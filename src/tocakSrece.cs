@@ -4,7 +4,9 @@ using System.Collections;
 /// <summary>
 /// The wheel of fortune (screen 13, object "13.TocakSreceEkran"). A watched video gives a spin: the
 /// wheel turns to a random field and its prize, coins or diamonds, is paid and shown in the reward
-/// dialog.
+/// dialog. The video that opened the screen pays for the first tap on "SpinDugme"; after that the
+/// button asks for a "spin again" video (place "tocakSrece"), whose reply spins it. X and back go
+/// back to the room.
 /// </summary>
 public class tocakSrece : MonoBehaviour
 {
@@ -16,15 +18,75 @@ public class tocakSrece : MonoBehaviour
 	public CoinsKontroler kontrolaNovcica;
 	public KontrolaProtokaKrozEkrane kontrolaProtoka;
 	public float trajanjeOkretanja = 3f;
+	public Camera HudCamera;
 
 	bool vrtiSe;
+	// The spin that the video which opened the screen paid for, not yet used.
+	bool placenOkret;
+	string pritisnuto;
 
 	void OnEnable()
 	{
+		// Leaving stops a spin's coroutine; the screen opens after a video, which pays for one spin.
+		vrtiSe = false;
+		placenOkret = true;
 		for (int i = 0; i < polja.Length; i++)
 		{
 			polja[i].PodesiStanjePolja(dijamanti[i] ? PodesavanjePoljaNaTocku.TipPoljaNagrade.Dijamanti : PodesavanjePoljaNaTocku.TipPoljaNagrade.Koini, nagrade[i]);
 		}
+	}
+
+	void Update()
+	{
+		// A dialog or an ad over the wheel (the prize's reward dialog) takes the input; a spin ends first.
+		if (Konstante.dialogActive || Konstante.prikazanNativeInterstitial || vrtiSe)
+		{
+			return;
+		}
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			kontrolaProtoka.UpaliPrethodnuSobu();
+		}
+		if (Input.GetMouseButtonDown(0))
+		{
+			pritisnuto = RaycastFunct2DCamera(Input.mousePosition);
+		}
+		else if (Input.GetMouseButtonUp(0))
+		{
+			if (RaycastFunct2DCamera(Input.mousePosition) == pritisnuto)
+			{
+				KlikNa2DObjekat(pritisnuto);
+			}
+			pritisnuto = null;
+		}
+	}
+
+	void KlikNa2DObjekat(string imeObjekta)
+	{
+		if (imeObjekta == "xDugme")
+		{
+			kontrolaProtoka.UpaliPrethodnuSobu();
+		}
+		else if (imeObjekta == "SpinDugme" && placenOkret)
+		{
+			placenOkret = false;
+			OdgledaoJeVideo();
+		}
+		else if (imeObjekta == "SpinDugme" && GameObject.Find("Komunikacija") != null)
+		{
+			GameObject.Find("Komunikacija").GetComponent<Komunikacija>().PustiVideoReklame("tocakSrece");
+		}
+	}
+
+	string RaycastFunct2DCamera(Vector3 tach)
+	{
+		RaycastHit hit;
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if (Physics.Raycast(ray, out hit, 30f))
+		{
+			return hit.transform.name;
+		}
+		return string.Empty;
 	}
 
 	public void OdgledaoJeVideo()

@@ -451,6 +451,38 @@ public class TokTests : Osnova
 	static bool Pitan(string metoda, object arg) => Engine.NativeCalls.Any(c => c.Method == metoda && c.Args.Contains(arg));
 
 	[Fact]
+	public void Tocak_OkrecePlacenoPaNaSpinAgainVideoIVracaUSobu()
+	{
+		Kuca();
+		GameObject kom = GameObject.Find("Komunikacija");
+		tocakSrece tocak = g.ekrani[13].GetComponent<tocakSrece>();
+		kom.SendMessage("OdgledaoVideoReklame", "dugme_spin");
+		for (int okret = 0; okret < 2; okret++)
+		{
+			int pre = Konstante.brojKoina + Konstante.brojDijamanata;
+			Tap("SpinDugme");
+			if (okret == 1)
+			{
+				Engine.Run(4f);
+				Assert.False(g.dijalozi[4].activeSelf);
+				Assert.True(Pitan("PustiVideoReklame", "tocakSrece"));
+				kom.SendMessage("OdgledaoVideoReklame", "x");
+			}
+			Assert.True(Cekaj(() => g.dijalozi[4].activeSelf, 4));
+			int dobitak = tocak.nagrade[Mathf.RoundToInt(tocak.tocak.localEulerAngles.z / 45f) % 8];
+			Assert.Equal("+" + dobitak, g.rewardText.text);
+			Assert.Equal(pre + dobitak, Konstante.brojKoina + Konstante.brojDijamanata);
+			Nazad();
+			Assert.False(g.dijalozi[4].activeSelf);
+			Assert.True(g.ekrani[13].activeSelf);
+		}
+		Nazad();
+		Assert.True(Soba(0));
+		Assert.False(g.dijalozi[12].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void Dijalozi_BezSkripteZatvarajuXINazadBezIzlaza()
 	{
 		Kuca();
