@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene 2's wheel (13) screen's buttons, and the dialogs with no script of their own. Built last, so these take the back key after the rooms have looked at it.
+/// Scene 2's wheel (13) and missions (14) screens' buttons, and the dialogs with no script of their own. Built last, so these take the back key after the rooms have looked at it.
 /// </summary>
 public static partial class Sceni
 {
@@ -13,6 +13,20 @@ public static partial class Sceni
 		tocak.HudCamera = g.hudKamera;
 		Dugme("SpinDugme", tocak.transform, new Vector3(0, -3.5f, -1));
 		Dugme("xDugme", tocak.transform, new Vector3(2.3f, 4.4f, -1));
+
+		// Missions: the controller, and a row per task (its text, progress and done mark) down the screen.
+		MisijeGlavnaKontrola m = g.misije = Deo("MisijeGlavnaKontrola", p.transform.parent).AddComponent<MisijeGlavnaKontrola>();
+		m.ekranMisija = g.ekrani[14];
+		m.xmlParser = g.xmlParser.GetComponent<xmlParserKojiVracaTekst>();
+		m.kontrolaProtoka = p; m.HudCamera = g.hudKamera;
+		Dugme("xDugme", m.ekranMisija.transform, new Vector3(2.3f, 4.4f, -1));
+		m.redovi = new MisijeGlavnaKontrola.RedMisije[System.Enum.GetValues(typeof(MisijeGlavnaKontrola.imeZadatka)).Length];
+		for (int i = 0; i < m.redovi.Length; i++)
+		{
+			Transform red = Deo("Misija" + i, m.ekranMisija.transform).transform;
+			red.localPosition = new Vector3(0, 3.5f - 0.9f * i, -1);
+			m.redovi[i] = new MisijeGlavnaKontrola.RedMisije { tekst = Tekst("Tekst", red), napredak = Tekst("Napredak", red), ispunjena = Napravi("Ispunjena", red) };
+		}
 
 		// Reward 4 and 32, not enough diamonds 10, volume 11, install game 13, game stone 14, microphone 21, language 0,
 		// legal 1, about 16, cloud save results 24-26.

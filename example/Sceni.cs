@@ -273,7 +273,6 @@ public static partial class Sceni
 
 		g.xmlParser = Deo("xmlParser", kontrole.transform);
 		g.xmlParser.AddComponent<xmlParserKojiVracaTekst>();
-		g.misije = Deo("MisijeGlavnaKontrola", kontrole.transform).AddComponent<MisijeGlavnaKontrola>();
 		g.dnevneNagrade = Deo("KontrolaDnevnihNagrada", kontrole.transform).AddComponent<KontrolaDnevnihNagrada>();
 
 		g.podModela = Deo("PodesavanjeModela", g.svet3D).AddComponent<PodesavanjeModela>();

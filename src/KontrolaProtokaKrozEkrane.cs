@@ -677,6 +677,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     {
         UgasiSobe(true);
         fullscreenEkrani.UkljuciEkran(14);
+        MisijeGlavnaKontrola.kontrolaMisija.PrikaziMisije();
     }
     public void UpaliDnevneNagradeEkran()
     {

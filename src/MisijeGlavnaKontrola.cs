@@ -3,7 +3,8 @@ using System;
 
 /// <summary>
 /// The missions controller of the main scene. Progress of each mission is counted in PlayerPrefs
-/// under "Misija&lt;number&gt;", and "Misija&lt;number&gt;Ispunjena" marks it done.
+/// under "Misija&lt;number&gt;", and "Misija&lt;number&gt;Ispunjena" marks it done. The missions screen
+/// (screen 14) lists them; X and back go back to the room.
 /// </summary>
 public class MisijeGlavnaKontrola : MonoBehaviour
 {
@@ -24,6 +25,25 @@ public class MisijeGlavnaKontrola : MonoBehaviour
 		Mission61_Take_a_picture_of_your_pet_in_every_room = 61,
 		Mission68_Cuddle_your_pet_10_times_today = 68
 	}
+
+	/// <summary>
+	/// One row of the missions screen: the text, the progress ("2/5") and the done mark.
+	/// </summary>
+	[Serializable]
+	public class RedMisije
+	{
+		public TextMesh tekst;
+		public TextMesh napredak;
+		public GameObject ispunjena;
+	}
+
+	// redovi[i] shows the i-th task of imeZadatka.
+	public RedMisije[] redovi;
+	public GameObject ekranMisija;
+	public xmlParserKojiVracaTekst xmlParser;
+	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+	public Camera HudCamera;
+	string pritisnuto;
 
 	// The "today" missions start again each day.
 	imeZadatka[] danasnjiZadaci = { imeZadatka.Mission57_Pet_your_little_monster_5_times_today, imeZadatka.Mission68_Cuddle_your_pet_10_times_today };
@@ -48,6 +68,59 @@ public class MisijeGlavnaKontrola : MonoBehaviour
 				PlayerPrefs.DeleteKey("Misija" + (int)danasnjiZadaci[i] + "Ispunjena");
 			}
 		}
+	}
+
+	/// <summary>
+	/// Fills the missions screen from the prefs: each task's text, then its progress or, once done,
+	/// its mark.
+	/// </summary>
+	public void PrikaziMisije()
+	{
+		imeZadatka[] zadaci = (imeZadatka[])Enum.GetValues(typeof(imeZadatka));
+		for (int i = 0; i < zadaci.Length; i++)
+		{
+			string kljuc = "Misija" + (int)zadaci[i];
+			bool ispunjena = PlayerPrefs.HasKey(kljuc + "Ispunjena");
+			redovi[i].tekst.text = xmlParser.VratiMiTekstMisije((int)zadaci[i]);
+			redovi[i].napredak.text = ispunjena ? string.Empty : PlayerPrefs.GetInt(kljuc, 0) + "/" + PotrebnoZa(zadaci[i]);
+			redovi[i].ispunjena.SetActive(ispunjena);
+		}
+	}
+
+	void Update()
+	{
+		// Only the open missions screen takes the input, unless a dialog or an ad is over it.
+		if (!ekranMisija.activeInHierarchy || Konstante.dialogActive || Konstante.prikazanNativeInterstitial)
+		{
+			return;
+		}
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			kontrolaProtoka.UpaliPrethodnuSobu();
+		}
+		if (Input.GetMouseButtonDown(0))
+		{
+			pritisnuto = RaycastFunct2DCamera(Input.mousePosition);
+		}
+		else if (Input.GetMouseButtonUp(0))
+		{
+			if (pritisnuto == "xDugme" && RaycastFunct2DCamera(Input.mousePosition) == pritisnuto)
+			{
+				kontrolaProtoka.UpaliPrethodnuSobu();
+			}
+			pritisnuto = null;
+		}
+	}
+
+	string RaycastFunct2DCamera(Vector3 tach)
+	{
+		RaycastHit hit;
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if (Physics.Raycast(ray, out hit, 30f))
+		{
+			return hit.transform.name;
+		}
+		return string.Empty;
 	}
 
 	/// <summary>

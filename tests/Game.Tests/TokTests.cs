@@ -483,6 +483,30 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
+	public void Misije_EkranNavodiMisijeSaNapretkomIVracaUSobu()
+	{
+		Kuca();
+		Tap("KuhinjaSobaDugme");
+		Tap("ScreenshotDugme");
+		Tap("ScreenshotDugme");
+		Tap("DnevnaSobaDugme");
+		Tap("MisijeDugme");
+		MisijeGlavnaKontrola.RedMisije[] redovi = g.misije.redovi;
+		Assert.Equal("Go through the tutorial", redovi[0].tekst.text);
+		Assert.True(redovi[0].ispunjena.activeSelf);
+		Assert.Equal("Take a picture of your pet in every room", redovi[7].tekst.text);
+		Assert.Equal("1/4", redovi[7].napredak.text);
+		Assert.False(redovi[7].ispunjena.activeSelf);
+		Tap("xDugme");
+		Assert.True(Soba(0));
+		Tap("MisijeDugme");
+		Nazad();
+		Assert.True(Soba(0));
+		Assert.False(g.dijalozi[12].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void Dijalozi_BezSkripteZatvarajuXINazadBezIzlaza()
 	{
 		Kuca();
