@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene 2's wheel (13) and missions (14) screens' buttons, and the dialogs with no script of their own. Built last, so these take the back key after the rooms have looked at it.
+/// Scene 2's wheel (13), missions (14) and mini games (4) screens' buttons, and the dialogs with no script of their
+/// own. Built last, so these take the back key after the rooms have looked at it.
 /// </summary>
 public static partial class Sceni
 {
@@ -27,6 +28,17 @@ public static partial class Sceni
 			red.localPosition = new Vector3(0, 3.5f - 0.9f * i, -1);
 			m.redovi[i] = new MisijeGlavnaKontrola.RedMisije { tekst = Tekst("Tekst", red), napredak = Tekst("Napredak", red), ispunjena = Napravi("Ispunjena", red) };
 		}
+
+		// Mini games: a button per sister app, its download badge on it.
+		MiniGamesScreenController mini = g.ekrani[4].GetComponent<MiniGamesScreenController>();
+		mini.HudCamera = g.hudKamera; mini.kontrolaProtoka = p;
+		mini.dugmiciIgara = new GameObject[mini.bundleIgara.Length];
+		for (int i = 0; i < mini.dugmiciIgara.Length; i++)
+		{
+			mini.dugmiciIgara[i] = Dugme("Igra" + i, mini.transform, new Vector3(i % 2 == 0 ? -1.2f : 1.2f, 2 - 2 * (i / 2), -1));
+			mini.preuzmiOznake[i].transform.SetParent(mini.dugmiciIgara[i].transform, false);
+		}
+		Dugme("xDugme", mini.transform, new Vector3(2.3f, 4.4f, -1));
 
 		// Reward 4 and 32, not enough diamonds 10, volume 11, install game 13, game stone 14, microphone 21, language 0,
 		// legal 1, about 16, cloud save results 24-26.

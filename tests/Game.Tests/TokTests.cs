@@ -507,6 +507,26 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
+	public void MiniIgre_AplikacijaSeOtvaraIliVodiUProdavnicu()
+	{
+		Kuca();
+		Tap("MiniGamesDugme");
+		Tap("Igra1");
+		Assert.True(Pitan("getLaunchIntentForPackage", "com.emmathegardener.flowergardengames"));
+		Assert.True(Pozvan("startActivity"));
+		Engine.NativeReplies["getLaunchIntentForPackage"] = null;
+		Tap("Igra2");
+		Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.myvirtualpetgames.mytalkingdog2" }, Engine.OpenedUrls);
+		Tap("xDugme");
+		Assert.True(Soba(0));
+		Tap("MiniGamesDugme");
+		Nazad();
+		Assert.True(Soba(0));
+		Assert.False(g.dijalozi[12].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void Dijalozi_BezSkripteZatvarajuXINazadBezIzlaza()
 	{
 		Kuca();
