@@ -198,11 +198,12 @@ public static partial class Sceni
 		g.SetActive(true);
 	}
 
-	// The other helpers' parts of scene 2 (example/Sceni.Dijalozi.cs, Sceni.Sobe.cs, Sceni.Garderober.cs, Sceni.Prodavnica.cs).
+	// The other helpers' parts of scene 2 (example/Sceni.Dijalozi.cs, Sceni.Sobe.cs, Sceni.Garderober.cs, Sceni.Prodavnica.cs, Sceni.Ekrani.cs).
 	static partial void DodajDijalogeIPodesavanja(GlavnaScena g);
 	static partial void DodajSobe(GlavnaScena g);
 	static partial void DodajGarderoberuINivoe(GlavnaScena g);
 	static partial void DodajProdavnicuIReklame(GlavnaScena g);
+	static partial void DodajEkraneIDijaloge(GlavnaScena g);
 
 	/// <summary>Screens and dialogs have the names the scripts find them by; the rest "n.Ekran", "n.Dijalog".</summary>
 	static string ImeEkrana(int i)
@@ -275,7 +276,6 @@ public static partial class Sceni
 
 		g.xmlParser = Deo("xmlParser", kontrole.transform);
 		g.xmlParser.AddComponent<xmlParserKojiVracaTekst>();
-		g.misije = Deo("MisijeGlavnaKontrola", kontrole.transform).AddComponent<MisijeGlavnaKontrola>();
 		g.dnevneNagrade = Deo("KontrolaDnevnihNagrada", kontrole.transform).AddComponent<KontrolaDnevnihNagrada>();
 
 		g.podModela = Deo("PodesavanjeModela", g.svet3D).AddComponent<PodesavanjeModela>();
@@ -383,6 +383,7 @@ public static partial class Sceni
 		DodajSobe(g);
 		DodajGarderoberuINivoe(g);
 		DodajProdavnicuIReklame(g);
+		DodajEkraneIDijaloge(g);
 
 		foreach (GameObject koren in g.koreni) koren.SetActive(true);
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Flow, dialogs and settings on the main scene as the example builds it (J4-J6, J8, J36, J37, J39).</summary>
+/// <summary>Flow, dialogs, screens and settings on the main scene as the example builds it (J4-J6, J8, J25, J36-J39).</summary>
 public class TokTests : Osnova
 {
 	void Glavna()
@@ -480,5 +480,104 @@ public class TokTests : Osnova
 		PlayerPrefs.SetInt("NeotvoreniStikeri", 3);
 		mp.ProveriDugmice();
 		Assert.False(mp.otvoriShop.GetBool("treperiDugme") || mp.otvoriKesicu.GetBool("treperiDugme"));
+	}
+
+	static bool Pitan(string metoda, object arg) => Engine.NativeCalls.Any(c => c.Method == metoda && c.Args.Contains(arg));
+
+	[Fact]
+	public void Tocak_OkrecePlacenoPaNaSpinAgainVideoIVracaUSobu()
+	{
+		Kuca();
+		GameObject kom = GameObject.Find("Komunikacija");
+		tocakSrece tocak = g.ekrani[13].GetComponent<tocakSrece>();
+		kom.SendMessage("OdgledaoVideoReklame", "dugme_spin");
+		for (int okret = 0; okret < 2; okret++)
+		{
+			int pre = Konstante.brojKoina + Konstante.brojDijamanata;
+			Tap("SpinDugme");
+			if (okret == 1)
+			{
+				Engine.Run(4f);
+				Assert.False(g.dijalozi[4].activeSelf);
+				Assert.True(Pitan("PustiVideoReklame", "tocakSrece"));
+				kom.SendMessage("OdgledaoVideoReklame", "x");
+			}
+			Assert.True(Cekaj(() => g.dijalozi[4].activeSelf, 4));
+			int dobitak = tocak.nagrade[Mathf.RoundToInt(tocak.tocak.localEulerAngles.z / 45f) % 8];
+			Assert.Equal("+" + dobitak, g.rewardText.text);
+			Assert.Equal(pre + dobitak, Konstante.brojKoina + Konstante.brojDijamanata);
+			Nazad();
+			Assert.False(g.dijalozi[4].activeSelf);
+			Assert.True(g.ekrani[13].activeSelf);
+		}
+		Nazad();
+		Assert.True(Soba(0));
+		Assert.False(g.dijalozi[12].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Misije_EkranNavodiMisijeSaNapretkomIVracaUSobu()
+	{
+		Kuca();
+		Tap("KuhinjaSobaDugme");
+		Tap("ScreenshotDugme");
+		Tap("ScreenshotDugme");
+		Tap("DnevnaSobaDugme");
+		Tap("MisijeDugme");
+		MisijeGlavnaKontrola.RedMisije[] redovi = g.misije.redovi;
+		Assert.Equal("Go through the tutorial", redovi[0].tekst.text);
+		Assert.True(redovi[0].ispunjena.activeSelf);
+		Assert.Equal("Take a picture of your pet in every room", redovi[7].tekst.text);
+		Assert.Equal("1/4", redovi[7].napredak.text);
+		Assert.False(redovi[7].ispunjena.activeSelf);
+		Tap("xDugme");
+		Assert.True(Soba(0));
+		Tap("MisijeDugme");
+		Nazad();
+		Assert.True(Soba(0));
+		Assert.False(g.dijalozi[12].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void MiniIgre_AplikacijaSeOtvaraIliVodiUProdavnicu()
+	{
+		Kuca();
+		Tap("MiniGamesDugme");
+		Tap("Igra1");
+		Assert.True(Pitan("getLaunchIntentForPackage", "com.emmathegardener.flowergardengames"));
+		Assert.True(Pozvan("startActivity"));
+		Engine.NativeReplies["getLaunchIntentForPackage"] = null;
+		Tap("Igra2");
+		Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.myvirtualpetgames.mytalkingdog2" }, Engine.OpenedUrls);
+		Tap("xDugme");
+		Assert.True(Soba(0));
+		Tap("MiniGamesDugme");
+		Nazad();
+		Assert.True(Soba(0));
+		Assert.False(g.dijalozi[12].activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void Dijalozi_BezSkripteZatvarajuXINazadBezIzlaza()
+	{
+		Kuca();
+		foreach (int broj in new[] { 0, 1, 4, 10, 11, 13, 14, 16, 21, 24, 25, 26, 32 })
+		{
+			g.kontrolaDijaloga.PrikaziDijalog(broj);
+			Assert.True(Konstante.dialogActive);
+			Tapni(g.dijalozi[broj].transform.Find("xDugme").gameObject, g.hudKamera);
+			Assert.False(g.dijalozi[broj].activeSelf || Konstante.dialogActive);
+			g.kontrolaDijaloga.PrikaziDijalog(broj);
+			Nazad();
+			Assert.False(g.dijalozi[broj].activeSelf || g.dijalozi[12].activeSelf);
+		}
+		g.protok.DijalogZaInstallGame(KontrolaProtokaKrozEkrane.InstallGame.Espion);
+		Tap("InstallDugme2");
+		Assert.True(Pitan("getLaunchIntentForPackage", "com.igra.avantura"));
+		Assert.False(g.dijalozi[13].activeSelf);
+		Assert.Empty(Engine.Exceptions);
 	}
 }
