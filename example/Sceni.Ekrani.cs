@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Scene 2's wheel (13), missions (14) and mini games (4) screens' buttons, and the dialogs with no script of their
-/// own. Built last, so these take the back key after the rooms have looked at it.
+/// own.
 /// </summary>
 public static partial class Sceni
 {

@@ -261,36 +261,19 @@ public class DnevnaSoba : MonoBehaviour
 		}
 		else if(imeObjekta == "emmaDugme")
 		{
-			OtvoriExternuIgru("com.mycatemma.virtualpet");
+			GameObject.Find("Komunikacija").GetComponent<Komunikacija>().OtvoriExternuIgru("com.mycatemma.virtualpet");
 		}
 		else if(imeObjekta == "dog2Dugme")
 		{
-			OtvoriExternuIgru("com.myvirtualpetgames.mytalkingdog2");
+			GameObject.Find("Komunikacija").GetComponent<Komunikacija>().OtvoriExternuIgru("com.myvirtualpetgames.mytalkingdog2");
 		}
 		else if(imeObjekta == "mashaDugme")
 		{
-			OtvoriExternuIgru("com.emmathegardener.flowergardengames");
+			GameObject.Find("Komunikacija").GetComponent<Komunikacija>().OtvoriExternuIgru("com.emmathegardener.flowergardengames");
 		}
 		else if(imeObjekta == "ladyDogDugme")
 		{
-			OtvoriExternuIgru("com.kimmysuperstarcat.virtualpet");
-		}
-	}
-
-	/// <summary>
-	/// Opens the sister game when it is installed, else its store page, as the bubbles of the other
-	/// rooms do.
-	/// </summary>
-	void OtvoriExternuIgru(string paket)
-	{
-		GameObject kom = GameObject.Find("Komunikacija");
-		if(kom != null && kom.GetComponent<Komunikacija>().IsAppInstalled(paket))
-		{
-			kom.GetComponent<Komunikacija>().OpenExtern(paket);
-		}
-		else
-		{
-			Application.OpenURL("https://play.google.com/store/apps/details?id=" + paket);
+			GameObject.Find("Komunikacija").GetComponent<Komunikacija>().OtvoriExternuIgru("com.kimmysuperstarcat.virtualpet");
 		}
 	}
 

@@ -91,5 +91,8 @@ public abstract class Osnova : IDisposable
 		Engine.Frame();
 	}
 
+	/// <summary>The phone was asked for the method with this argument.</summary>
+	protected static bool Pitan(string metoda, object arg) => Engine.NativeCalls.Any(c => c.Method == metoda && c.Args.Contains(arg));
+
 	protected static bool Pozvan(string metoda) => Engine.NativeCalls.Any(c => c.Method == metoda || (c.Args != null && c.Args.Any(a => a as string == metoda)));
 }

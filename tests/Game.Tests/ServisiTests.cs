@@ -18,7 +18,6 @@ public class ServisiTests : Osnova
 	static GameObject Kom => GameObject.Find("Komunikacija");
 	static void Telefon(string metoda, object arg = null) => Kom.SendMessage(metoda, arg ?? "x");
 	static int Pozivi(string metoda) => Engine.NativeCalls.Count(c => c.Method == metoda);
-	static bool Pitan(string metoda, object arg) => Engine.NativeCalls.Any(c => c.Method == metoda && c.Args.Contains(arg));
 	static DatabaseReference Baza => FirebaseDatabase.DefaultInstance.RootReference;
 	static DataSnapshot Snimak(string put) => Baza.Child(put).GetValueAsync().Result;
 

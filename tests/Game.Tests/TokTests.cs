@@ -482,8 +482,6 @@ public class TokTests : Osnova
 		Assert.False(mp.otvoriShop.GetBool("treperiDugme") || mp.otvoriKesicu.GetBool("treperiDugme"));
 	}
 
-	static bool Pitan(string metoda, object arg) => Engine.NativeCalls.Any(c => c.Method == metoda && c.Args.Contains(arg));
-
 	[Fact]
 	public void Tocak_OkrecePlacenoPaNaSpinAgainVideoIVracaUSobu()
 	{
