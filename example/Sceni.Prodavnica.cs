@@ -61,9 +61,9 @@ public static partial class Sceni
 		over.HudCamera = g.hudKamera; over.kontrolaProtoka = p; over.SaveGameSkripta = save;
 		// Save/load (17) from the drawer; load (29) lists the slots as the save screen does, are-you-sure (23) asks first.
 		SaveLoadDijalog saveLoad = Dijalog<SaveLoadDijalog>(g, 17, "xDugme", "SaveDugme", "LoadDugme");
-		saveLoad.HudCamera = g.hudKamera; saveLoad.kontrolaProtoka = p;
+		saveLoad.HudCamera = g.hudKamera; saveLoad.kontrolaProtoka = p; saveLoad.kojiZvuk = g.zvuk;
 		LoadGameEkran load = Dijalog<LoadGameEkran>(g, 29, "xDugme");
-		load.HudCamera = g.hudKamera; load.kontrolaProtoka = p;
+		load.HudCamera = g.hudKamera; load.kontrolaProtoka = p; load.kojiZvuk = g.zvuk;
 		load.slotovi = new GameObject[4];
 		load.opisiSlotova = new TextMesh[4];
 		for (int i = 0; i < 4; i++)
@@ -72,7 +72,7 @@ public static partial class Sceni
 			load.opisiSlotova[i] = Tekst("Vreme", load.slotovi[i].transform);
 		}
 		AreYouSureDijalog siguran = Dijalog<AreYouSureDijalog>(g, 23, "xDugme", "YesDugme", "NoDugme");
-		siguran.HudCamera = g.hudKamera; siguran.kontrolaProtoka = p; siguran.LoadGameSkripta = load;
+		siguran.HudCamera = g.hudKamera; siguran.kontrolaProtoka = p; siguran.kojiZvuk = g.zvuk; siguran.LoadGameSkripta = load;
 
 		PreVideaDijalog pre = Dijalog<PreVideaDijalog>(g, 38, "xDugmePosleOutra", "OKDugme");
 		pre.HudCamera = g.hudKamera; pre.kontrolaProtoka = p; pre.kontrolaZvuka = g.zvuk;

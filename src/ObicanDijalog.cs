@@ -4,6 +4,7 @@ using UnityEngine;
 /// A dialog with no script of its own (reward, not enough diamonds, volume, install game, game stone,
 /// microphone, language, legal, about, cloud save results): marks a dialog open while enabled; X, OK
 /// and back close it. The install-game dialog's "InstallDugme&lt;n&gt;" opens or installs its game.
+/// The save/load dialogs build on it with buttons of their own.
 /// </summary>
 public class ObicanDijalog : MonoBehaviour
 {
@@ -14,7 +15,7 @@ public class ObicanDijalog : MonoBehaviour
 	public string[] igre;
 	string rez2dKamera;
 
-	void OnEnable()
+	protected virtual void OnEnable()
 	{
 		Konstante.dialogActive = true;
 	}
@@ -53,7 +54,7 @@ public class ObicanDijalog : MonoBehaviour
 		}
 	}
 
-	void KlikNa2DObjekat(string imeObjekta)
+	protected virtual void KlikNa2DObjekat(string imeObjekta)
 	{
 		if (imeObjekta == "xDugme" || imeObjekta == "OKDugme")
 		{
