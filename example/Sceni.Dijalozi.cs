@@ -67,6 +67,9 @@ public static partial class Sceni
 		podesavanja.notifikacijeIskljucene = Napravi("NotifikacijeIskljucene", dr.transform);
 		dr.gameObject.AddComponent<GasiDugmice>().dugmici = traka;
 
+		// The missions' notice, a way to the missions screen from every room.
+		Dugme("MisijeNotifikacija", zaj, new Vector3(-1.2f, 2, 0));
+
 		// Options: the button, and the menu whose child 0/0 plays the open/close animation.
 		GameObject meni = Deo("OptionsMeni", zaj);
 		Deo("OptionsPanel", Deo("OptionsOkvir", meni.transform).transform).AddComponent<Animation>();

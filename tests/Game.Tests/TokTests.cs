@@ -531,7 +531,8 @@ public class TokTests : Osnova
 		Assert.False(redovi[7].ispunjena.activeSelf);
 		Tap("xDugme");
 		Assert.True(Soba(0));
-		Tap("MisijeDugme");
+		Tap("MisijeNotifikacija");
+		Assert.True(g.ekrani[14].activeSelf);
 		Nazad();
 		Assert.True(Soba(0));
 		Assert.False(g.dijalozi[12].activeSelf);
