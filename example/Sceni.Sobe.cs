@@ -82,8 +82,13 @@ public static partial class Sceni
 		pet.AddState("46 Menja Stajling pocetak", "stajling", true, next: "46 Menja Stajling kraj", behaviours: stajling);
 		pet.AddState("46 Menja Stajling kraj", null, null, behaviours: stajling);
 		for (int i = 0; i < g.animacije.niz_animacija.Length; i++)
-			if (i != 46) pet.AddState("Anim" + i, "BrojAnimacije", i, behaviours: i == 14 ? new StateMachineBehaviour[] { ScriptableObject.CreateInstance<ReturnAnimDuration>() }
-				: i == 48 ? new StateMachineBehaviour[0] : i == 77 ? new StateMachineBehaviour[] { uIdle, ScriptableObject.CreateInstance<UpaliTurpiju>() } : new[] { uIdle });
+		{
+			StateMachineBehaviour[] b = { uIdle };
+			if (i == 14) b = new StateMachineBehaviour[] { ScriptableObject.CreateInstance<ReturnAnimDuration>() };
+			else if (i == 48) b = new StateMachineBehaviour[0];
+			else if (i == 77) b = new StateMachineBehaviour[] { uIdle, ScriptableObject.CreateInstance<UpaliTurpiju>() };
+			if (i != 46) pet.AddState("Anim" + i, "BrojAnimacije", i, behaviours: b);
+		}
 		foreach (int i in new[] { 200, 300, 400, 500, 1000, 1001, 1002, 1003 }) pet.AddState("Anim" + i, "BrojAnimacije", i);
 
 		// Bubbles: need bubbles with their text, promo bubbles with the sister game's button, each with its close button.

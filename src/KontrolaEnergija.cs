@@ -77,11 +77,6 @@ public class KontrolaEnergija : MonoBehaviour
 		levelKontroler.UcitajNaAwakeIzEnergijaKontrolera();
 	}
 
-	void Start()
-	{
-		PokaziNaDugmicima();
-	}
-
 	void Update()
 	{
 		// Leaving the bath ends a wash that was not finished.
