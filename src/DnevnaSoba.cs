@@ -150,6 +150,10 @@ public class DnevnaSoba : MonoBehaviour
 	{
 		if (imeObjekta == "DnevnaSobaDugme")
 		{
+			if (BrojSobe != 0)
+			{
+				kontrolaProtokaKrozEkrane.UpaliSobuDnevnu();
+			}
 			kontrolaZvuka.PustiZvukInterface(0);
 		}
 		else if (imeObjekta == "KuhinjaSobaDugme")

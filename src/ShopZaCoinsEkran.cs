@@ -6,7 +6,8 @@ using UnityEngine.UI;
 /// player's own code from the database (FirebaseSve through Komunikacija.MyCode), and for a
 /// friend's valid code opens a chest, else says the code is wrong. Its pack buttons carry the names
 /// Komunikacija.KupioInApp pays ("PaketKoini1", "PaketDijamanti3", "SpecialOfferKoini"...): a tap asks
-/// the phone's billing for that pack; X goes back to the room.
+/// the phone's billing for that pack; X and the back key go back to the room, or to dress-up when
+/// the shop was opened from there.
 /// </summary>
 public class ShopZaCoinsEkran : MonoBehaviour
 {
@@ -52,6 +53,15 @@ public class ShopZaCoinsEkran : MonoBehaviour
 
 	void Update()
 	{
+		// No input while a dialog or an ad is over the shop.
+		if (Konstante.dialogActive || Konstante.prikazanNativeInterstitial)
+		{
+			return;
+		}
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			Izadji();
+		}
 		// Press and release must hit the same object.
 		if (Input.GetMouseButtonDown(0))
 		{
@@ -64,6 +74,21 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			{
 				KlikNa2DObjekat(tap);
 			}
+			rez2dKamera = null;
+		}
+	}
+
+	/// <summary>Leaves the shop: back to dress-up when it was opened from there, else to the last room.</summary>
+	void Izadji()
+	{
+		if (Konstante.shopIzDressUp)
+		{
+			Konstante.shopIzDressUp = false;
+			kontrolaProtoka.UpaliDressUpSobu();
+		}
+		else
+		{
+			kontrolaProtoka.UpaliPrethodnuSobu();
 		}
 	}
 
@@ -75,7 +100,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
 		}
 		else if (imeObjekta == "xDugme")
 		{
-			kontrolaProtoka.UpaliPrethodnuSobu();
+			Izadji();
 		}
 	}
 

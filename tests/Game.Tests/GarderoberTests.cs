@@ -133,6 +133,10 @@ public class GarderoberTests : Osnova
 		Assert.Equal(70, Konstante.brojDijamanata);
 		Assert.Equal(0, PlayerPrefs.GetInt("characterOtkljucanSad3_3"));
 		Assert.Equal(1, PlayerPrefs.GetInt("characterActive3"));
+		// Back leaves that shop for dress-up, where it was opened.
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.True(g.sobeHUD[10].activeSelf && !g.ekrani[6].activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -194,9 +194,6 @@ public class ServisiTests : Osnova
 		Assert.Equal(dijamanti, Konstante.brojDijamanata);
 		Assert.False(g.dijalozi[4].activeSelf);
 		Assert.False(PlayerPrefs.HasKey("BlokirajReklame"));
-		Tap("xDugme");
-		Assert.False(g.ekrani[6].activeSelf);
-		Assert.True(g.sobeHUD[0].activeSelf);
 
 		Telefon("KupioInApp", "PaketDijamanti1");
 		Assert.Equal(dijamanti + 100, Konstante.brojDijamanata);
@@ -204,6 +201,14 @@ public class ServisiTests : Osnova
 		Assert.True(g.dijalozi[4].activeSelf);
 		Assert.Equal("+100", g.rewardText.text);
 		Assert.True(PlayerPrefs.HasKey("BlokirajReklame"));
+		// X on the reward dialog leaves the shop open; back leaves the shop.
+		Tapni(g.dijalozi[4].transform.Find("xDugme").gameObject, g.hudKamera);
+		Assert.False(g.dijalozi[4].activeSelf);
+		Assert.True(g.ekrani[6].activeSelf);
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.False(g.ekrani[6].activeSelf);
+		Assert.True(g.sobeHUD[0].activeSelf);
 		Telefon("KupioInApp", "PaketKoini1");
 		Assert.Equal(koini + 2000, Konstante.brojKoina);
 		Assert.Equal("+2000", g.rewardText.text);

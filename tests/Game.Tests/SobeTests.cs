@@ -323,8 +323,8 @@ public class SobeTests : Osnova
 		Engine.Frame();
 		Assert.True(g.dijalozi[12].activeSelf);
 		Tap("NoDugme");
-		Tap("KuhinjaSobaDugme");
-		Assert.True(Soba(1));
+		Tap("DnevnaSobaDugme");
+		Assert.True(Soba(0));
 		Assert.Empty(Engine.Exceptions);
 	}
 
