@@ -5,7 +5,7 @@ using UnityEngine;
 /// MenjacnicaDijalog holds). The room's HUD browses its decor as DressUpSoba browses clothes:
 /// "DecorKategorija" + n picks category n, "DecorLevo"/"DecorDesno" view the previous/next element,
 /// "DecorIzaberi" (its SelectButtonInterface shows the viewed element's state) places an owned
-/// element or buys it, and "DecorIzlaz" goes back to the room.
+/// element or buys it, and "DecorIzlaz" or the back key goes back to the room.
 /// </summary>
 public abstract class DecorInterfejs : MonoBehaviour {
 
@@ -52,6 +52,11 @@ public abstract class DecorInterfejs : MonoBehaviour {
 
 	void Update()
 	{
+		// Back leaves the room as its exit button does, unless a dialog or an ad is over it.
+		if (Input.GetKeyUp(KeyCode.Escape) && !Konstante.prikazanNativeInterstitial && !Konstante.dialogActive)
+		{
+			Klik("DecorIzlaz");
+		}
 		if (Input.GetMouseButtonDown(0))
 		{
 			pritisnut = Pogodjen();

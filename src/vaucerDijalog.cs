@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// The voucher dialog (dialog 19, object "19.VaucherDijalog"). FirebaseSve.VratiSaFirebaseKodove
 /// checks the entered code and sets what the dialog shows: an error, "code not in the base", or
 /// the prize, which is paid here. The player types the code in unosKoda; "OKDugme" sends it to that
-/// check, "xDugme" closes.
+/// check, "xDugme" and the back key close it.
 /// </summary>
 public class vaucerDijalog : MonoBehaviour
 {
@@ -64,6 +64,10 @@ public class vaucerDijalog : MonoBehaviour
 
 	void Update()
 	{
+		if (Input.GetKeyUp(KeyCode.Escape) && !Konstante.prikazanNativeInterstitial)
+		{
+			kontrolaProtoka.UgasiSveDijaloge();
+		}
 		if (Input.GetMouseButtonDown(0))
 		{
 			rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);

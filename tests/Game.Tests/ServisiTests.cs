@@ -296,7 +296,8 @@ public class ServisiTests : Osnova
 			Assert.True(v.stanjeKodNijeUBazi.activeSelf);
 			Assert.False(v.stanjeDobitak.activeSelf);
 			Assert.Equal(dijamanti + 100, Konstante.brojDijamanata);
-			Tap("xDugme");
+			Engine.Key(KeyCode.Escape);
+			Engine.Frame();
 			Assert.False(g.dijalozi[19].activeSelf);
 		});
 	}

@@ -315,7 +315,8 @@ public class SobeTests : Osnova
 		Assert.True(DugmeSobe("KupatiloSobaDugme").AktivnoDugme.activeSelf);
 		Tap("DecorDugme");
 		Assert.True(Soba(6));
-		Tap("DecorIzlaz");
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
 		Assert.True(Soba(2));
 		Tap("ScreenshotDugme");
 		Assert.Equal("da", PlayerPrefs.GetString("Misija61_2"));
