@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Shows at most one bubble at a time: opening any bubble first hides every other one, including
-/// the bedroom ones.
+/// the bedroom ones. Konstante.aktivanBubble tells whether a bedroom bubble is shown.
 /// </summary>
 public class KontrolaBubbles : MonoBehaviour
 {
@@ -48,7 +48,10 @@ public class KontrolaBubbles : MonoBehaviour
         UgasiSveBubblesZaSpavacu();
         // Null slots in the bedroom array are skipped, so gaps are allowed.
         if(bubblesZaSpavacu[arg] != null)
+        {
             bubblesZaSpavacu[arg].SetActive(true);
+            Konstante.aktivanBubble = true;
+        }
         KontrolaZvuka.kontrolaZvuka.PustiZvukInterface(6);
     }
 
@@ -59,5 +62,6 @@ public class KontrolaBubbles : MonoBehaviour
             if(bubblesZaSpavacu[i] != null)
                 bubblesZaSpavacu[i].SetActive(false);
         }
+        Konstante.aktivanBubble = false;
     }
 }

@@ -99,6 +99,7 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J28_NativeBubblePokazujeOglasPrijavljujeKlikIZatvaraSe()
 	{
+		PlayerPrefs.SetInt("EnergijaSpavanje", 5);
 		KucaSaTelefonom();
 		UnifiedNativeAd oglas = Oglas();
 		Loader("adLoaderBubble").RaiseLoaded(oglas);
@@ -121,6 +122,17 @@ public class ServisiTests : Osnova
 		Assert.True(Pitan("LogujFirebase", "nt_all_cl"));
 		Engine.Run(0.4f);
 		Assert.False(b.activeSelf);
+
+		// Asleep in the bedroom: the next ad's bubble comes and stays, with one impression, until it is closed.
+		Loader("adLoaderBubble").RaiseLoaded(Oglas());
+		Engine.Frame();
+		Tapni("SpavacaSobaDugme", g.hudKamera);
+		Tapni("LampaCol");
+		Assert.True(Konstante.spavaAvatar);
+		int prikaza = Engine.NativeCalls.Count(c => c.Args.Contains("nt_all_imp"));
+		Engine.Run(20f);
+		Assert.True(g.bubbles.bubblesZaSpavacu[4].activeSelf);
+		Assert.Equal(prikaza + 1, Engine.NativeCalls.Count(c => c.Args.Contains("nt_all_imp")));
 	}
 
 	[Fact]
