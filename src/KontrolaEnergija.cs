@@ -193,7 +193,8 @@ public class KontrolaEnergija : MonoBehaviour
 	/// <summary>
 	/// Reached by SendMessage from the kitchen and the bedroom before they route to the toilet or the
 	/// bath. The flags stay as set for that routing; a pet that needs the toilet is taken there, which
-	/// empties the bladder (a choice: the toilet room has no script of its own).
+	/// empties the bladder here (a choice: the toilet room's script, SobaGdePisa, plays the animation
+	/// and goes back, and keeps no meter).
 	/// </summary>
 	void ProveriEnergijuKupatilo()
 	{
