@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// The save slots (on the object "Komunikacija"): slot n is the file
 /// persistentDataPath/playerInfo&lt;n&gt;.dat that Komunikacija counts at start, holding the game's
-/// progress kept in PlayerPrefs. "brojSacuvanihProgresa" holds how many slots there are. The save
+/// progress kept in PlayerPrefs, with the items worn, placed, bought and unlocked. "brojSacuvanihProgresa" holds how many slots there are. The save
 /// screen (28) writes a slot, the load screen (29) reads one back.
 /// </summary>
 public class SaveLoadControll : MonoBehaviour
@@ -25,6 +25,28 @@ public class SaveLoadControll : MonoBehaviour
 	// The PlayerPrefs keys of the game's progress: level and points, wallet, stickers, pet size, chests, name.
 	static readonly string[] intKljucevi = { "TrenutniLevel", "TrenutniPoeni", "brojKoina", "brojDijamanata", "NeotvoreniStikeri", "velicinaModela", "prethodnoSmanjenaNaLevel" };
 	static readonly string[] stringKljucevi = { "imeAvatara", "datumRodjenja", "OstavljenDaSpava", "kovceg1kupljen", "kovceg2kupljen", "kovceg3kupljen" };
+	// The keys' starts of the wardrobe and the decor rooms (LogikaElemenata.Kljuc).
+	static readonly string[] sobeElemenata = { "character", "dnevna", "kuhinja", "kupatilo", "spavaca" };
+
+	/// <summary>
+	/// The LogikaElemenata keys a slot holds: the worn or placed item of each category (up to 10) and
+	/// the bought and unlocked-now items (up to 100 in a category).
+	/// </summary>
+	static IEnumerable<string> KljuceviElemenata()
+	{
+		foreach (string soba in sobeElemenata)
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				yield return soba + "Active" + i;
+				for (int j = 0; j < 100; j++)
+				{
+					yield return soba + "Kupljen" + i + "_" + j;
+					yield return soba + "OtkljucanSad" + i + "_" + j;
+				}
+			}
+		}
+	}
 
 	public void PodesiLoadSaveEkranNaPocetku(int broj)
 	{
@@ -57,13 +79,12 @@ public class SaveLoadControll : MonoBehaviour
 				igra.intVrednosti.Add(PlayerPrefs.GetInt(intKljucevi[i]));
 			}
 		}
-		// The worn item of each dress-up category.
-		for (int i = 0; i < 10; i++)
+		foreach (string kljuc in KljuceviElemenata())
 		{
-			if (PlayerPrefs.HasKey("characterActive" + i))
+			if (PlayerPrefs.HasKey(kljuc))
 			{
-				igra.intKljucevi.Add("characterActive" + i);
-				igra.intVrednosti.Add(PlayerPrefs.GetInt("characterActive" + i));
+				igra.intKljucevi.Add(kljuc);
+				igra.intVrednosti.Add(PlayerPrefs.GetInt(kljuc));
 			}
 		}
 		for (int i = 0; i < stringKljucevi.Length; i++)
@@ -93,7 +114,7 @@ public class SaveLoadControll : MonoBehaviour
 		SnimljenaIgra igra = JsonUtility.FromJson<SnimljenaIgra>(File.ReadAllText(PutanjaSlota(slot)));
 		foreach (string kljuc in intKljucevi) PlayerPrefs.DeleteKey(kljuc);
 		foreach (string kljuc in stringKljucevi) PlayerPrefs.DeleteKey(kljuc);
-		for (int i = 0; i < 10; i++) PlayerPrefs.DeleteKey("characterActive" + i);
+		foreach (string kljuc in KljuceviElemenata()) PlayerPrefs.DeleteKey(kljuc);
 		for (int i = 0; i < igra.intKljucevi.Count; i++) PlayerPrefs.SetInt(igra.intKljucevi[i], igra.intVrednosti[i]);
 		for (int i = 0; i < igra.stringKljucevi.Count; i++) PlayerPrefs.SetString(igra.stringKljucevi[i], igra.stringVrednosti[i]);
 		PlayerPrefs.Save();

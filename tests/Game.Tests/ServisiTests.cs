@@ -530,6 +530,7 @@ public class ServisiTests : Osnova
 		Assert.Equal("1800", g.coins.koiniText.text);
 		Assert.False(Nosi("Kostim1"));
 		Assert.True(Nosi("Outfit0"));
+		Assert.False(PlayerPrefs.HasKey("characterKupljen2_1"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
