@@ -51,6 +51,12 @@ public class ShopZaCoinsEkran : MonoBehaviour
 		neispravnaSifra.SetActive(true);
 	}
 
+	// However the shop is left, a later one is not opened from dress-up unless it says so again.
+	void OnDisable()
+	{
+		Konstante.shopIzDressUp = false;
+	}
+
 	void Update()
 	{
 		// No input while a dialog or an ad is over the shop.
@@ -83,7 +89,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
 	{
 		if (Konstante.shopIzDressUp)
 		{
-			Konstante.shopIzDressUp = false;
 			kontrolaProtoka.UpaliDressUpSobu();
 		}
 		else
