@@ -63,8 +63,8 @@ public static partial class Sceni
 		ScreenShotKontroler slikanje = Deo("ScreenShotKontroler", kontrole).AddComponent<ScreenShotKontroler>();
 
 		// Tap reactions hold off the next tap until the pet is back in its idle; going to bed, sleeping, cuddling,
-		// the toilet and brushing are loops that do not return to idle by themselves.
-		int[] blokiraju = { 14, 30, 33, 34, 35, 36, 37, 38, 44, 45 }, petlje = { 24, 26, 41, 42, 66, 67, 69 };
+		// the toilet, brushing, the soap and the shower are loops that do not return to idle by themselves.
+		int[] blokiraju = { 14, 30, 33, 34, 35, 36, 37, 38, 44, 45 }, petlje = { 20, 21, 24, 26, 41, 42, 66, 67, 69 };
 		foreach (KontrolaAnimacija.Animacija an in g.animacije.niz_animacija)
 		{
 			an.blokirajKlik = Array.IndexOf(blokiraju, an.brojka_animacije) >= 0;

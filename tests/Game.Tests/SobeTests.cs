@@ -36,8 +36,9 @@ public class SobeTests : Osnova
 	}
 
 	/// <summary>The shower pressed and held over the foam, one piece after another (the water falls 9.2 lower at the
-	/// foam's depth), until the given number of pieces is washed away; then lifted.</summary>
-	void Tusiraj(int komada = 1000)
+	/// foam's depth), until the given number of pieces is washed away; then lifted. Gives the pet's animation before
+	/// the lift.</summary>
+	int Tusiraj(int komada = 1000)
 	{
 		TusiranjeSoba t = g.sobe3D[9].GetComponent<TusiranjeSoba>();
 		Engine.Press(g.kamera3D.WorldToScreenPoint(t.TusCeoTransform.position));
@@ -49,12 +50,15 @@ public class SobeTests : Osnova
 			Engine.Frame();
 		}
 		Engine.Run(0.1f);
+		int drzi = Anim;
 		Engine.Release();
 		Engine.Frame();
+		return drzi;
 	}
 
-	/// <summary>The soap pressed and dragged to and fro over the pet's bath for the given frames, then lifted.</summary>
-	void Sapunjaj(int frejmova)
+	/// <summary>The soap pressed and dragged to and fro over the pet's bath for the given frames, then lifted. Gives the
+	/// pet's animation before the lift.</summary>
+	int Sapunjaj(int frejmova)
 	{
 		Engine.Press(g.kamera3D.WorldToScreenPoint(g.sobe3D[9].transform.Find("Sapunce").position));
 		Engine.Frame();
@@ -64,8 +68,10 @@ public class SobeTests : Osnova
 			Engine.Frame();
 		}
 		Engine.Run(0.1f);
+		int drzi = Anim;
 		Engine.Release();
 		Engine.Frame();
+		return drzi;
 	}
 
 	[Fact]
@@ -236,12 +242,13 @@ public class SobeTests : Osnova
 		Assert.True(Hud(9, "RukaSapun").gameObject.activeSelf);
 
 		TusiranjeSoba t = g.sobe3D[9].GetComponent<TusiranjeSoba>();
-		Sapunjaj(250);
+		Assert.Equal(20, Sapunjaj(250));
+		Assert.Equal(0, Anim);
 		Assert.True(t.drzacPene.childCount > 20);
 		Assert.True(t.VratiDaLiJensapunjan());
 		Assert.Equal(1810, Konstante.brojKoina);
 
-		Tusiraj();
+		Assert.Equal(21, Tusiraj());
 		Assert.Equal(0, t.drzacPene.childCount);
 		Assert.Equal(1820, Konstante.brojKoina);
 		Assert.False(t.vodaTus.activeSelf);
