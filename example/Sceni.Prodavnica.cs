@@ -112,13 +112,14 @@ public static partial class Sceni
 
 	/// <summary>
 	/// The Connect mini game's scene (build index 4; its play is not in the game's scripts): the level manager holding
-	/// the round's coins, the inactive end screen with its texts and buttons, and the inactive loader back home.
+	/// the round's coins, the inactive end screen with its texts and buttons, and the inactive loader back home through scene 1.
 	/// </summary>
 	public static void ScenaConnect()
 	{
 		Camera cam = Kamera("Main Camera", new Vector3(0, 0, -10), "MainCamera");
 		Napravi("LevelManager").AddComponent<LevelManager>().gameObject.SetActive(true);
 		GameObject loader = Napravi("Loader");
+		loader.AddComponent<LoaderUlaz>();
 
 		GameObject m = Napravi("MenuComplete");
 		KrajIgriceConnect k = m.AddComponent<KrajIgriceConnect>();

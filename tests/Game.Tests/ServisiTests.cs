@@ -344,6 +344,8 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J35_KrajConnectaRezultatRekordTablaRestartIIzlaz()
 	{
+		// A later run (as Kuca): the way home leads to the house.
+		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
 		Engine.StartScene(0);
 		Engine.Frame();
 		PlayerPrefs.SetInt("ConnectHighScore", 40);
@@ -364,15 +366,8 @@ public class ServisiTests : Osnova
 		Assert.Contains(Engine.NativeCalls, c => c.Method == "ShowLeaderBoard" && c.Args.SequenceEqual(new object[] { 0 }));
 		Tapni("DoubleCoinsDugme");
 		Assert.True(Pitan("KupiConsumableInApp", "DoubleCoins"));
-		Tapni("QuitDugme");
-		Assert.True(Pitan("ChartboostReklame", "Juicy_Splash"));
-		Assert.True(k.loader.activeSelf);
-
-		Telefon("PrikazaoInterstitialReklamu");
-		Engine.Run(31, 0.25f);
-		int n = Pozivi("ChartboostReklame");
 		Tapni("RestartDugme");
-		Assert.Equal(n + 1, Pozivi("ChartboostReklame"));
+		Assert.True(Pitan("ChartboostReklame", "Juicy_Splash"));
 		Assert.NotSame(k, Sceni.KrajConnect);
 		Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
 
@@ -381,6 +376,20 @@ public class ServisiTests : Osnova
 		Sceni.KrajConnect.gameObject.SetActive(true);
 		Assert.Equal("55", Sceni.KrajConnect.highScore.text);
 		Assert.Equal(55, PlayerPrefs.GetInt("ConnectHighScore"));
+
+		// Quit, and on a later round the back key, go home to the house through the in-between scene.
+		Telefon("PrikazaoInterstitialReklamu");
+		Engine.Run(31, 0.25f);
+		int n = Pozivi("ChartboostReklame");
+		Tapni("QuitDugme");
+		Assert.Equal(n + 1, Pozivi("ChartboostReklame"));
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 1));
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2));
+		Engine.StartScene(4);
+		Engine.Frame();
+		Sceni.KrajConnect.gameObject.SetActive(true);
+		Engine.Key(KeyCode.Escape);
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2));
 	}
 
 	[Fact]
