@@ -144,7 +144,8 @@ public static partial class Sceni
 		fontovi.thaiFont = fontovi.thaiFont ?? new Font("Thai");
 		if (fontovi.texts == null) fontovi.texts = new xmlParser.TextElementList();
 
-		// The wardrobe (categories in DressCharacter's order), its clothes on the pet.
+		// The wardrobe (categories in DressCharacter's order), its clothes on the pet; glasses 2-4 are got by installing
+		// a game (dialog 13) or filling a sticker page (dialog 14).
 		DressCharacter odeca = Nadjeno<DressCharacter>(g) ?? Deo("Garderober", kontrole).AddComponent<DressCharacter>();
 		odeca.catArray = new[]
 		{
@@ -152,7 +153,7 @@ public static partial class Sceni
 			Kategorija(TypeOfDressElement.Krzna, Element("Krzno0", DT.Free, ljubimac), Element("Krzno1", DT.Free, ljubimac), Element("Krzno2", DT.Video, ljubimac), Element("Krzno3", DT.Coins, ljubimac, 2000)),
 			Kategorija(TypeOfDressElement.Kostimi, Element("BezKostima", DT.Free, null), Element("Kostim1", DT.Coins, ljubimac, 200), Element("Kostim2", DT.Premium, ljubimac), Element("Kostim3", DT.Chest1, ljubimac)),
 			Kategorija(TypeOfDressElement.Outfits, Element("Outfit0", DT.Free, ljubimac), Element("Outfit1", DT.Coins, ljubimac, 150, 4, 6), Element("Outfit2", DT.Free, ljubimac, 0, 2), Element("Outfit3", DT.Coins, ljubimac, 500, 6, 100)),
-			Kategorija(TypeOfDressElement.Naocare, Element("BezNaocara", DT.Free, null), Element("Naocare1", DT.Coins, ljubimac, 150)),
+			Kategorija(TypeOfDressElement.Naocare, Element("BezNaocara", DT.Free, null), Element("Naocare1", DT.Coins, ljubimac, 150), Element("Naocare2", DT.InstallGame1, ljubimac), Element("Naocare3", DT.InstallGame2, ljubimac), Element("Naocare4", DT.StickerCollection3, ljubimac)),
 			Kategorija(TypeOfDressElement.KapeKose, Element("Kosa0", DT.Free, ljubimac), Element("Kapa1", DT.Coins, ljubimac, 120)),
 		};
 

@@ -412,15 +412,31 @@ public class ServisiTests : Osnova
 		Telefon("VracaNakonProvere", "sve");
 		Assert.All(g.ekrani[4].GetComponent<MiniGamesScreenController>().preuzmiOznake, o => Assert.True(o.activeSelf));
 
-		g.protok.DijalogZaInstallGame(KontrolaProtokaKrozEkrane.InstallGame.AreYouYears);
+		// The wardrobe's install-game and game-stone glasses open their dialogs, which close.
+		Tap("xDugme");
+		Tap("DnevnaSobaDugme");
+		Tap("DressUpDugme");
+		Tap("DuggmeKategorijeNaocare");
+		Tap("StrelicaDesno");
+		Tap("SelectButtons");
 		Assert.True(g.dijalozi[13].activeSelf);
 		Assert.Equal("Install our quiz game to unlock this item!", g.protok.textIgre.text);
 		Assert.Equal("InstallDugme1", g.protok.dugmeZaInstallGame.name);
-		g.protok.PrikaziDijalogZaGameStone(KontrolaProtokaKrozEkrane.StoneName.AlphabetStone);
-		Assert.True(g.dijalozi[14].activeSelf);
+		Tap("xDugme");
 		Assert.False(g.dijalozi[13].activeSelf);
+		Tap("StrelicaDesno");
+		Tap("SelectButtons");
+		Assert.Equal("InstallDugme2", g.protok.dugmeZaInstallGame.name);
+		Tap("OKDugme");
+		Assert.False(g.dijalozi[13].activeSelf);
+		Tap("StrelicaDesno");
+		Tap("SelectButtons");
+		Assert.True(g.dijalozi[14].activeSelf);
 		Assert.Equal("Fill page 4 of your sticker album to get this stone!", g.protok.textStikeri.text);
 		Assert.Equal(4, DijalogZaGameStone.pageNum);
+		Tap("xDugme");
+		Assert.False(g.dijalozi[14].activeSelf);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
