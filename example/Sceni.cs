@@ -255,6 +255,8 @@ public static partial class Sceni
 		g.fullscreen.ekrani = g.ekrani;
 		g.kontrolaDijaloga = Deo("Dijalozi", g.hud).AddComponent<KontrolaDijaloga>();
 		for (int i = 0; i < 39; i++) g.dijalozi[i] = Napravi(ImeDijaloga(i), g.kontrolaDijaloga.transform);
+		// Each dialog's background over the screen: in front of the HUD, behind the dialog's buttons (z -3).
+		foreach (GameObject d in g.dijalozi) Dugme("PozadinaDijaloga", d.transform, new Vector3(0, 0, -2.9f)).GetComponent<BoxCollider>().size = new Vector3(6, 10, 0.1f);
 		g.kontrolaDijaloga.dijalozi = g.dijalozi;
 
 		g.zajednickoZaSobe = Deo("ZajednickoZaSobe", g.hud);

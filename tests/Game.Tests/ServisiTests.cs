@@ -169,6 +169,7 @@ public class ServisiTests : Osnova
 		Assert.True(g.dijalozi[32].activeSelf);
 		Assert.False(GameObject.Find("LevelUpVideoDugme"));
 		Tap("LevelUpZatvoriDugme");
+		Tap("OKDugme");
 
 		// Dress-up: the video fur is given and worn.
 		g.protok.UpaliDressUpSobu();
@@ -497,6 +498,9 @@ public class ServisiTests : Osnova
 		LoadGameEkran l = g.dijalozi[29].GetComponent<LoadGameEkran>();
 		Assert.True(l.gameObject.activeSelf);
 		Assert.All(l.slotovi, o => Assert.False(o.activeSelf));
+		// A tap on the screen's empty part reaches nothing under it (here the drawer's How-to-play).
+		Tap(g.drawer.transform.Find("HowToPlayButton").gameObject);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
 		Tap("xDugme");
 		Assert.False(l.gameObject.activeSelf);
 
