@@ -181,6 +181,7 @@ public class ServisiTests : Osnova
 		Assert.True(g.dijalozi[32].activeSelf);
 		Assert.False(GameObject.Find("LevelUpVideoDugme"));
 		Tap("LevelUpZatvoriDugme");
+		Tap("OKDugme");
 
 		// Dress-up: the video fur is given and worn.
 		g.protok.UpaliDressUpSobu();
@@ -362,6 +363,8 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J35_KrajConnectaRezultatRekordTablaRestartIIzlaz()
 	{
+		// A later run (as Kuca): the way home leads to the house.
+		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
 		Engine.StartScene(0);
 		Engine.Frame();
 		PlayerPrefs.SetInt("ConnectHighScore", 40);
@@ -382,15 +385,8 @@ public class ServisiTests : Osnova
 		Assert.Contains(Engine.NativeCalls, c => c.Method == "ShowLeaderBoard" && c.Args.SequenceEqual(new object[] { 0 }));
 		Tapni("DoubleCoinsDugme");
 		Assert.True(Pitan("KupiConsumableInApp", "DoubleCoins"));
-		Tapni("QuitDugme");
-		Assert.True(Pitan("ChartboostReklame", "Juicy_Splash"));
-		Assert.True(k.loader.activeSelf);
-
-		Telefon("PrikazaoInterstitialReklamu");
-		Engine.Run(31, 0.25f);
-		int n = Pozivi("ChartboostReklame");
 		Tapni("RestartDugme");
-		Assert.Equal(n + 1, Pozivi("ChartboostReklame"));
+		Assert.True(Pitan("ChartboostReklame", "Juicy_Splash"));
 		Assert.NotSame(k, Sceni.KrajConnect);
 		Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
 
@@ -399,6 +395,20 @@ public class ServisiTests : Osnova
 		Sceni.KrajConnect.gameObject.SetActive(true);
 		Assert.Equal("55", Sceni.KrajConnect.highScore.text);
 		Assert.Equal(55, PlayerPrefs.GetInt("ConnectHighScore"));
+
+		// Quit, and on a later round the back key, go home to the house through the in-between scene.
+		Telefon("PrikazaoInterstitialReklamu");
+		Engine.Run(31, 0.25f);
+		int n = Pozivi("ChartboostReklame");
+		Tapni("QuitDugme");
+		Assert.Equal(n + 1, Pozivi("ChartboostReklame"));
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 1));
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2));
+		Engine.StartScene(4);
+		Engine.Frame();
+		Sceni.KrajConnect.gameObject.SetActive(true);
+		Engine.Key(KeyCode.Escape);
+		Assert.True(Cekaj(() => SceneManager.GetActiveScene().buildIndex == 2));
 	}
 
 	[Fact]
@@ -421,15 +431,31 @@ public class ServisiTests : Osnova
 		Telefon("VracaNakonProvere", "sve");
 		Assert.All(g.ekrani[4].GetComponent<MiniGamesScreenController>().preuzmiOznake, o => Assert.True(o.activeSelf));
 
-		g.protok.DijalogZaInstallGame(KontrolaProtokaKrozEkrane.InstallGame.AreYouYears);
+		// The wardrobe's install-game and game-stone glasses open their dialogs, which close.
+		Tap("xDugme");
+		Tap("DnevnaSobaDugme");
+		Tap("DressUpDugme");
+		Tap("DuggmeKategorijeNaocare");
+		Tap("StrelicaDesno");
+		Tap("SelectButtons");
 		Assert.True(g.dijalozi[13].activeSelf);
 		Assert.Equal("Install our quiz game to unlock this item!", g.protok.textIgre.text);
 		Assert.Equal("InstallDugme1", g.protok.dugmeZaInstallGame.name);
-		g.protok.PrikaziDijalogZaGameStone(KontrolaProtokaKrozEkrane.StoneName.AlphabetStone);
-		Assert.True(g.dijalozi[14].activeSelf);
+		Tap("xDugme");
 		Assert.False(g.dijalozi[13].activeSelf);
+		Tap("StrelicaDesno");
+		Tap("SelectButtons");
+		Assert.Equal("InstallDugme2", g.protok.dugmeZaInstallGame.name);
+		Tap("OKDugme");
+		Assert.False(g.dijalozi[13].activeSelf);
+		Tap("StrelicaDesno");
+		Tap("SelectButtons");
+		Assert.True(g.dijalozi[14].activeSelf);
 		Assert.Equal("Fill page 4 of your sticker album to get this stone!", g.protok.textStikeri.text);
 		Assert.Equal(4, DijalogZaGameStone.pageNum);
+		Tap("xDugme");
+		Assert.False(g.dijalozi[14].activeSelf);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
@@ -490,6 +516,9 @@ public class ServisiTests : Osnova
 		LoadGameEkran l = g.dijalozi[29].GetComponent<LoadGameEkran>();
 		Assert.True(l.gameObject.activeSelf);
 		Assert.All(l.slotovi, o => Assert.False(o.activeSelf));
+		// A tap on the screen's empty part reaches nothing under it (here the drawer's How-to-play).
+		Tap(g.drawer.transform.Find("HowToPlayButton").gameObject);
+		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
 		Tap("xDugme");
 		Assert.False(l.gameObject.activeSelf);
 
