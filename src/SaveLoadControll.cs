@@ -7,8 +7,9 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// The save slots (on the object "Komunikacija"): slot n is the file
 /// persistentDataPath/playerInfo&lt;n&gt;.dat that Komunikacija counts at start, holding the game's
-/// progress kept in PlayerPrefs, with the items worn, placed, bought and unlocked. "brojSacuvanihProgresa" holds how many slots there are. The save
-/// screen (28) writes a slot, the load screen (29) reads one back.
+/// progress kept in PlayerPrefs, with the items worn, placed, bought and unlocked.
+/// "brojSacuvanihProgresa" holds how many slots there are. The save screen (28) writes a slot, the
+/// load screen (29) reads one back.
 /// </summary>
 public class SaveLoadControll : MonoBehaviour
 {
