@@ -56,9 +56,9 @@ public class DressUpLocalization : MonoBehaviour {
         doc.XmlResolver = null;
         doc.LoadXml(aset.ToString());
         XmlNode node = doc.FirstChild;
-        // Reads the first attribute of the entry as the size; parsing depends on the current
-        // culture and throws on malformed text.
-        pom = float.Parse( node.ChildNodes[arg].Attributes[0].Value.ToString());
+        // Reads the first attribute of the entry as the size, with a dot whatever the culture;
+        // parsing throws on malformed text.
+        pom = float.Parse( node.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
         string velicina = node.ChildNodes[arg].InnerText;
         Debug.Log("Tekst je " + velicina);
         return pom;

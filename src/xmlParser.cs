@@ -162,9 +162,8 @@ public class xmlParser : MonoBehaviour {
 						texts[i].textTransform.GetComponent<TextMesh> ().text = pricaPom [texts [i].xmlIndex];
 		
 						// The first attribute of the node must parse as a float; it sets the
-						// uniform scale, e.g. 0.8 gives (0.8, 0.8, 0.8). Parsing uses the device
-						// culture.
-						pom = float.Parse (head.ChildNodes [texts [i].xmlIndex].Attributes [0].Value.ToString ());
+						// uniform scale, e.g. 0.8 gives (0.8, 0.8, 0.8), whatever the device culture.
+						pom = float.Parse (head.ChildNodes [texts [i].xmlIndex].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 						texts[i].textScale=pom;
 						texts [i].textTransform.localScale = new Vector3 (pom, pom, pom);
 					}
@@ -233,7 +232,7 @@ public class xmlParser : MonoBehaviour {
 		doc.LoadXml (aset.ToString());
 		XmlNode head=doc.FirstChild;
 
-		pom=float.Parse(head.ChildNodes[arg].Attributes[0].Value.ToString());
+		pom=float.Parse(head.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 		string pricaPom=head.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je "+pricaPom);
 

@@ -156,9 +156,8 @@ public class xmlParserUIText : MonoBehaviour {
 		xmlDoc.XmlResolver = null;
 		xmlDoc.LoadXml ( aset.ToString () );
 		XmlNode root = xmlDoc.FirstChild;
-		// The size is read from the first attribute of the indexed node and parsed with the
-		// current culture's float format.
-		resenje = float.Parse ( root.ChildNodes [ arg ].Attributes[ 0 ].Value.ToString() );
+		// The size is read from the first attribute of the indexed node, a float with a dot.
+		resenje = float.Parse ( root.ChildNodes [ arg ].Attributes[ 0 ].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat );
 		String posaljiMi = root.ChildNodes [ arg ].InnerText;
 		Debug.Log ( "Tekst je " + posaljiMi );
 		return resenje;

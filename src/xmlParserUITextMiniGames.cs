@@ -271,9 +271,8 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 		XmlDocument xdoc = new XmlDocument();
 		xdoc.LoadXml(aset.ToString());
 		XmlNode xnode = xdoc.FirstChild;
-		// float.Parse follows the current culture, so a value such as "1.2" depends on the
-		// device's decimal separator.
-		ret = float.Parse(xnode.ChildNodes[arg].Attributes[0].Value.ToString());
+		// A value such as "1.2" is read with a dot whatever the device's decimal separator.
+		ret = float.Parse(xnode.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 		string tekst = xnode.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je " + tekst);
 		return ret;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -60,8 +61,11 @@ public class LokalizacijaTests : Osnova
 	{
 		string fajl = Path.Combine(AppContext.BaseDirectory, "Resources", "Lokalizacija", "Interfejs", "Arapski.xml");
 		File.Copy(Path.Combine(AppContext.BaseDirectory, "Data", "Lokalizacija", "Interfejs", "Arapski.xml"), fajl, true);
+		CultureInfo kultura = CultureInfo.CurrentCulture;
 		try
 		{
+			// A phone whose culture writes decimals with a comma reads the file's "1.5" all the same.
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 			PlayerPrefs.SetString("jezik", "Arapski");
 			TextMesh natpis = Natpis("");
 			Parser(natpis, 1);
@@ -70,9 +74,13 @@ public class LokalizacijaTests : Osnova
 
 			// "القطة" joined (final teh marbuta, medial tah and qaf, initial lam, isolated alef), right to left.
 			Assert.Equal("\uFE94\uFEC4\uFED8\uFEDF\uFE8D", natpis.text);
-			Assert.Equal(new Vector3(2f, 2f, 2f), natpis.transform.localScale);
+			Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), natpis.transform.localScale);
 		}
-		finally { File.Delete(fajl); }
+		finally
+		{
+			CultureInfo.CurrentCulture = kultura;
+			File.Delete(fajl);
+		}
 	}
 
 	[Fact]
