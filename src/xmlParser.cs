@@ -50,7 +50,7 @@ public class xmlParser : MonoBehaviour {
 	bool prviPut;
 
 	/// <summary>
-	/// Stays false when the stored language has no file, so neither Start nor OnEnable touches the
+	/// False while the stored language has no file, so neither Start nor OnEnable touches the
 	/// texts.
 	/// </summary>
 	bool proveriLokalizaciju=false;
@@ -71,6 +71,8 @@ public class xmlParser : MonoBehaviour {
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		if (Resources.Load (pathToLocalizationFile + jezik) != null) {
 			proveriLokalizaciju = true;
+		} else {
+			proveriLokalizaciju = false;
 		}
 	}
 	/// <summary>
@@ -102,7 +104,9 @@ public class xmlParser : MonoBehaviour {
 
 
 
-		// OnEnable only reapplies once Start has run and the stored language has changed since.
+		// OnEnable only reapplies once Start has run and the stored language, which has a file,
+		// has changed since.
+		ProveriLokalizaciju ();
 		if (proveriLokalizaciju) {
 
 			if (trenutniJezik != PlayerPrefs.GetString ("jezik", "Engleski")) {
@@ -145,8 +149,8 @@ public class xmlParser : MonoBehaviour {
 				pricaPom [i] = head.ChildNodes [i].InnerText;
 			}
 		
-			// Font swap covers every entry, including non-localized ones and those with a null
-			// textTransform, which throw here.
+			// Font swap covers every entry, including non-localized ones; those with a null
+			// textTransform are skipped, as below.
 			if (jezik=="Tajlandski"){
 				PromeniFontZaTai();
 			}else		if (ProveriJezikZaFont(jezik))
@@ -184,6 +188,7 @@ public class xmlParser : MonoBehaviour {
 	void PromeniFontZaTai()
 	{
 		for (int i=0; i<texts.Length; i++) {
+			if (texts[i].textTransform == null) continue;
 			texts[i].textTransform.GetComponent<TextMesh>().font=thaiFont;
 
 			texts[i].textTransform.GetComponent<TextMesh>().GetComponent<Renderer>().material=ThaiMat;
@@ -193,6 +198,7 @@ public class xmlParser : MonoBehaviour {
 	void VartiObicanFont()
 	{
 		for (int i=0; i<texts.Length; i++) {
+			if (texts[i].textTransform == null) continue;
 			texts[i].textTransform.GetComponent<TextMesh>().font=StandardFont;
 			texts[i].textTransform.GetComponent<TextMesh>().GetComponent<Renderer>().material=StandardFontMat ;
 		}
@@ -201,6 +207,7 @@ public class xmlParser : MonoBehaviour {
 	void VratiSpecijalniFont()
 	{
 		for (int i=0; i<texts.Length; i++) {
+			if (texts[i].textTransform == null) continue;
 			texts[i].textTransform.GetComponent<TextMesh>().font=specijalniFont;
 			texts[i].textTransform.GetComponent<TextMesh>().GetComponent<Renderer>().material=specijalniFontMaterijal ;
 		}
@@ -210,6 +217,7 @@ public class xmlParser : MonoBehaviour {
 	void SrediArapskiObicni()
 	{
 		for (int i=0; i<texts.Length; i++) {
+			if (texts[i].textTransform == null) continue;
 			if (texts [i].lokalizujText) {
 				// Each localized text is reshaped once per PromeniJezik call; text not reset first
 				// would be shaped twice.

@@ -46,6 +46,8 @@ public class xmlParserUIText : MonoBehaviour {
 		// Localizing is skipped entirely if no file exists for the saved language.
 		if (Resources.Load ( pathToLocalizationFile + naode ) != null) {//ova provera, ovde se nalazi trenutni jezik
 			proveriLokalizaciju = true;
+		} else {
+			proveriLokalizaciju = false;
 		}
 	}
 	void Start(){
@@ -58,6 +60,7 @@ public class xmlParserUIText : MonoBehaviour {
 
 	}
 	void OnEnable(){
+		ProveriLokalizaciju ();
 		if (proveriLokalizaciju) {
 			// Only reloads after Start has run once and only if the language changed since, so
 			// re-enabling without a change does no XML work.
@@ -100,7 +103,7 @@ public class xmlParserUIText : MonoBehaviour {
 			VartiObicanFont ();
 		}
 		for (int i=0; i< texts.Length; i++) {
-			if (texts [i] != null) {
+			if (texts [i] != null && texts [i].textTransform != null) {
 				if (texts[i].lokalizujText) {
 					if (texts [i].flatTheText) {
 						// Edits the shared array, so every later entry with the same xmlIndex also
@@ -120,28 +123,28 @@ public class xmlParserUIText : MonoBehaviour {
 	}
 	void PromeniFontZaTai(){//ako je trenutni jezik tajlandski
 		for (int i = 0; i < texts.Length; i++) {
-			if (texts [ i ] != null) {
+			if (texts [ i ] != null && texts [ i ].textTransform != null) {
 				texts[i].textTransform.GetComponent<Text> ().font = thaiFont;
 			}
 		}
 	}
 	void VartiObicanFont(){//u slucaju kad je jezik drugaciji od povratka na obican font nakon zamene fonta
 		for (int i = 0; i < texts.Length; i++) {
-			if (texts [ i ] != null) {
+			if (texts [ i ] != null && texts [ i ].textTransform != null) {
 				texts[i].textTransform.GetComponent<Text> ().font = StandardFont;
 			}
 		}
 	}
 	void VratiSpecijalniFont(){//ako trenutni jezik koristi specijalni font
 		for (int i = 0; i < texts.Length; i++) {
-			if (texts [ i ] != null) {
+			if (texts [ i ] != null && texts [ i ].textTransform != null) {
 				texts[i].textTransform.GetComponent<Text> ().font = specijalniFont;
 			}
 		}
 	}
 	void SrediArapskiObicni(){//cita arapski jezik i prebacuje ga u zdesna nalevo pismo
 		for (int i = 0; i < texts.Length; i++) {
-			if (texts [ i ] != null) {
+			if (texts [ i ] != null && texts [ i ].textTransform != null) {
 				if (texts[i].lokalizujText) {
 					texts [ i ].textTransform.GetComponent<Text> ().text = ArabicSupport.ArabicFixer.Fix (texts [ i ].textTransform.GetComponent<Text> ().text);
 				}

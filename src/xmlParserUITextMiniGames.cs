@@ -100,6 +100,10 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 		{
 			proveriLokalizaciju = true;
 		}
+		else
+		{
+			proveriLokalizaciju = false;
+		}
 	}
 
 
@@ -119,11 +123,12 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On re-enable, texts are reloaded only when the stored language differs from the one last
-	/// applied.
+	/// On re-enable, texts are reloaded only when the stored language has a file and differs from
+	/// the one last applied.
 	/// </summary>
 	void OnEnable()
 	{
+		ProveriLokalizaciju();
 		if (proveriLokalizaciju == true)
 		{
 			if (trenutniJezik != PlayerPrefs.GetString("jezik", "Engleski"))
@@ -182,7 +187,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 
 		for (int i = 0; i < texts.Length; i++)
 		{
-			if (texts[i] != null)
+			if (texts[i] != null && texts[i].textTransform != null)
 			{
 				if (texts[i].lokalizujText == true)
 				{
@@ -209,7 +214,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	{
 		for (int i = 0; i < texts.Length; i++)
 		{
-			if (texts[i] != null)
+			if (texts[i] != null && texts[i].textTransform != null)
 			{
 				texts[i].textTransform.GetComponent<Text>().font = thaiFont;
 			}
@@ -221,7 +226,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	{
 		for (int i = 0; i < texts.Length; i++)
 		{
-			if (texts[i] != null)
+			if (texts[i] != null && texts[i].textTransform != null)
 			{
 				texts[i].textTransform.GetComponent<Text>().font = StandardFont;
 			}
@@ -233,7 +238,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	{
 		for (int i = 0; i < texts.Length; i++)
 		{
-			if (texts[i] != null)
+			if (texts[i] != null && texts[i].textTransform != null)
 			{
 				texts[i].textTransform.GetComponent<Text>().font = specijalniFont;
 			}
@@ -245,7 +250,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 	{
 		for (int i = 0; i < texts.Length; i++)
 		{
-			if (texts[i] != null)
+			if (texts[i] != null && texts[i].textTransform != null)
 			{
 				if (texts[i].lokalizujText == true)
 				{

@@ -28,7 +28,8 @@ public class LokalizacijaTests : Osnova
 	public void TextMeshIUITextDobijajuTekstSvogIndeksaNaStartu()
 	{
 		TextMesh natpis = Natpis("");
-		Parser(natpis, 198);
+		// An entry left without its text is skipped; the others are still localized.
+		Parser(natpis, 198).texts.Add(new xmlParser.Texts { xmlIndex = 198, description = "prazan" });
 		Text ui = new GameObject("UINatpis").AddComponent<Text>();
 		xmlParserUIText uiParser = new GameObject("UIParser").AddComponent<xmlParserUIText>();
 		uiParser.texts = new xmlParserUIText.TextElementList();
@@ -93,6 +94,20 @@ public class LokalizacijaTests : Osnova
 		Engine.Frame();
 
 		Assert.Equal("Score", natpis.text);
+
+		// Loaded in English, then enabled again in a language with no file: the texts stay.
+		PlayerPrefs.SetString("jezik", "Engleski");
+		Text ui = new GameObject("UINatpis").AddComponent<Text>();
+		xmlParserUITextMiniGames mini = new GameObject("MiniParser").AddComponent<xmlParserUITextMiniGames>();
+		mini.texts = new xmlParserUITextMiniGames.TextElementList();
+		mini.texts.Add(new xmlParserUITextMiniGames.Texts { textTransform = ui.transform, xmlIndex = 1 });
+		Engine.Frame();
+		mini.gameObject.SetActive(false);
+		PlayerPrefs.SetString("jezik", "Francuski");
+		mini.gameObject.SetActive(true);
+		Engine.Frame();
+
+		Assert.Equal("High score", ui.text);
 		Assert.Empty(Engine.Exceptions);
 	}
 }
