@@ -587,11 +587,11 @@ public class SpavacaSoba : MonoBehaviour
         
         // Names in this list stay clickable while the pet sleeps; the bubble buttons also keep the
         // current sounds playing.
-        if (OnemoguciKlik == true && imeObjekta != "DijamantDugme" && imeObjekta != "emmaDugme" && imeObjekta != "dog2Dugme" && imeObjekta != "dog1Dugme" && imeObjekta != "ladyDogDugme" && imeObjekta != "closeBubbleDugme")
+        if (OnemoguciKlik == true && imeObjekta != "DijamantDugme" && imeObjekta != "emmaDugme" && imeObjekta != "dog2Dugme" && imeObjekta != "mashaDugme" && imeObjekta != "ladyDogDugme" && imeObjekta != "closeBubbleDugme")
         {
             return;
         }
-        if ((imeObjekta != "emmaDugme" && imeObjekta != "dog2Dugme" && imeObjekta != "dog1Dugme" && imeObjekta != "ladyDogDugme" && imeObjekta != "closeBubbleDugme"))
+        if ((imeObjekta != "emmaDugme" && imeObjekta != "dog2Dugme" && imeObjekta != "mashaDugme" && imeObjekta != "ladyDogDugme" && imeObjekta != "closeBubbleDugme"))
             zvuci.ZaustaviSveZvuke();
 
 

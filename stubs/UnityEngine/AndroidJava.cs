@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine API (no engine here): AndroidJavaObject / AndroidJavaClass, the phone's Java
-// side. Every call is recorded in Engine.NativeCalls; the answer is Engine.NativeReplies[method] when a test set
-// one, else a new AndroidJavaObject of the same class for object results (so call chains go on) or default(T).
+// side. Every call is recorded in Engine.NativeCalls; the answer is Engine.NativeReplies["method(first argument)"]
+// or else Engine.NativeReplies[method] when a test set one, else a new AndroidJavaObject of the same class for object results (so call chains go on) or default(T).
 using System;
 
 namespace UnityEngine
@@ -21,7 +21,8 @@ namespace UnityEngine
         T Record<T>(string method, object[] args)
         {
             Record(method, args);
-            if (Engine.NativeReplies.TryGetValue(method, out object reply)) return reply == null ? default : (T)reply;
+            if ((args != null && args.Length > 0 && Engine.NativeReplies.TryGetValue(method + "(" + args[0] + ")", out object reply))
+                || Engine.NativeReplies.TryGetValue(method, out reply)) return reply == null ? default : (T)reply;
             if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(className, false);
             return default;
         }

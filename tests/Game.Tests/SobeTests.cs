@@ -617,6 +617,13 @@ public class SobeTests : Osnova
 		Assert.Equal(-0.16f, g.bubbles.bubblesZaSpavacu[0].transform.localPosition.y);
 		Tap("emmaDugme");
 		Assert.Contains("https://play.google.com/store/apps/details?id=com.mycatemma.virtualpet", Engine.OpenedUrls);
+		// With the first sister game installed, the next bubble promotes the second, and its tap opens it.
+		Engine.NativeReplies.Remove("getLaunchIntentForPackage");
+		Engine.NativeReplies["getLaunchIntentForPackage(com.emmathegardener.flowergardengames)"] = null;
+		Tap("closeBubbleDugme");
+		Engine.Run(6f);
+		Tap("mashaDugme");
+		Assert.Contains("https://play.google.com/store/apps/details?id=com.emmathegardener.flowergardengames", Engine.OpenedUrls);
 		Tap("KuhinjaSobaDugme");
 		Assert.True(Soba(3));
 
