@@ -214,6 +214,7 @@ public class Drawer : MonoBehaviour
 	IEnumerator ExitCoroutine()
 	{
 		OmogucenKlik = false;
+		vreme = Mathf.Infinity;
 		
 		// Param 2 plays closing; after the animation time it returns to 0 and the drawer hides
 		// itself.

@@ -113,7 +113,7 @@ public class DugmeZaVideoReklame : MonoBehaviour {
 		}
 
 
-		else if (imeObjekta == "SpinTheWheelDugme" && Konstante.spavaAvatar) 
+		else if (imeObjekta == "SpinTheWheelDugme" && !blokirajKlik && Konstante.spavaAvatar) 
 		{
 			blokirajKlik = true;
 

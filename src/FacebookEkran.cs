@@ -47,6 +47,7 @@ public class FacebookEkran : MonoBehaviour
     {
         if (arg)
         {
+            StopCoroutine("OdblokirajKlik");
             aktivanSlajder = arg;
 
         }

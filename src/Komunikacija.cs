@@ -425,6 +425,7 @@ public class Komunikacija : MonoBehaviour {
  
 			Debug.Log("Reklame iz Unitija sa arg: " + arg);
 			Konstante.moguNotifikacije = false;
+			interstitialLoaded = false;
     		PozoviEclipse("Reklame", arg);
 		} 
     }
@@ -1297,7 +1298,7 @@ public class Komunikacija : MonoBehaviour {
     
     public void UspesanGoogleInvite(string arg)
     {
-        if (GameObject.Find("2.SharePonude") != null)
+        if (GameObject.Find("2.SharePonude") != null && GameObject.Find("2.SharePonude").GetComponent<SharePonudeDijalog>() != null)
         {
             GameObject.Find("2.SharePonude").GetComponent<SharePonudeDijalog>().UspesanGoogleInvite();
         }

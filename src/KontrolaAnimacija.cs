@@ -729,8 +729,8 @@ public class KontrolaAnimacija : MonoBehaviour {
 			objekatZaSlushanje.SetActive (false);
 			// Standard cycle: 0 and 1 play idle 0 (listening after the first call), 2 alternates
 			// between lick 1 and 77, 3 plays idle 0, and 4 shows a hint bubble and wraps to 0.
-			// Step 2 is skipped in the bath, the kitchen and the bedroom, where it falls to the
-			// fallback and counts on.
+			// Step 2 is skipped in the bath, the kitchen and the bedroom, and step 4 in the bath,
+			// where they fall to the fallback and count on, 4 wrapping to 0.
 			if (brojIdleStandardan==2 && !kupanjeSoba.activeInHierarchy && !kuhinjaSoba.activeInHierarchy && !spavacaSoba.activeInHierarchy) {
 				StopCoroutine("Cekaj");
 				if(oblizivanje){
@@ -791,7 +791,7 @@ public class KontrolaAnimacija : MonoBehaviour {
 				Debug.Log("zadnji else ELSE u pusti idle");
 				StopCoroutine("Cekaj");
 				PustiAnimacijuBre(0);
-				brojIdleStandardan++;
+				brojIdleStandardan = (brojIdleStandardan + 1) % 5;
 				// The first standard idle after the component starts never opens listening; later
 				// ones force it, subject to the checks in UpaliSlusanje.
 				if(prviPutNemojDaSlusas){

@@ -318,8 +318,7 @@ public class LevelKontroler : MonoBehaviour {
         Konstante.animacijaLevelUpUToku = false;
 
 
-        // The camera colliders are only disabled here, not destroyed, so each level-up adds
-        // another BoxCollider to every camera.
+        // The camera colliders added at the start are removed again here.
         SkloniKolajdereSaKamera();
     }
 
@@ -343,6 +342,7 @@ public class LevelKontroler : MonoBehaviour {
 		// The list is walked backwards so RemoveAt does not skip items.
 		for (int i = kolajderi.Count - 1; i > -1; i--){
             kolajderi[i].enabled = false;
+            Destroy(kolajderi[i]);
 			kolajderi.RemoveAt(i);
 		}
 	}
@@ -430,8 +430,9 @@ public class LevelKontroler : MonoBehaviour {
             scaleModel.localScale = Vector3.Lerp(scaleModel.localScale, finalnaSkala, 0.1f);
         }
 
-        // Pressing Y restarts the level-up coroutine directly, skipping every gate.
-        if (Input.GetKeyUp(KeyCode.Y)) { 
+        // In debug builds only, pressing Y restarts the level-up coroutine directly, skipping every
+        // gate.
+        if (Debug.isDebugBuild && Input.GetKeyUp(KeyCode.Y)) { 
 			StopCoroutine("PovecaLevelZa");
 			StartCoroutine("PovecaLevelZa", 0.1f);
 		}

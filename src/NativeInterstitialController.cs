@@ -153,6 +153,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		// already hold the ad content.
 		if(!kom.RegisterAssetsNativeInterstitialDialog (ctaButton,slikaNative.gameObject,titleTXT.gameObject,descriptionTXT.gameObject,slikaBigNative.gameObject,adChoiceButton)){//ako dodje do eroeja jer prazna reklama u kom skripti da je ugasi
 			this.gameObject.SetActive (false);
+			return;
 		}
 		dijalozi [0].SetActive (true);
 		Loguj ( "***** KONTROLER nativeInterstitial PodesiDijalog1 Kraj " );
@@ -178,6 +179,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		}
 		if(!kom.RegisterAssetsNativeInterstitialFullscreen (ctaButton2.gameObject,slikaNative2.gameObject,titleTXTd2.gameObject,descriptionTXTd2.gameObject,slikaBigNative2.gameObject,adChoiceButton2)){//ako dodje do eroeja jer prazna reklama u kom skripti da je ugasi
 			this.gameObject.SetActive (false);
+			return;
 		}
 		dijalozi [1].SetActive (true);
 		Loguj ( "***** KONTROLER nativeInterstitial PodesiDijalog2 Kraj " );

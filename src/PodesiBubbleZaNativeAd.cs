@@ -16,6 +16,7 @@ public class PodesiBubbleZaNativeAd : MonoBehaviour {
 	public Image ikonica;
 	public GameObject ctaButton;
 	public GameObject adchoicesBtn;
+	Sprite napravljenaIkonica;
 	 
 	/// <summary>
 	/// Asks for the next bubble ad whenever this one is hidden, so the following display has fresh
@@ -48,13 +49,17 @@ public class PodesiBubbleZaNativeAd : MonoBehaviour {
 		titleTXT.text = Konstante.adtitleFace;
 		callToActionTXT.text = Konstante.adCalltoActionFace;
 
-		// Builds a new sprite each enable, pivot centred, covering the whole ad texture.
-		ikonica.sprite =Sprite.Create (comm.textureNativeBubble, new Rect (0, 0, comm.textureNativeBubble.width, comm.textureNativeBubble.height), new Vector2 (0.5f, 0.5f));
+		// Builds a new sprite each enable, pivot centred, covering the whole ad texture; the one
+		// built before is destroyed.
+		if (napravljenaIkonica != null) Destroy (napravljenaIkonica);
+		ikonica.sprite =napravljenaIkonica =Sprite.Create (comm.textureNativeBubble, new Rect (0, 0, comm.textureNativeBubble.width, comm.textureNativeBubble.height), new Vector2 (0.5f, 0.5f));
 		
-		// If registration fails, every bubble is hidden in both room sets.
+		// If registration fails, every bubble is hidden in both room sets and no impression is
+		// reported.
 		if (!comm.RegisterAssetsNativeBubble (ctaButton,ikonica.gameObject,titleTXT.gameObject, null, adchoicesBtn)) {
 			kontrolaProtoka.UgasiSveBubblove ();
 			kontrolaProtoka.UgasiSveBubbloveZaSpavacu ();
+			return;
 		}
 
 		if (GameObject.Find ("Komunikacija")!=null) {

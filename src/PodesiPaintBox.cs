@@ -10,6 +10,7 @@ public class PodesiPaintBox : MonoBehaviour
     public Text levelText;
     public GameObject levelObjekat;
     public RawImage glavnaSlika;
+    Texture2D ucitanaSlika;
 
     /// <summary>
     /// When unlocked, the price, level and background are all hidden. When locked, level chooses
@@ -33,6 +34,8 @@ public class PodesiPaintBox : MonoBehaviour
     }
     public void PodesiGlavnuSliku(bool library, int j)
     {
+        // The texture read from a file by the previous call is destroyed, as it is replaced.
+        if (ucitanaSlika != null) Destroy(ucitanaSlika);
         if (!library)
         {
             // The texture starts at 512 by 512; LoadImage replaces its size and format with those
@@ -48,10 +51,11 @@ public class PodesiPaintBox : MonoBehaviour
             {
                 fileData = File.ReadAllBytes(filePath);
                 tex.LoadImage(fileData);
-                glavnaSlika.texture = tex;
+                glavnaSlika.texture = ucitanaSlika = tex;
             }
             else
             {
+                Destroy(tex);
                 glavnaSlika.texture = Resources.Load("ResourcesColoring/SmallImages/" + j.ToString()) as Texture2D;
             }
         }

@@ -57,9 +57,10 @@ public class PregnancyProgressionChargeControll : MonoBehaviour {
 	public void SrediNedeljuTrudnoce()
 	{
 		string trenutni =  PlayerPrefs.GetString ("jezik", "Engleski");
-		// This uses modulo 31 while the bar uses 30. For example, level 10 gives (int)(10 / 3.5) +
-		// 1 = 3, so "3/9".
-		int xxx = Konstante.level % 31;
+		// This uses the bar's 30-level cycle, a multiple of 30 counting as its end. For example,
+		// level 10 gives (int)(10 / 3.5) + 1 = 3, so "3/9", and level 30 gives "9/9".
+		int xxx = Konstante.level % 30;
+		if (xxx == 0) xxx = 30;
 		int nedeljaTrudnoce =(int)(xxx / 3.5f) + 1;
 		// Arabic text is expected to contain a bare X placeholder, other languages "[X]". The
 		// replacement works only once, because the placeholder is gone afterwards.
