@@ -36,7 +36,7 @@ public class FacebookSve : MonoBehaviour
     /// The first instance becomes the static facebooksve; any later one destroys its own
     /// GameObject.
     /// </summary>
-    public FacebookSve()
+    void Awake()
     {
         if (facebooksve == null)
         {

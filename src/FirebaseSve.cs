@@ -1,5 +1,6 @@
 using Firebase;
 using Firebase.Database;
+using Firebase.Extensions;
 using Firebase.Unity.Editor;
 using System;
 using System.Collections;
@@ -27,7 +28,7 @@ public class FirebaseSve : MonoBehaviour {
 	List<Sifra> ListaSifara = new List<Sifra>();
 	List<string> kljuceviZaSifre = new List<string>();
 
-	public FirebaseSve(){
+	void Awake(){
 		// Ako je ovo prvi put da zovemo Singleton
 		if(firebaseSve == null){
 			firebaseSve = this;
@@ -111,7 +112,7 @@ public class FirebaseSve : MonoBehaviour {
 
 		FirebaseDatabase.DefaultInstance
 			.GetReference("kuponi")
-			.GetValueAsync().ContinueWith(task => {
+			.GetValueAsync().ContinueWithOnMainThread(task => {
 				if (task.IsFaulted) {
 					vaucherdijalog.PodesiStanjeDijaloga("greska");
 				}
@@ -225,7 +226,7 @@ public class FirebaseSve : MonoBehaviour {
 				string KljucFirebaseGen = SifreKovceg.Push().Key;
 				Loguj("KljucFirebaseGen : " + KljucFirebaseGen.ToString());
 				SifreKovceg.Child(KljucFirebaseGen).SetRawJsonValueAsync(json, 1).ContinueWith(t => {
-					if (t.IsCompleted) {
+					if (t.IsCompleted && !t.IsFaulted && !t.IsCanceled) {
 						SifreKovceg.Child(KljucFirebaseGen).UpdateChildrenAsync(new Dictionary<string, object> { { "utcCreatedUnix", ServerValue.Timestamp } });
 					}
 				});
@@ -395,7 +396,7 @@ public class FirebaseSve : MonoBehaviour {
 	private void GetAllCodes() {
 		FirebaseDatabase.DefaultInstance
 			.GetReference("SifreKovceg")
-			.GetValueAsync().ContinueWith(task => {
+			.GetValueAsync().ContinueWithOnMainThread(task => {
 				if (task.IsFaulted) {
 					Loguj("Firebase Database Error");
 				}
@@ -481,8 +482,8 @@ public class FirebaseSve : MonoBehaviour {
 		string KljucFirebaseGen = SifreKovceg.Push().Key;
 		Loguj("KljucFirebaseGen : " + KljucFirebaseGen.ToString());
 
-		SifreKovceg.Child(KljucFirebaseGen).SetRawJsonValueAsync(json,1).ContinueWith(t => {
-			if (t.IsCompleted) {
+		SifreKovceg.Child(KljucFirebaseGen).SetRawJsonValueAsync(json,1).ContinueWithOnMainThread(t => {
+			if (t.IsCompleted && !t.IsFaulted && !t.IsCanceled) {
 
 				SifreKovceg.Child(KljucFirebaseGen).UpdateChildrenAsync(new Dictionary<string, object> { { "utcCreatedUnix", ServerValue.Timestamp } });
 				if(GameObject.Find("Komunikacija") != null){

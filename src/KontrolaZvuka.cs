@@ -117,6 +117,12 @@ public class KontrolaZvuka : MonoBehaviour
         if(sviZvuci[zvuk].clip == null)
             return;
         
+        // A fade of the same sound still running is cancelled and its volume put back first, as
+        // PustiLoop does, so the new fade starts from and restores the full volume.
+        if(zvuk == zadnjiZvukZaFadeOut && cor2 != null){
+            StopCoroutine(cor2);
+            sviZvuci[zvuk].clip.volume = 1;
+        }
         zadnjiZvukZaFadeOut = zvuk;
         // The fade takes a third of the clip's length; a 9 s clip fades over 3 s. The index is
         // remembered so PustiLoop can cancel this fade.

@@ -2,8 +2,9 @@
 // shared by the whole process, stored the way Firebase stores it (arrays become objects keyed "0", "1", ...;
 // nulls and empty objects are not kept). Every task completes at once. A test clears the tree with
 // FirebaseDatabase.DefaultInstance.RootReference.RemoveValueAsync() and seeds it through the same API.
-// As in the SDK, Task.ContinueWith runs its callback on a thread-pool thread; a test that wants it on its own
-// thread wraps its calls in FirebaseDatabase.RunContinuationsInline.
+// As in the SDK, Task.ContinueWith runs its callback on a thread-pool thread (a test that wants it on its own
+// thread wraps its calls in FirebaseDatabase.RunContinuationsInline); Firebase.Extensions' ContinueWithOnMainThread
+// hands it to the engine's main thread, for its next frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -366,5 +367,29 @@ namespace Firebase.Database
     {
         // The marker Firebase uses; the database writes the current Unix time in ms in its place.
         public static readonly object Timestamp = new Dictionary<string, object> { { ".sv", "timestamp" } };
+    }
+}
+
+namespace Firebase.Extensions
+{
+    public static class TaskExtension
+    {
+        // The continuation runs on the game's main thread, in the engine's next frame.
+        public static Task ContinueWithOnMainThread(this Task task, Action<Task> continuation)
+        {
+            var done = new TaskCompletionSource<bool>();
+            Action run = () => UnityEngine.Engine.Post(() =>
+            {
+                try { continuation(task); done.SetResult(true); }
+                catch (Exception e) { done.SetException(e); throw; }
+            });
+            if (task.IsCompleted) run(); else task.ContinueWith(t => run());
+            return done.Task;
+        }
+
+        public static Task ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation)
+        {
+            return ((Task)task).ContinueWithOnMainThread(t => continuation(task));
+        }
     }
 }

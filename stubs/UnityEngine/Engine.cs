@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -42,6 +43,7 @@ namespace UnityEngine
         /// <summary>Runs one frame of deltaTime seconds (scaled by Time.timeScale for the game's time).</summary>
         public static void Frame(float deltaTime = 1f / 60f)
         {
+            s_MainThread = Thread.CurrentThread;
             Time.Advance(deltaTime);
             AdvanceInput();
             // What changed an animator since the last frame (a phone's reply, the end of the frame) is seen first.
@@ -49,6 +51,8 @@ namespace UnityEngine
             Behaviour[] all = s_Behaviours.ToArray();
             foreach (Behaviour b in all)
                 if (!b.m_Started && b.m_Awoken && b.isActiveAndEnabled) { b.m_Started = true; RunStart(b); }
+            while (s_MainThreadWork.TryDequeue(out Action work))
+                try { work(); } catch (Exception e) { Report(e); }
             // As in Unity, a behaviour enabled during a pass gets its first call of it in the next frame.
             foreach (Behaviour b in Enabled(all)) if (b.isActiveAndEnabled) Message(b, "Update");
             StepCoroutines(false);
@@ -61,6 +65,21 @@ namespace UnityEngine
             RunSceneLoads();
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
         }
+
+        // ---- the main thread ----
+        static Thread s_MainThread;
+        static readonly System.Collections.Concurrent.ConcurrentQueue<Action> s_MainThreadWork = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+        /// <summary>As in Unity, the engine's API answers only on the thread that runs the frames.</summary>
+        internal static void OnMainThread(string api)
+        {
+            if (s_MainThread != null && Thread.CurrentThread != s_MainThread)
+                throw new UnityException(api + " can only be called from the main thread.");
+        }
+
+        /// <summary>Work handed to the main thread from any thread (as to Unity's synchronization context); it runs
+        /// in the next frame, after Start and before Update.</summary>
+        internal static void Post(Action work) => s_MainThreadWork.Enqueue(work);
 
         static Behaviour[] Enabled(Behaviour[] all) => Array.FindAll(all, b => b.m_Started && b.isActiveAndEnabled);
 
@@ -85,6 +104,8 @@ namespace UnityEngine
                 g.m_Destroyed = true;
                 foreach (Component c in g.m_Components) c.m_Destroyed = true;
             }
+            s_MainThread = Thread.CurrentThread;
+            s_MainThreadWork.Clear();
             s_Roots.Clear(); s_Behaviours.Clear(); s_Particles.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_Destroys.Clear();
             ResetScenes();
             Time.ResetTime();
@@ -244,6 +265,7 @@ namespace UnityEngine
         // ---- coroutines ----
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
+            OnMainThread("StartCoroutine");
             if (owner.m_GameObject == null || !owner.m_GameObject.activeInHierarchy || owner.m_Destroyed)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");

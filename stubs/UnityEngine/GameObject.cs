@@ -127,6 +127,7 @@ namespace UnityEngine
         /// <summary>The first active object with this name, or with this "a/b" path ("/a/b": a is a root).</summary>
         public static GameObject Find(string name)
         {
+            Engine.OnMainThread("Find");
             if (name == null) return null;
             string[] parts = name.Split('/');
             bool rooted = name.StartsWith("/");

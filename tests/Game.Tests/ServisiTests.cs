@@ -248,71 +248,65 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void J32_SifraPrijateljaOtvaraKovcegJednomISamoSatVremena()
 	{
-		FirebaseDatabase.RunContinuationsInline(() =>
-		{
-			Baza.RemoveValueAsync();
-			KucaSaTelefonom();
-			g.protok.UpaliShopZaCoins();
-			ShopZaCoinsEkran shop = g.ekrani[6].GetComponent<ShopZaCoinsEkran>();
-			Telefon("GetMyCode");
-			Engine.Run(0.2f);
-			string kod = shop.mojaSifraText.text;
-			Assert.Matches("^[1-9][0-9]{5}$", kod);
-			var sifra = (Dictionary<string, object>)Snimak("SifreKovceg").Children.Single().Value;
-			Assert.Equal(kod, sifra["sifra"]);
-			Assert.InRange((long)sifra["utcCreatedUnix"], DateTimeOffset.UtcNow.AddMinutes(-1).ToUnixTimeMilliseconds(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+		Baza.RemoveValueAsync();
+		KucaSaTelefonom();
+		g.protok.UpaliShopZaCoins();
+		ShopZaCoinsEkran shop = g.ekrani[6].GetComponent<ShopZaCoinsEkran>();
+		Telefon("GetMyCode");
+		Engine.Run(0.2f);
+		string kod = shop.mojaSifraText.text;
+		Assert.Matches("^[1-9][0-9]{5}$", kod);
+		var sifra = (Dictionary<string, object>)Snimak("SifreKovceg").Children.Single().Value;
+		Assert.Equal(kod, sifra["sifra"]);
+		Assert.InRange((long)sifra["utcCreatedUnix"], DateTimeOffset.UtcNow.AddMinutes(-1).ToUnixTimeMilliseconds(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
 
-			Telefon("CheckCode", "000000");
-			Engine.Run(0.2f);
-			Assert.True(shop.neispravnaSifra.activeSelf);
-			Telefon("CheckCode", kod);
-			Engine.Run(0.2f);
-			Assert.True(shop.kovcegOtvoren.activeSelf);
-			Assert.False(shop.neispravnaSifra.activeSelf);
-			Assert.True(PlayerPrefs.HasKey("kovceg1kupljen"));
-			Assert.Equal(1, PlayerPrefs.GetInt("characterKupljen2_3"));
-			Assert.False(Snimak("SifreKovceg").Exists);
+		Telefon("CheckCode", "000000");
+		Engine.Run(0.2f);
+		Assert.True(shop.neispravnaSifra.activeSelf);
+		Telefon("CheckCode", kod);
+		Engine.Run(0.2f);
+		Assert.True(shop.kovcegOtvoren.activeSelf);
+		Assert.False(shop.neispravnaSifra.activeSelf);
+		Assert.True(PlayerPrefs.HasKey("kovceg1kupljen"));
+		Assert.Equal(1, PlayerPrefs.GetInt("characterKupljen2_3"));
+		Assert.False(Snimak("SifreKovceg").Exists);
 
-			Baza.Child("SifreKovceg/stara").SetValueAsync(new Dictionary<string, object> { { "sifra", "123456" }, { "utcCreatedUnix", DateTimeOffset.UtcNow.AddMinutes(-61).ToUnixTimeMilliseconds() } });
-			Telefon("CheckCode", "123456");
-			Engine.Run(0.2f);
-			Assert.True(shop.neispravnaSifra.activeSelf);
-			Assert.False(PlayerPrefs.HasKey("kovceg2kupljen"));
-			Assert.False(Snimak("SifreKovceg").Exists);
-		});
+		Baza.Child("SifreKovceg/stara").SetValueAsync(new Dictionary<string, object> { { "sifra", "123456" }, { "utcCreatedUnix", DateTimeOffset.UtcNow.AddMinutes(-61).ToUnixTimeMilliseconds() } });
+		Telefon("CheckCode", "123456");
+		Engine.Run(0.2f);
+		Assert.True(shop.neispravnaSifra.activeSelf);
+		Assert.False(PlayerPrefs.HasKey("kovceg2kupljen"));
+		Assert.False(Snimak("SifreKovceg").Exists);
 	}
 
 	[Fact]
 	public void J33_VaucerIzBazeDajeNagraduJednom()
 	{
-		FirebaseDatabase.RunContinuationsInline(() =>
-		{
-			Baza.RemoveValueAsync();
-			Baza.Child("kuponi").SetRawJsonValueAsync("{\"listaKodova\":[\"AAA111\",\"BBB222\",\"CCC333\"],\"tipKoda\":[\"koini1\",\"dijamanti1\",\"koini2\"]}");
-			KucaSaTelefonom();
-			int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
-			g.protok.UpaliPromoCodesDijalog();
-			vaucerDijalog v = g.dijalozi[19].GetComponent<vaucerDijalog>();
-			v.unosKoda.text = "BBB222";
-			Tap("OKDugme");
-			Engine.Run(0.2f);
-			Assert.True(v.stanjeDobitak.activeSelf);
-			Assert.Equal("+100", v.dobitakDijamantiText.text);
-			Assert.Equal(dijamanti + 100, Konstante.brojDijamanata);
-			Assert.Equal(koini, Konstante.brojKoina);
-			Assert.DoesNotContain("BBB222", Snimak("kuponi").GetRawJsonValue());
-			Assert.Contains("CCC333", Snimak("kuponi").GetRawJsonValue());
+		Baza.RemoveValueAsync();
+		Baza.Child("kuponi").SetRawJsonValueAsync("{\"listaKodova\":[\"AAA111\",\"BBB222\",\"CCC333\"],\"tipKoda\":[\"koini1\",\"dijamanti1\",\"koini2\"]}");
+		KucaSaTelefonom();
+		int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
+		g.protok.UpaliPromoCodesDijalog();
+		vaucerDijalog v = g.dijalozi[19].GetComponent<vaucerDijalog>();
+		v.unosKoda.text = "BBB222";
+		Tap("OKDugme");
+		Engine.Run(0.2f);
+		Assert.True(v.stanjeDobitak.activeSelf);
+		Assert.Equal("+100", v.dobitakDijamantiText.text);
+		Assert.Equal(dijamanti + 100, Konstante.brojDijamanata);
+		Assert.Equal(koini, Konstante.brojKoina);
+		Assert.DoesNotContain("BBB222", Snimak("kuponi").GetRawJsonValue());
+		Assert.Contains("CCC333", Snimak("kuponi").GetRawJsonValue());
 
-			v.unosKoda.text = "BBB222";
-			Tap("OKDugme");
-			Engine.Run(0.2f);
-			Assert.True(v.stanjeKodNijeUBazi.activeSelf);
-			Assert.False(v.stanjeDobitak.activeSelf);
-			Assert.Equal(dijamanti + 100, Konstante.brojDijamanata);
-			Engine.Key(KeyCode.Escape);
-			Engine.Frame();
-			Assert.False(g.dijalozi[19].activeSelf);
-		});
+		v.unosKoda.text = "BBB222";
+		Tap("OKDugme");
+		Engine.Run(0.2f);
+		Assert.True(v.stanjeKodNijeUBazi.activeSelf);
+		Assert.False(v.stanjeDobitak.activeSelf);
+		Assert.Equal(dijamanti + 100, Konstante.brojDijamanata);
+		Engine.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.False(g.dijalozi[19].activeSelf);
 	}
 
 	static int Koini(int slot)
@@ -582,20 +576,17 @@ public class ServisiTests : Osnova
 	[Fact]
 	public void SifraPrijateljaOtvaraSamoJedanKovceg()
 	{
-		FirebaseDatabase.RunContinuationsInline(() =>
-		{
-			Baza.RemoveValueAsync();
-			Baza.Child("SifreKovceg/k1").SetValueAsync(new Dictionary<string, object> { { "sifra", "654321" }, { "utcCreatedUnix", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() } });
-			KucaSaTelefonom();
-			g.protok.UpaliShopZaCoins();
-			ShopZaCoinsEkran shop = g.ekrani[6].GetComponent<ShopZaCoinsEkran>();
-			Telefon("CheckCode", "654321");
-			Engine.Run(0.2f);
-			Assert.True(PlayerPrefs.HasKey("kovceg1kupljen"));
-			Telefon("CheckCode", "654321");
-			Engine.Run(0.2f);
-			Assert.True(shop.neispravnaSifra.activeSelf);
-			Assert.False(PlayerPrefs.HasKey("kovceg2kupljen"));
-		});
+		Baza.RemoveValueAsync();
+		Baza.Child("SifreKovceg/k1").SetValueAsync(new Dictionary<string, object> { { "sifra", "654321" }, { "utcCreatedUnix", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() } });
+		KucaSaTelefonom();
+		g.protok.UpaliShopZaCoins();
+		ShopZaCoinsEkran shop = g.ekrani[6].GetComponent<ShopZaCoinsEkran>();
+		Telefon("CheckCode", "654321");
+		Engine.Run(0.2f);
+		Assert.True(PlayerPrefs.HasKey("kovceg1kupljen"));
+		Telefon("CheckCode", "654321");
+		Engine.Run(0.2f);
+		Assert.True(shop.neispravnaSifra.activeSelf);
+		Assert.False(PlayerPrefs.HasKey("kovceg2kupljen"));
 	}
 }
