@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine API (no engine here): AndroidJavaObject / AndroidJavaClass, the phone's Java
 // side. Every call is recorded in Engine.NativeCalls; the answer is Engine.NativeReplies["method(first argument)"]
-// or else Engine.NativeReplies[method] when a test set one, else a new AndroidJavaObject of the same class for object results (so call chains go on) or default(T).
+// or else Engine.NativeReplies[method] when a test set one, else a new AndroidJavaObject of the same class for
+// object results (so call chains go on) or default(T).
 using System;
 
 namespace UnityEngine

@@ -3,6 +3,7 @@
 // loads) and it drives the life cycle messages (Awake, OnEnable, OnDisable, OnDestroy) found by reflection.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -68,7 +69,7 @@ namespace UnityEngine
 
         // ---- the main thread ----
         static Thread s_MainThread;
-        static readonly System.Collections.Concurrent.ConcurrentQueue<Action> s_MainThreadWork = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+        static readonly ConcurrentQueue<Action> s_MainThreadWork = new ConcurrentQueue<Action>();
 
         /// <summary>As in Unity, the engine's API answers only on the thread that runs the frames.</summary>
         internal static void OnMainThread(string api)
