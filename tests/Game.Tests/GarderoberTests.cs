@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Wardrobe, decor, levels, stickers, colouring, rings, screenshot, missions and wheel (J15-J25) on scene 2.</summary>
+/// <summary>Wardrobe, decor, levels, stickers, colouring, rings, screenshot, missions and wheel on scene 2.</summary>
 public class GarderoberTests : Osnova
 {
 	DressUpSoba Dress => g.sobeHUD[10].GetComponent<DressUpSoba>();
@@ -19,7 +19,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J15_GarderoberBiraKupujeZakljucavaIPamtiOdecuZaDrugeScene()
+	public void GarderoberBiraKupujeZakljucavaIPamtiOdecuZaDrugeScene()
 	{
 		Kuca();
 		Tap("DressUpDugme");
@@ -94,7 +94,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J16_J17_MenjacnicaDoplacujeDijamantimaUnlockNowOtkljucava()
+	public void MenjacnicaDoplacujeDijamantimaUnlockNowOtkljucava()
 	{
 		Kuca();
 		Tap("DressUpDugme");
@@ -141,7 +141,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J18_DekorSePrikazujeKupujePrekoMenjacniceIBadgeOdbrojava()
+	public void DekorSePrikazujeKupujePrekoMenjacniceIBadgeOdbrojava()
 	{
 		Kuca();
 		Transform kuhinja = g.sobe3D[1].transform;
@@ -174,7 +174,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J19_PoeniPuneBarNivoRasteNagradaIDuplaNagradaZaVideo()
+	public void PoeniPuneBarNivoRasteNagradaIDuplaNagradaZaVideo()
 	{
 		PlayerPrefs.SetInt("EnergijaHrana", 20);
 		Kuca();
@@ -215,7 +215,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J20_KupljenKovcegVracaStvariNatpisKazeKojiKovceg()
+	public void KupljenKovcegVracaStvariNatpisKazeKojiKovceg()
 	{
 		Kuca();
 		Tap("DressUpDugme");
@@ -238,7 +238,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J21_KesiceStikeraLeteBarDuplikataIVelicinaKoina()
+	public void KesiceStikeraLeteBarDuplikataIVelicinaKoina()
 	{
 		Kuca();
 		Assert.False(g.protok.notifStikeri.activeSelf);
@@ -283,7 +283,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J22_PoljeBojankeZakljucanoSaCenomIliNivoomISlika()
+	public void PoljeBojankeZakljucanoSaCenomIliNivoomISlika()
 	{
 		Kuca();
 		Tap("BojankaDugme");
@@ -317,7 +317,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J23_PrstenjeBojeISminkaUGlavnojSceni()
+	public void PrstenjeBojeISminkaUGlavnojSceni()
 	{
 		// What the manicure scene saved: a red heart ring on finger 0, a green gold ring on finger 3.
 		PlayerPrefs.SetInt("PostavljenNaPrst0", 0);
@@ -344,7 +344,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J24_DugmeZaSlikuSnimaSlikuIDajeJeDeljenju()
+	public void DugmeZaSlikuSnimaSlikuIDajeJeDeljenju()
 	{
 		Kuca();
 		Tap("DressUpDugme");
@@ -359,7 +359,7 @@ public class GarderoberTests : Osnova
 	}
 
 	[Fact]
-	public void J25_MisijeSeBrojeVideoStizeDoTockaPoljeDajeNagradu()
+	public void MisijeSeBrojeVideoStizeDoTockaPoljeDajeNagradu()
 	{
 		Kuca();
 		Assert.Equal("da", PlayerPrefs.GetString("Misija0Ispunjena"));

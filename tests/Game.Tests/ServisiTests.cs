@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Ads, purchases, codes, saves, the Connect end screen and sister apps (J26-J35, J38) through the stand-ins of the
+/// Ads, purchases, codes, saves, the Connect end screen and sister apps through the stand-ins of the
 /// phone (its replies are messages to "Komunikacija"), the ad network, billing (unpaid) and the database.
 /// </summary>
 public class ServisiTests : Osnova
@@ -42,7 +42,7 @@ public class ServisiTests : Osnova
 	};
 
 	[Fact]
-	public void J26_InterstitialTelefonPitaNajviseJednomU30s()
+	public void InterstitialTelefonPitaNajviseJednomU30s()
 	{
 		KucaSaTelefonom();
 		Telefon("Reklame", "Kuhinja");
@@ -68,7 +68,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J27_NativeInterstitialZaustavljaVremeIKlikoveDoZatvaranja()
+	public void NativeInterstitialZaustavljaVremeIKlikoveDoZatvaranja()
 	{
 		KucaSaTelefonom();
 		Loader("adLoaderNativeInterstitialDialog").RaiseLoaded(Oglas(new Texture2D(1200, 400)));
@@ -97,7 +97,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J28_NativeBubblePokazujeOglasPrijavljujeKlikIZatvaraSe()
+	public void NativeBubblePokazujeOglasPrijavljujeKlikIZatvaraSe()
 	{
 		PlayerPrefs.SetInt("EnergijaSpavanje", 5);
 		KucaSaTelefonom();
@@ -136,7 +136,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J29_VideoDugmeVodiKrozDijalogDoTockaINagradePoMestu()
+	public void VideoDugmeVodiKrozDijalogDoTockaINagradePoMestu()
 	{
 		KucaSaTelefonom();
 		GameObject spin = g.zajednickoZaSobe.transform.Find("NoveVideoReklame/SpinTheWheelDugme").gameObject;
@@ -195,7 +195,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J30_PaketDajeSamoOdgovorNaplate()
+	public void PaketDajeSamoOdgovorNaplate()
 	{
 		KucaSaTelefonom();
 		int koini = Konstante.brojKoina, dijamanti = Konstante.brojDijamanata;
@@ -228,7 +228,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J31_SvakiUspesanShareDajeNagradu()
+	public void SvakiUspesanShareDajeNagradu()
 	{
 		KucaSaTelefonom();
 		int koini = Konstante.brojKoina;
@@ -246,7 +246,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J32_SifraPrijateljaOtvaraKovcegJednomISamoSatVremena()
+	public void SifraPrijateljaOtvaraKovcegJednomISamoSatVremena()
 	{
 		Baza.RemoveValueAsync();
 		KucaSaTelefonom();
@@ -280,7 +280,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J33_VaucerIzBazeDajeNagraduJednom()
+	public void VaucerIzBazeDajeNagraduJednom()
 	{
 		Baza.RemoveValueAsync();
 		Baza.Child("kuponi").SetRawJsonValueAsync("{\"listaKodova\":[\"AAA111\",\"BBB222\",\"CCC333\"],\"tipKoda\":[\"koini1\",\"dijamanti1\",\"koini2\"]}");
@@ -317,7 +317,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J34_AutosaveSlotoviPrepisivanjeIOblak()
+	public void AutosaveSlotoviPrepisivanjeIOblak()
 	{
 		KucaSaTelefonom();
 		Assert.True(File.Exists(SaveLoadControll.PutanjaSlota(1)));
@@ -355,7 +355,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J35_KrajConnectaRezultatRekordTablaRestartIIzlaz()
+	public void KrajConnectaRezultatRekordTablaRestartIIzlaz()
 	{
 		// A later run (as Kuca): the way home leads to the house.
 		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
@@ -406,7 +406,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J38_SestrinskeIgreIDijaloziZaOtkljucavanje()
+	public void SestrinskeIgreIDijaloziZaOtkljucavanje()
 	{
 		KucaSaTelefonom();
 		g.protok.UpaliSobuKuhinju();
@@ -495,7 +495,7 @@ public class ServisiTests : Osnova
 	}
 
 	[Fact]
-	public void J34_UcitavanjeSlotaVracaNovcanikIOdecuKrozMedjuScenu()
+	public void UcitavanjeSlotaVracaNovcanikIOdecuKrozMedjuScenu()
 	{
 		Kuca();
 		bool Nosi(string ime) => g.ljubimac.transform.Find(ime).gameObject.activeSelf;

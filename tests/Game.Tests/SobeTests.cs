@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The pet's needs, kitchen, fridge, bedroom, bath and reactions (J9-J14) on scene 2 as the example builds it.</summary>
+/// <summary>The pet's needs, kitchen, fridge, bedroom, bath and reactions on scene 2 as the example builds it.</summary>
 public class SobeTests : Osnova
 {
 	/// <summary>Meters as the game keeps them, set before the main house loads.</summary>
@@ -75,7 +75,7 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
-	public void J9_MetriPadajuPodizuPotrebeAPunSanBudiLjubimca()
+	public void MetriPadajuPodizuPotrebeAPunSanBudiLjubimca()
 	{
 		Kuca();
 		Assert.False(Konstante.gladanJe || Konstante.umoranJe || Konstante.smorenJe);
@@ -100,7 +100,7 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
-	public void J10_KuhinjaJedeOdbijaNapiciMenjajuVelicinuStreliceMenjajuTanjire()
+	public void KuhinjaJedeOdbijaNapiciMenjajuVelicinuStreliceMenjajuTanjire()
 	{
 		Metri(hrana: 40);
 		PlayerPrefs.SetInt("BrojHraneHranaDrinks1", 2);
@@ -150,7 +150,7 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
-	public void J11_FriziderDajeBesplatnoNaplacujeDijamanteZakljucavaIDajeZaVideo()
+	public void FriziderDajeBesplatnoNaplacujeDijamanteZakljucavaIDajeZaVideo()
 	{
 		Kuca();
 		Tap("KuhinjaSobaDugme");
@@ -185,7 +185,7 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
-	public void J12_LampaUspavljujeIBudiDijamantiBudeILabelaKazeRecenicu()
+	public void LampaUspavljujeIBudiDijamantiBudeILabelaKazeRecenicu()
 	{
 		Metri(spavanje: 5);
 		PlayerPrefs.SetString("NotifDijalogPrikazan", "da");
@@ -228,7 +228,7 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
-	public void J13_KupanjePenaTusSperePrljavZaradiNovciceSminkaSkinuta()
+	public void KupanjePenaTusSperePrljavZaradiNovciceSminkaSkinuta()
 	{
 		Metri(cistoca: 5);
 		Kuca();
@@ -266,7 +266,7 @@ public class SobeTests : Osnova
 	}
 
 	[Fact]
-	public void J14_GlavaPadLajanjeIdlePoPotrebamaJedanBubbleZatvaranje()
+	public void GlavaPadLajanjeIdlePoPotrebamaJedanBubbleZatvaranje()
 	{
 		Metri(spavanje: 20);
 		Kuca();

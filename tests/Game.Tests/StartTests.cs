@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>J1 boot, J2 entry loader, J3 main house start: through the example's scene builders.</summary>
+/// <summary>Boot, entry loader and main house start: through the example's scene builders.</summary>
 public class StartTests : Osnova
 {
 	static GameObject Kom => GameObject.Find("Komunikacija");
@@ -17,7 +17,7 @@ public class StartTests : Osnova
 	}
 
 	[Fact]
-	public void J1_PrvoPaljenjeUpisujePocetnoStanjeIPitaTelefon()
+	public void PrvoPaljenjeUpisujePocetnoStanjeIPitaTelefon()
 	{
 		Engine.StartScene(0);
 		Engine.Frame();
@@ -45,7 +45,7 @@ public class StartTests : Osnova
 	}
 
 	[Fact]
-	public void J1_PovratnikuSesijaStajeNaCetiriIZvukOstajeUgasen()
+	public void PovratnikuSesijaStajeNaCetiriIZvukOstajeUgasen()
 	{
 		PlayerPrefs.SetString("PrviPut", "sad");
 		PlayerPrefs.SetInt("Sesija", 4);
@@ -66,7 +66,7 @@ public class StartTests : Osnova
 	}
 
 	[Fact]
-	public void J2_BezReklameIntroKreceCimSeBarNapuniPrviPutNaScenu13()
+	public void BezReklameIntroKreceCimSeBarNapuniPrviPutNaScenu13()
 	{
 		Engine.StartScene(0);
 		LoaderPreUlazneReklame loader = Loader;
@@ -81,7 +81,7 @@ public class StartTests : Osnova
 	}
 
 	[Fact]
-	public void J2_SpremnaReklamaDajeContinueDugmeKojeTraziReklamuPaIntroNaGlavnuKucu()
+	public void SpremnaReklamaDajeContinueDugmeKojeTraziReklamuPaIntroNaGlavnuKucu()
 	{
 		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");
 		Engine.StartScene(0);
@@ -104,7 +104,7 @@ public class StartTests : Osnova
 	}
 
 	[Fact]
-	public void J3_UspavanLjubimacSeVracaUSpavacuSobu()
+	public void UspavanLjubimacSeVracaUSpavacuSobu()
 	{
 		PlayerPrefs.SetString("OstavljenDaSpava", "da");
 		PlayerPrefs.SetInt("EnergijaSpavanje", 10);
@@ -118,7 +118,7 @@ public class StartTests : Osnova
 	}
 
 	[Fact]
-	public void J3_PosleSedamDanaNagrada200NovcicaIspredOcene()
+	public void PosleSedamDanaNagrada200NovcicaIspredOcene()
 	{
 		PlayerPrefs.SetString("PrviPutSetujVreme", "sss");
 		PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddDays(-7).AddMinutes(-1).ToBinary().ToString());
@@ -137,7 +137,7 @@ public class StartTests : Osnova
 	}
 
 	[Fact]
-	public void J3_CetvrtaSesijaOtvaraOcenu()
+	public void CetvrtaSesijaOtvaraOcenu()
 	{
 		PlayerPrefs.SetString("PrviPut", "sad");
 		PlayerPrefs.SetString("OdgledaoIntroIGodine", "aaa");

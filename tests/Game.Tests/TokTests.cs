@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Flow, dialogs, screens and settings on the main scene as the example builds it (J4-J6, J8, J25, J36-J39).</summary>
+/// <summary>Flow, dialogs, screens and settings on the main scene as the example builds it.</summary>
 public class TokTests : Osnova
 {
 	void Glavna()
@@ -24,7 +24,7 @@ public class TokTests : Osnova
 	bool Soba(int n) => Enumerable.Range(0, 13).All(i => g.sobe3D[i].activeSelf == (i == n) && g.sobeHUD[i].activeSelf == (i == n));
 
 	[Fact]
-	public void J4_SobeEkraniDijaloziIBocneScene()
+	public void SobeEkraniDijaloziIBocneScene()
 	{
 		Glavna();
 		Assert.True(Soba(0));
@@ -69,7 +69,7 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
-	public void J5_IzlazNeIXZatvarajuDaCuvaIIzlazi()
+	public void IzlazNeIXZatvarajuDaCuvaIIzlazi()
 	{
 		Glavna();
 		Nazad();
@@ -92,7 +92,7 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
-	public void J6_FiokaOpcijeITreperenjeKesice()
+	public void FiokaOpcijeITreperenjeKesice()
 	{
 		Glavna();
 		Animator drzac = g.drawer.transform.parent.parent.GetComponent<Animator>();
@@ -166,7 +166,7 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
-	public void J8_EfekatPetljaKasnjenjeIMuzikaIskljucena()
+	public void EfekatPetljaKasnjenjeIMuzikaIskljucena()
 	{
 		Glavna();
 		AudioSource Zvuk(int i) => g.zvuk.sviZvuci[i].clip;
@@ -198,7 +198,7 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
-	public void J36_OcenaZvezdiceZastoNoviRateIPosleOutra()
+	public void OcenaZvezdiceZastoNoviRateIPosleOutra()
 	{
 		PlayerPrefs.SetString("OdgledaoIntroIGodine", "x");
 		PlayerPrefs.SetInt("Sesija", 3);
@@ -247,7 +247,7 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
-	public void J37_MikrofonDijaloziIOdgovoriPaleLoader()
+	public void MikrofonDijaloziIOdgovoriPaleLoader()
 	{
 		GameObject k = Sceni.Napravi("Komunikacija");
 		Komunikacija kom = k.AddComponent<Komunikacija>();
@@ -278,7 +278,7 @@ public class TokTests : Osnova
 	}
 
 	[Fact]
-	public void J39_FacebookOtvaraSkrolujeZatvaraIVracaUSobu()
+	public void FacebookOtvaraSkrolujeZatvaraIVracaUSobu()
 	{
 		Glavna();
 		FacebookEkran fe = g.protok.faceEkran;
