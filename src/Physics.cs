@@ -14,7 +14,7 @@ using UnityEngine;
 			// so hitInfo is assigned, as an out parameter must be.
 			if (Konstante.Chartboost) {
 				Debug.Log( "blokiran klik zbog chartboost");
-				var b = UnityEngine.Physics.Raycast(ray, out hitInfo, maxDistance);
+				UnityEngine.Physics.Raycast(ray, out hitInfo, maxDistance);
 				return false;
 			}
 			return UnityEngine.Physics.Raycast(ray, out hitInfo, maxDistance);
@@ -23,7 +23,7 @@ using UnityEngine;
 		{
 			if (Konstante.Chartboost) {
 				Debug.Log( "blokiran klik zbog chartboost");
-				var b = UnityEngine.Physics.Raycast(ray, out hitInfo);
+				UnityEngine.Physics.Raycast(ray, out hitInfo);
 				return false;
 			}
 			return UnityEngine.Physics.Raycast(ray, out hitInfo);
@@ -32,7 +32,7 @@ using UnityEngine;
 		{
 			if (Konstante.Chartboost) {
 				Debug.Log( "blokiran klik zbog chartboost");
-				var b = UnityEngine.Physics.Raycast(origin, direction, out hitInfo);
+				UnityEngine.Physics.Raycast(origin, direction, out hitInfo);
 				return false;
 			}
 			return UnityEngine.Physics.Raycast(origin, direction, out hitInfo);
@@ -41,7 +41,7 @@ using UnityEngine;
 		{
 			if (Konstante.Chartboost) {
 				Debug.Log( "blokiran klik zbog chartboost");
-				var b = UnityEngine.Physics.Raycast(origin, direction, out hitInfo, maxDistance, layerMask);
+				UnityEngine.Physics.Raycast(origin, direction, out hitInfo, maxDistance, layerMask);
 				return false;
 			}
 			return UnityEngine.Physics.Raycast(origin, direction, out hitInfo, maxDistance, layerMask);
