@@ -75,11 +75,11 @@ public class PodesiPrstenjeGlavna : MonoBehaviour {
 	{
 		hex = hex.Replace ("0x", string.Empty);
 		hex = hex.Replace ("#", string.Empty);
-		byte a = byte.Parse(hex.Substring(0,2), NumberStyles.HexNumber);
-		byte b = byte.Parse(hex.Substring(2,2), NumberStyles.HexNumber);
-		byte c = byte.Parse(hex.Substring(4,2), NumberStyles.HexNumber);
-		byte d = byte.Parse(hex.Substring(6,2), NumberStyles.HexNumber);
-		return new Color32(a,b,c,d);
+		byte r = byte.Parse(hex.Substring(0,2), NumberStyles.HexNumber);
+		byte g = byte.Parse(hex.Substring(2,2), NumberStyles.HexNumber);
+		byte b = byte.Parse(hex.Substring(4,2), NumberStyles.HexNumber);
+		byte a = byte.Parse(hex.Substring(6,2), NumberStyles.HexNumber);
+		return new Color32(r,g,b,a);
 	}
 
 	void PostaviMaterijalFinalni(Material mat,Color boja)
