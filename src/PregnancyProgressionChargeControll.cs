@@ -40,9 +40,9 @@ public class PregnancyProgressionChargeControll : MonoBehaviour {
         // level 45 gives 15/30 = 0.5, and level 60 gives 1.
         int br = Konstante.level % 30;
         if ( br != 0)
-		SetProgress((float)br/(float)30);
+		SetProgress((float)br/30);
 		else
-		SetProgress((float)1);
+		SetProgress(1f);
 
 		// Waits until the end of the frame so the week is filled in after the localized text has
 		// been written into weekText.
@@ -59,9 +59,9 @@ public class PregnancyProgressionChargeControll : MonoBehaviour {
 		string trenutni =  PlayerPrefs.GetString ("jezik", "Engleski");
 		// This uses the bar's 30-level cycle, a multiple of 30 counting as its end. For example,
 		// level 10 gives (int)(10 / 3.5) + 1 = 3, so "3/9", and level 30 gives "9/9".
-		int xxx = Konstante.level % 30;
-		if (xxx == 0) xxx = 30;
-		int nedeljaTrudnoce =(int)(xxx / 3.5f) + 1;
+		int nivoUCiklusu = Konstante.level % 30;
+		if (nivoUCiklusu == 0) nivoUCiklusu = 30;
+		int nedeljaTrudnoce =(int)(nivoUCiklusu / 3.5f) + 1;
 		// Arabic text is expected to contain a bare X placeholder, other languages "[X]". The
 		// replacement works only once, because the placeholder is gone afterwards.
 		if ( trenutni == "Arapski")
