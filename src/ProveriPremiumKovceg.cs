@@ -17,40 +17,40 @@ public class ProveriPremiumKovceg : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        int pomm = 0;
+        int tipKovcega = 0;
         if (dnevna)
         {
-            pomm = skripta.GetComponent<DecorDnevna>().VratiTipKovcega();
+            tipKovcega = skripta.GetComponent<DecorDnevna>().VratiTipKovcega();
 
         }
         if (kuhinja)
         {
-            pomm = skripta.GetComponent<DecorKuhinja>().VratiTipKovcega();
+            tipKovcega = skripta.GetComponent<DecorKuhinja>().VratiTipKovcega();
         }
         if (kupatilo)
         {
-            pomm = skripta.GetComponent<DecorKupatilo>().VratiTipKovcega();
+            tipKovcega = skripta.GetComponent<DecorKupatilo>().VratiTipKovcega();
         }
         if (spavaca)
         {
-            pomm = skripta.GetComponent<DecorSpavaca>().VratiTipKovcega();
+            tipKovcega = skripta.GetComponent<DecorSpavaca>().VratiTipKovcega();
         }
         if (dressUp)
         {
-            pomm = skripta.GetComponent<DressCharacter>().VratiTipKovcega();
+            tipKovcega = skripta.GetComponent<DressCharacter>().VratiTipKovcega();
         }
 
-        if (pomm == 1)
+        if (tipKovcega == 1)
         {
             SrediFont(textPremium);
             textPremium.text = this.xmlParser.VratiMiTekstInterfejsBezEntera(289);
         }
-        else if (pomm == 2)
+        else if (tipKovcega == 2)
         {
             SrediFont(textPremium);
             textPremium.text = this.xmlParser.VratiMiTekstInterfejsBezEntera(290);
         }
-        else if (pomm == 3)
+        else if (tipKovcega == 3)
         {
             SrediFont(textPremium);
             textPremium.text = this.xmlParser.VratiMiTekstInterfejsBezEntera(291);
