@@ -28,7 +28,7 @@ public class DugmeSoba : MonoBehaviour {
 
 		progressGame.GetComponent<Image> ().color = gradColor.Evaluate (prog / 100f);
 
-		progressGame.GetComponent<Image> ().fillAmount = (float)progRound * 0.01f;
+		progressGame.GetComponent<Image> ().fillAmount = progRound * 0.01f;
 
 		if (imageTalas == null || imageIcoIspredTalas == null)
 			return;

@@ -36,21 +36,21 @@ public class PodesiBarMultiple : MonoBehaviour
             // Each step adds 0.25 to the fill, and the right-hand marker moves by about 7.1 local
             // units per step.
             progressDesno.localPosition = new Vector3(-24.606f, -3.5f, 0f);
-            progressScale.fillAmount = ((float)0);
+            progressScale.fillAmount = 0f;
         }
         else if (progress == 2)
         {
             progressDesno.localPosition = new Vector3(-17.517f, -3.5f, 0f);
-            progressScale.fillAmount = ((float)0.25f);
+            progressScale.fillAmount = 0.25f;
         }
         else if (progress == 3)
         {
             progressDesno.localPosition = new Vector3(-10.45f, -3.5f, 0f);
-            progressScale.fillAmount = ((float)0.5f);
+            progressScale.fillAmount = 0.5f;
         }
         else if (progress == 4)
         {
-            progressScale.fillAmount = ((float)0.75f);
+            progressScale.fillAmount = 0.75f;
             progressDesno.localPosition = new Vector3(-3.323f, -3.5f, 0f);
         }
         // Always shows a count out of 5, for example "3 / 5".
