@@ -49,7 +49,7 @@ public class DressUpLocalization : MonoBehaviour {
 
     public float VratiVelicinu(int arg)
     {
-        float pom = 1;
+        float velicina = 1;
         string jezik = PlayerPrefs.GetString("jezik", "Engleski");
         aset = (TextAsset)Resources.Load("Lokalizacija/Items/" + jezik);
         XmlDocument doc = new XmlDocument();
@@ -58,10 +58,10 @@ public class DressUpLocalization : MonoBehaviour {
         XmlNode node = doc.FirstChild;
         // Reads the first attribute of the entry as the size, with a dot whatever the culture;
         // parsing throws on malformed text.
-        pom = float.Parse( node.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
-        string velicina = node.ChildNodes[arg].InnerText;
-        Debug.Log("Tekst je " + velicina);
-        return pom;
+        velicina = float.Parse( node.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+        string tekst = node.ChildNodes[arg].InnerText;
+        Debug.Log("Tekst je " + tekst);
+        return velicina;
 
     }
 }
