@@ -17,9 +17,8 @@ public class pozicijaBubles : MonoBehaviour {
 		// Kitchen check comes first, so it wins if both rooms are active.
 		if (kuhinjaSoba.activeInHierarchy) {
 			float pom;
-			pom=-0.61f;
 
-			// Overwrites -0.61; the kitchen default is 0.65.
+			// The kitchen default is 0.65.
 			pom = 0.65f;
 			// These bubbles sit lower in each room: 0.30, -0.16 and 0.45 against 0.65, -0.63 and
 			// 0.643.
