@@ -67,8 +67,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
              // The daily-task time is set 23:59:56 in the past, four seconds short of a full day.
              // A daily check based on it therefore treats the task as due almost at once on first
              // launch.
-             TimeSpan tss1 = new TimeSpan(23,59,56);
-            PlayerPrefs.SetString("StaroVremeDnevniZadatak", System.DateTime.Now.Subtract(tss1).ToBinary().ToString()); //kada ga samo podesim na danasnje ili prvo startovanje
+            PlayerPrefs.SetString("StaroVremeDnevniZadatak", System.DateTime.Now.Subtract(new TimeSpan(23,59,56)).ToBinary().ToString()); //kada ga samo podesim na danasnje ili prvo startovanje
             Debug.Log("PrvuiPutPodesiVreme");
         }
         
@@ -534,7 +533,6 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     public void UpaliHowToPlay()
     {
         UgasiSobe(true);
-        Camera m = new Camera();
 
         SceneManager.LoadScene(13);
     }
@@ -1039,9 +1037,9 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
         string finalText;
         // Arabic text uses "APP NAME" without brackets as its placeholder.
         if(PlayerPrefs.GetString("jezik", "Engleski") != "Arapski"){
-            finalText = textIgre.text.ToString().Replace("[APP NAME]", appName);
+            finalText = textIgre.text.Replace("[APP NAME]", appName);
         }else{
-            finalText = textIgre.text.ToString().Replace("APP NAME", appName);
+            finalText = textIgre.text.Replace("APP NAME", appName);
         }
         textIgre.text = finalText;
        dugmeZaInstallGame.name = "InstallDugme" + arg.ToString();
