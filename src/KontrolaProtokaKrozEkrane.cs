@@ -996,7 +996,7 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
     {
         Debug.Log("Prazna Galerija Dijalog");
     }
-	// Stone n indexes brojeviStranaZaStikere. AreYouYears (DayType.InstallGame1) is taken as arg 1, a choice.
+	// Stone n indexes brojeviStranaZaStikere. AreYouYears (DayType.InstallGame1) is arg 1.
 	public enum StoneName { FruitStone, SportsStone, AlphabetStone, SeaStone, NatureStone }
 	public enum InstallGame { AreYouYears = 1, Espion = 2 }
 	/// <summary>
