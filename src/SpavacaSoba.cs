@@ -881,14 +881,14 @@ public class SpavacaSoba : MonoBehaviour
     }
     string RaycastFunct2DCamera(Vector3 tach)
     {
-        RaycastHit ray;
+        RaycastHit hit;
         // Both raycasts return the hit object's name, or an empty string on a miss, which callers
         // treat as "nothing hit".
-        Ray ray2 = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(ray2, out ray, 30f))
+        Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out hit, 30f))
         {
 
-            return ray.transform.name;
+            return hit.transform.name;
         }
 
 
@@ -898,12 +898,12 @@ public class SpavacaSoba : MonoBehaviour
     }
     string RaycastFunct3DCamera(Vector3 tach)
     {
-        RaycastHit ray;
-        Ray ray2 = MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(ray2, out ray, 30f))
+        RaycastHit hit;
+        Ray ray = MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out hit, 30f))
         {
 
-            return ray.transform.name;
+            return hit.transform.name;
         }
 
 
