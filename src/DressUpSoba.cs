@@ -300,8 +300,8 @@ public class DressUpSoba : MonoBehaviour {
             else
             {
                 KontrolaZvuka.kontrolaZvuka.PustiZvukInterface(2);
-                int koijiFalise = logicScript.getCurrentElementPrice();
-                int koinikojifalisedocene = koijiFalise - Konstante.brojKoina;
+                int cena = logicScript.getCurrentElementPrice();
+                int koinikojifalisedocene = cena - Konstante.brojKoina;
                 // Coins still missing are converted at 50 coins per diamond. Mathf.RoundToInt
                 // rounds halves to the even number: 130 short gives 2.6, so 3 diamonds; 75 short
                 // gives 1.5, so 2; 125 short gives 2.5, so 2.
@@ -1124,11 +1124,11 @@ public class DressUpSoba : MonoBehaviour {
 
         if (poceoRotate)
         {
-            Vector3 a = rotateTransform.localEulerAngles;
+            Vector3 uglovi = rotateTransform.localEulerAngles;
             // Rotation is one degree per pixel of horizontal mouse movement from the press point,
             // relative to the yaw at press time. Dragging 90 pixels right turns the character -90
             // degrees around Y; X and Z are kept.
-            rotateTransform.localEulerAngles = new Vector3(a.x, pocetnaRotacija - (Input.mousePosition.x - pocetnaPozMis.x), a.z);
+            rotateTransform.localEulerAngles = new Vector3(uglovi.x, pocetnaRotacija - (Input.mousePosition.x - pocetnaPozMis.x), uglovi.z);
         }
 
 
@@ -1162,17 +1162,16 @@ public class DressUpSoba : MonoBehaviour {
             // Builds a string such as "3#0#7#12": the saved active index of each category, then
             // the player level. If a "characterActive" key is missing, the current active index is
             // used instead.
-            string tempApd = PlayerPrefs.GetInt("characterActive" + i.ToString(), logicScript.getActiveElementIndex(i)).ToString();
-            slanje += tempApd + "#";
+            slanje += PlayerPrefs.GetInt("characterActive" + i.ToString(), logicScript.getActiveElementIndex(i)).ToString() + "#";
         }
         slanje += Konstante.level.ToString();
 
-        string Ttemp = PlayerPrefs.GetString("PoslatoNaFirebase", string.Empty);
+        string poslato = PlayerPrefs.GetString("PoslatoNaFirebase", string.Empty);
 
 
         // The flag is cleared and the string stored only when the combination differs from the
         // last stored one. Repeated exits with the same outfit and level change nothing.
-        if (Ttemp != slanje)
+        if (poslato != slanje)
         {
 
             jednomPosaljiNaFirebase = false;
