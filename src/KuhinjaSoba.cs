@@ -217,7 +217,6 @@ public class KuhinjaSoba : MonoBehaviour
 		if(poceoHrana)
 		{
 
-			Vector3 startovnaPozicijaTransofamr = hranaJedna.position;
 			hranaJedna.position = HudCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10f));
 
 			Vector2 pozicijaGlave = new Vector2(pozicijaUsta.position.x, pozicijaUsta.position.y);
@@ -857,24 +856,24 @@ public class KuhinjaSoba : MonoBehaviour
 
 	string RaycastFunct2DCamera(Vector3 tach)
 	{
-		RaycastHit a;
-		Ray b = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-		if (Physics.Raycast(b, out a, 30))
+		RaycastHit hit;
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if (Physics.Raycast(ray, out hit, 30))
 		{
 			//udario u nesto i vracam ime
-			return a.transform.name;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}
 
 	string RaycastFunct3DCamera(Vector3 tach)
 	{
-		RaycastHit a;
-		Ray b = MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-		if (Physics.Raycast(b, out a, 30))
+		RaycastHit hit;
+		Ray ray = MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if (Physics.Raycast(ray, out hit, 30))
 		{
 			//udario u nesto i vracam ime
-			return a.transform.name;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}
