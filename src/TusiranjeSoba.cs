@@ -174,11 +174,11 @@ public class TusiranjeSoba : MonoBehaviour {
 			// and z is forced to the soap's own depth.
 			Vector3 destination = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 86.38271f));
 
-			float prvaPozicijaKojaNasDoziva = destination.x;
+			float pozicijaX = destination.x;
 
-			float drugaPozicijaKojaNasDoziva = destination.y;
+			float pozicijaY = destination.y;
 
-			SapunCeoTransform.position = new Vector3(prvaPozicijaKojaNasDoziva,drugaPozicijaKojaNasDoziva, 66.29999f);
+			SapunCeoTransform.position = new Vector3(pozicijaX,pozicijaY, 66.29999f);
 
 			Quaternion azuriraniQ = Quaternion.Euler(90f, 45f, 0f);
 
@@ -272,14 +272,14 @@ public class TusiranjeSoba : MonoBehaviour {
 		{
 			Vector3 destination = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 124.9336f));
 
-			float prvaPozicijaKojaNasDoziva = destination.x;
+			float pozicijaX = destination.x;
 			// The shower is clamped to x in [-6, 6] and y in [-3, 3] so it stays over the pet.
-			prvaPozicijaKojaNasDoziva = Mathf.Clamp(prvaPozicijaKojaNasDoziva, -6f,6f);
+			pozicijaX = Mathf.Clamp(pozicijaX, -6f,6f);
 
-			float drugaPozicijaKojaNasDoziva = destination.y;
-			drugaPozicijaKojaNasDoziva = Mathf.Clamp(drugaPozicijaKojaNasDoziva, -3f,3f);
+			float pozicijaY = destination.y;
+			pozicijaY = Mathf.Clamp(pozicijaY, -3f,3f);
 
-			TusCeoTransform.position = new Vector3(prvaPozicijaKojaNasDoziva,drugaPozicijaKojaNasDoziva, 108.3f);
+			TusCeoTransform.position = new Vector3(pozicijaX,pozicijaY, 108.3f);
 		}
 
 		if (Input.GetKeyUp (KeyCode.Escape) && !Konstante.prikazanNativeInterstitial) {
