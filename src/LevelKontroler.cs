@@ -466,8 +466,7 @@ public class LevelKontroler : MonoBehaviour {
 		if (OdnosTemp > 1)
 			ProveriPoene();
 		if (pomlevel - OdnosTemp > 0.001f) {
-			float tempZaFill = OdnosTemp;
-			chargeFill.SetProgress (tempZaFill);
+			chargeFill.SetProgress (OdnosTemp);
 		}
 	}
 
@@ -541,7 +540,7 @@ public class LevelKontroler : MonoBehaviour {
 
     void PodesiSpecialOfferBrojac(int trenutnibrojac){
         brojac = trenutnibrojac;
-        int brojacSec = Mathf.CeilToInt((float)trenutnibrojac);
+        int brojacSec = Mathf.CeilToInt(trenutnibrojac);
         hour = brojacSec / 3600;
         min = (brojacSec / 60) % 60;
         sec = brojacSec % 60;
