@@ -240,8 +240,7 @@ public class ItemsControllScript : MonoBehaviour
         for (int i = 0; i < tekstovi.Length; i++) {
             SetTextElementFont(tekstovi[i]);
         }
-        List<LevelElement> lista = new List<LevelElement>();
-        lista = CheckAllElementsOnLevel(Konstante.level);
+        List<LevelElement> lista = CheckAllElementsOnLevel(Konstante.level);
         NoviLevelUp.levelNumberText = Konstante.level.ToString();
         int brojElementaNaListi = lista.Count;
         // Every slot beyond the number of unlocked items is hidden, so leftovers from the previous
@@ -265,7 +264,7 @@ public class ItemsControllScript : MonoBehaviour
 
             int index = ChangeTypeToIconIndex(lista[i].typeOfElement);
             Debug.Log(lista[i].nameOfElementIndex);
-            string textt = dressLocalization.VratiMiTekst(lista[i].nameOfElementIndex);
+            string tekst = dressLocalization.VratiMiTekst(lista[i].nameOfElementIndex);
             // Food items take their name from the interface text table rather than the dress
             // localization; the order of these ids does not follow the element index. Indexes
             // outside 0 to 5 keep the dress-localization text.
@@ -273,26 +272,26 @@ public class ItemsControllScript : MonoBehaviour
             {
                 if (lista[i].nameOfElementIndex == 0)
                 {
-                    textt = xmlParser.VratiMiTekstInterfejs(188); }
+                    tekst = xmlParser.VratiMiTekstInterfejs(188); }
                 else if(lista[i].nameOfElementIndex == 1)
                 {
-                    textt = xmlParser.VratiMiTekstInterfejs(190);
+                    tekst = xmlParser.VratiMiTekstInterfejs(190);
                 }
                 else if (lista[i].nameOfElementIndex == 2)
                 {
-                    textt = xmlParser.VratiMiTekstInterfejs(193);
+                    tekst = xmlParser.VratiMiTekstInterfejs(193);
                 }
                 else if (lista[i].nameOfElementIndex == 3)
                 {
-                    textt = xmlParser.VratiMiTekstInterfejs(191);
+                    tekst = xmlParser.VratiMiTekstInterfejs(191);
                 }
                 else if (lista[i].nameOfElementIndex == 4)
                 {
-                    textt = xmlParser.VratiMiTekstInterfejs(189);
+                    tekst = xmlParser.VratiMiTekstInterfejs(189);
                 }
                 else if (lista[i].nameOfElementIndex == 5)
                 {
-                    textt = xmlParser.VratiMiTekstInterfejs(192);
+                    tekst = xmlParser.VratiMiTekstInterfejs(192);
                 }
 
             }
@@ -300,14 +299,14 @@ public class ItemsControllScript : MonoBehaviour
             if (lista[i].typeOfElement == TypeOfDressElement.GameStones)
             {
                 
-                    textt = xmlParser.VratiMiTekstInterfejs(198);
+                    tekst = xmlParser.VratiMiTekstInterfejs(198);
                 
             }
-            textt = SrediTekst(textt);
+            tekst = SrediTekst(tekst);
 
             // ikonice must have at least 14 entries, since food maps to icon index 13.
             slike[i].sprite = ikonice[index];
-            tekstovi[i].text = textt;
+            tekstovi[i].text = tekst;
         }
         kotrolaProtoka.DodajKesicuStikera();
         // Coins are granted in both branches; the diamond branch only adds the diamond grant and
@@ -505,26 +504,26 @@ public class ItemsControllScript : MonoBehaviour
         }
         return true;
     }
-    public void SetTextElementFont(Text texttt)
+    public void SetTextElementFont(Text tekst)
     {
-        string triututo = PlayerPrefs.GetString("jezik", "Engleski");
+        string trenutniJezik = PlayerPrefs.GetString("jezik", "Engleski");
         // Without an object named xmlParser in the scene the font is left unchanged. Find is
         // called twice, so the lookup runs two scene searches.
         if (GameObject.Find("xmlParser") != null)
         {
             Transform xmlPares = GameObject.Find("xmlParser").transform;
 
-            if (triututo == "Tajlandski")
+            if (trenutniJezik == "Tajlandski")
             {
-                texttt.font = xmlPares.GetComponent<xmlParser>().thaiFont;
+                tekst.font = xmlPares.GetComponent<xmlParser>().thaiFont;
             }
-            else if (ProveriJezikZaFont(triututo))
+            else if (ProveriJezikZaFont(trenutniJezik))
             {
-                texttt.font = xmlPares.GetComponent<xmlParser>().specijalniFont;
+                tekst.font = xmlPares.GetComponent<xmlParser>().specijalniFont;
             }
-            else if (triututo != "Tajlandski")
+            else if (trenutniJezik != "Tajlandski")
             {
-                texttt.font = xmlPares.GetComponent<xmlParser>().StandardFont;
+                tekst.font = xmlPares.GetComponent<xmlParser>().StandardFont;
             }
         }
     }
