@@ -116,7 +116,7 @@ public class Drawer : MonoBehaviour
 			
 			PozicijaMisKrajnja =Input.mousePosition;
 			
-			string cp = RaycastFunct2DCamera(Input.mousePosition);
+			string rez2dKamera2 = RaycastFunct2DCamera(Input.mousePosition);
 			
 			if (rez2dKamera == string.Empty) {
 				
@@ -126,9 +126,9 @@ public class Drawer : MonoBehaviour
 				
 				if(OmogucenKlik)
 				{
-					if (rez2dKamera == cp)
+					if (rez2dKamera == rez2dKamera2)
 					{
-						KlikNa2DObjekat(cp);
+						KlikNa2DObjekat(rez2dKamera2);
 					}
 					
 					AnimacijaDugmeta(rez2dKamera,1);
