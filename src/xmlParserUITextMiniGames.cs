@@ -169,10 +169,10 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 		XmlDocument xdoc = new XmlDocument();
 		xdoc.LoadXml(aset.ToString());
 		XmlNode xnode = xdoc.FirstChild;
-		string[] texts1 = new string[xdoc.FirstChild.ChildNodes.Count];
-		for (int i = 0; i < texts1.Length; i++)
+		string[] xmlTekstovi = new string[xdoc.FirstChild.ChildNodes.Count];
+		for (int i = 0; i < xmlTekstovi.Length; i++)
 		{
-			texts1[i] = xnode.ChildNodes[i].InnerText;
+			xmlTekstovi[i] = xnode.ChildNodes[i].InnerText;
 		}
 
 		// Thai always gets thaiFont. The second test is true for most languages, which get
@@ -195,9 +195,9 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 					// become spaces for single-line texts. The cached string array is also changed
 					// for later entries that share the same index.
 					if (texts[i].flatTheText == true)
-						texts1[texts[i].xmlIndex] = texts1[texts[i].xmlIndex].Replace("/n", " ");
+						xmlTekstovi[texts[i].xmlIndex] = xmlTekstovi[texts[i].xmlIndex].Replace("/n", " ");
 
-					texts[i].textTransform.GetComponent<Text>().text = texts1[texts[i].xmlIndex];
+					texts[i].textTransform.GetComponent<Text>().text = xmlTekstovi[texts[i].xmlIndex];
 				}
 			}
 			else
