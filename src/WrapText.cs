@@ -20,7 +20,6 @@ public class WrapText : MonoBehaviour
     /// </summary>
     public string SrediDuzinuTekstaCustom(string text, int duzina)
     {
-        string jezik = PlayerPrefs.GetString("jezik", "Engleski");
 
         if (text != wrappedText)
         {

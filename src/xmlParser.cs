@@ -134,7 +134,6 @@ public class xmlParser : MonoBehaviour {
 			string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 			Debug.Log ("*************************** Jezik je *************************** " + jezik);
 			float pom=1;
-			Vector3 vecpom = new Vector3 (1f, 1f, 1f);
 		
 			aset=(TextAsset)Resources.Load(pathToLocalizationFile+jezik);
 		
@@ -252,7 +251,6 @@ public class xmlParser : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekst(int arg)
 	{
-		float pom=1;
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFile+jezik);
