@@ -57,7 +57,6 @@ public class hintText : MonoBehaviour {
 
 	string LokalizujTekst(int arg)
 	{
-		float pom=1f;
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		Debug.Log ("Jezik je : " + jezik);

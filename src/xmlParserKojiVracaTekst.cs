@@ -11,7 +11,7 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 
 	static string pathToLocalizationFile="Lokalizacija/MiniIgrice/";
 	static string pathToLocalizationFileFortune="Lokalizacija/DearSanta/";
-	static string pathToLocalizationFile3="Lokalizacija/Misije/";
+	static string pathToLocalizationFileMisije="Lokalizacija/Misije/";
 	static string pathToLocalizationFileInterfejs="Lokalizacija/Interfejs/";
 	static string pathToLocalizationFileItems="Lokalizacija/Items/";
 	TextAsset aset;
@@ -22,7 +22,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekstItems(int arg)
 	{
-		float pom=1;
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileItems+jezik);
@@ -47,7 +46,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 
 	public string VratiMiTekstInterfejs(int arg)
 	{
-		float pom=1;
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileInterfejs+jezik);
@@ -73,7 +71,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekstInterfejsBezEntera(int arg)
 	{
-		float pom=1;
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileInterfejs+jezik);
@@ -101,7 +98,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekst(int arg)
 	{
-		float pom=1;
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFile+jezik);
@@ -127,7 +123,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 		/// </summary>
 		public string VratiMiTekstFortune(int arg)
 	{
-		float pom=1;
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileFortune+jezik);
@@ -156,7 +151,7 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	{
 
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
-		aset=(TextAsset)Resources.Load(pathToLocalizationFile3+jezik);
+		aset=(TextAsset)Resources.Load(pathToLocalizationFileMisije+jezik);
 		
 		XmlDocument doc=new XmlDocument();
 		doc.LoadXml (aset.ToString());
@@ -182,7 +177,7 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	{
 		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
-		aset=(TextAsset)Resources.Load(pathToLocalizationFile3+jezik);
+		aset=(TextAsset)Resources.Load(pathToLocalizationFileMisije+jezik);
 		
 		XmlDocument doc=new XmlDocument();
 		doc.LoadXml (aset.ToString());

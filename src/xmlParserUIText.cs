@@ -42,9 +42,9 @@ public class xmlParserUIText : MonoBehaviour {
 	void Update(){
 	}
 	private void ProveriLokalizaciju(){
-		String naode = PlayerPrefs.GetString ("jezik", "Engleski");
+		String jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		// Localizing is skipped entirely if no file exists for the saved language.
-		if (Resources.Load ( pathToLocalizationFile + naode ) != null) {//ova provera, ovde se nalazi trenutni jezik
+		if (Resources.Load ( pathToLocalizationFile + jezik ) != null) {//ova provera, ovde se nalazi trenutni jezik
 			proveriLokalizaciju = true;
 		} else {
 			proveriLokalizaciju = false;
@@ -167,7 +167,6 @@ public class xmlParserUIText : MonoBehaviour {
 	}
 	public string VratiMiTekst( int arg ){//vraca tekst za odredjeni argument
 		String resenje = "";
-		float font = 1;
 		string lokalizacija = PlayerPrefs.GetString ( "jezik", "Engleski" );
 		aset = Resources.Load ( pathToLocalizationFile + lokalizacija ) as TextAsset;
 		XmlDocument xmlDoc = new XmlDocument ();
