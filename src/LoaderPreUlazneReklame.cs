@@ -128,11 +128,11 @@ public class LoaderPreUlazneReklame : MonoBehaviour {
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            string brezultat2dTerna = RaycastFunct2DCamera(Input.mousePosition);
+            string tap = RaycastFunct2DCamera(Input.mousePosition);
             // It counts as a click only when press and release hit the same object.
-            if (rez2dKamera == brezultat2dTerna)
+            if (rez2dKamera == tap)
             {
-                KlikNa2DObjekat(brezultat2dTerna);
+                KlikNa2DObjekat(tap);
             }//if
             AnimacijaDugmeta(rez2dKamera, 1);
 

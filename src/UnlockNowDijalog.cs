@@ -167,12 +167,12 @@ public class UnlockNowDijalog : MonoBehaviour
     }
     string RaycastFunct2DCamera(Vector3 tach)
     {
-        RaycastHit ray;
-        Ray ray2 = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(ray2, out ray, 30f))
+        RaycastHit hit;
+        Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out hit, 30f))
         {
 
-            return ray.transform.name;
+            return hit.transform.name;
         }
 
 
