@@ -34,10 +34,10 @@ public class MenjacnicaDijalog : MonoBehaviour {
 		Konstante.dialogActive = true;
 		tradeText.text = xmlParser.VratiMiTekstInterfejs (305);
         Debug.Log("Broj koina koji fale do cene: " + Konstante.brojKoinaKojiFaleDoCene);
-        string pom = PlayerPrefs.GetString("jezik", "Engleski");
+        string jezik = PlayerPrefs.GetString("jezik", "Engleski");
         // The Arabic text holds the placeholder without braces, so it is replaced under a
         // different key than other languages.
-        if (pom == "Arapski")
+        if (jezik == "Arapski")
         {
             tradeText.text = tradeText.text.Replace("number", Konstante.brojKoinaKojiFaleDoCene.ToString());
         }

@@ -31,10 +31,10 @@ public class Rate1Dijalog : MonoBehaviour
         textIgre.text = xmlParser.GetComponent<xmlParserKojiVracaTekst>().VratiMiTekstInterfejs(333);
        
         string noviTekst = string.Empty;
-        string ime = PlayerPrefs.GetString("jezik", "Engleski");
+        string jezik = PlayerPrefs.GetString("jezik", "Engleski");
         // Arabic text uses the placeholder without brackets; the uppercase form differs from the
         // one in NoviRateDijalog.
-        if(ime == "Arapski")
+        if(jezik == "Arapski")
         {
             noviTekst = textIgre.text.ToString().Replace("GAME NAME",text);
         }
