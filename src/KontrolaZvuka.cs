@@ -18,7 +18,7 @@ public class KontrolaZvuka : MonoBehaviour
     public Zvuci[] sviZvuci;
     public static KontrolaZvuka kontrolaZvuka;
     public bool preskociInicijalizaciju;
-    Coroutine cor1, cor2;
+    Coroutine korutinaSaKasnjenjem, korutinaFadeOut;
     int zadnjiZvukZaFadeOut = -1;
 
     public void OdMutirajZvuk(int zvuk){
@@ -70,8 +70,8 @@ public class KontrolaZvuka : MonoBehaviour
         // A loop restarted while its fade is running would otherwise be cut to silence and stopped
         // by that fade. Cancelling the coroutine and setting volume to 1 prevents this.
         if(zvuk == zadnjiZvukZaFadeOut){
-            if(cor2 != null)
-                StopCoroutine(cor2);
+            if(korutinaFadeOut != null)
+                StopCoroutine(korutinaFadeOut);
             sviZvuci[zvuk].clip.volume = 1;
         }
 
@@ -98,14 +98,14 @@ public class KontrolaZvuka : MonoBehaviour
     }
 
     public void StopirajKorutinu(){
-        if(cor1 != null)
-            StopCoroutine(cor1);
+        if(korutinaSaKasnjenjem != null)
+            StopCoroutine(korutinaSaKasnjenjem);
     }
 
     public void PustiZvukSaKasnjenjemFunkcija(int zvuk, float kasnjenje){
-        // Only the latest delayed sound is kept in cor1, so StopirajKorutinu can cancel only that
-        // one.
-        cor1 = StartCoroutine(PustiZvukSaKasnjenjem(zvuk, kasnjenje));     
+        // Only the latest delayed sound is kept in korutinaSaKasnjenjem, so StopirajKorutinu can
+        // cancel only that one.
+        korutinaSaKasnjenjem = StartCoroutine(PustiZvukSaKasnjenjem(zvuk, kasnjenje));     
     }
 
     IEnumerator PustiZvukSaKasnjenjem(int zvuk, float kasnjenje){
@@ -119,14 +119,14 @@ public class KontrolaZvuka : MonoBehaviour
         
         // A fade of the same sound still running is cancelled and its volume put back first, as
         // PustiLoop does, so the new fade starts from and restores the full volume.
-        if(zvuk == zadnjiZvukZaFadeOut && cor2 != null){
-            StopCoroutine(cor2);
+        if(zvuk == zadnjiZvukZaFadeOut && korutinaFadeOut != null){
+            StopCoroutine(korutinaFadeOut);
             sviZvuci[zvuk].clip.volume = 1;
         }
         zadnjiZvukZaFadeOut = zvuk;
         // The fade takes a third of the clip's length; a 9 s clip fades over 3 s. The index is
         // remembered so PustiLoop can cancel this fade.
-        cor2 = StartCoroutine(FadeOut(sviZvuci[zvuk].clip, sviZvuci[zvuk].clip.clip.length / 3f, false));
+        korutinaFadeOut = StartCoroutine(FadeOut(sviZvuci[zvuk].clip, sviZvuci[zvuk].clip.clip.length / 3f, false));
     }
 
     public static IEnumerator FadeOut(AudioSource audioSource, float FadeTime, bool loop)
