@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Scene 2's dialogs, drawer, options, room buttons, living-room HUD and Facebook screens (jobs J4-J6, J36, J39).
+/// Scene 2's dialogs, drawer, options, room buttons, living-room HUD and Facebook screens.
 /// Positions are local to the HUD (its camera sees x -2.8..2.8, y -5..5); dialogs lie nearer the camera (z -3).
 /// </summary>
 public static partial class Sceni

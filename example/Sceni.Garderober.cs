@@ -4,7 +4,7 @@ using DT = Konstante.DayType;
 using El = LogikaElemenata.Element;
 
 /// <summary>
-/// Scene 2's wardrobe and levels (jobs J15-J25): the wardrobe and decor logic the rooms share, the dress-up room (10),
+/// Scene 2's wardrobe and levels: the wardrobe and decor logic the rooms share, the dress-up room (10),
 /// the decor rooms (4-7), the exchange (30), unlock-now (31) and doubled-reward (32) dialogs, the level-up screen with
 /// its reward panel, the wheel (screen 13), the pet's clothes, rings and makeup head, the screenshot controller.
 /// HUD positions are local to the HUD; dialogs and the level-up screen lie nearer the camera.

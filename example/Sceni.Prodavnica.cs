@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Scene 2's shop, ads and services (jobs J26-J35, J38): the shop screen (6) with its packs and friend code, the share
+/// Scene 2's shop, ads and services: the shop screen (6) with its packs and friend code, the share
 /// offers (2), voucher (19), save (28), overwrite (22), save/load (17), load (29), are-you-sure (23), pre-video (38),
 /// install-game (13) and game-stone (14) dialogs, the video button, the native ad bubbles and the mini games screen's
 /// sister apps. The Connect mini game's end screen is a scene of its own (ScenaConnect).

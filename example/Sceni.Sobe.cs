@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Scene 2's care rooms (jobs J9-J14): the kitchen (room 1) with its plates and the fridge shop (screen 9), the
+/// Scene 2's care rooms: the kitchen (room 1) with its plates and the fridge shop (screen 9), the
 /// bathroom (2) with its hint hands, the bedroom (3) with its sleep timer and dialog 5, the bath (9), the bubbles and
 /// the pet's reactions. HUD positions are local to the HUD; the bath's soap and shower lie deep, as its script puts them.
 /// </summary>

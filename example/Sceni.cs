@@ -3,9 +3,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The objects of the main scene (build index 2) that several jobs share: the hub, its controllers and the numbered
+/// The objects of the main scene (build index 2) that several parts share: the hub, its controllers and the numbered
 /// slots for rooms, screens and dialogs. The builder of scene 2 makes them; the hooks in the other Sceni.*.cs files
-/// fill the slots with the objects of their jobs. All of it is built inactive and activated at the end.
+/// fill the slots with the objects of their parts. All of it is built inactive and activated at the end.
 /// </summary>
 public class GlavnaScena
 {
@@ -198,7 +198,7 @@ public static partial class Sceni
 		g.SetActive(true);
 	}
 
-	// The other helpers' parts of scene 2 (example/Sceni.Dijalozi.cs, Sceni.Sobe.cs, Sceni.Garderober.cs, Sceni.Prodavnica.cs, Sceni.Ekrani.cs).
+	// The other parts of scene 2 (example/Sceni.Dijalozi.cs, Sceni.Sobe.cs, Sceni.Garderober.cs, Sceni.Prodavnica.cs, Sceni.Ekrani.cs).
 	static partial void DodajDijalogeIPodesavanja(GlavnaScena g);
 	static partial void DodajSobe(GlavnaScena g);
 	static partial void DodajGarderoberuINivoe(GlavnaScena g);
