@@ -295,21 +295,21 @@ public class DnevnaSoba : MonoBehaviour
 
 	string RaycastFunct3DCamera(Vector3 tach)
 	{
-		RaycastHit a;
-		if (MainCamera != null && Physics.Raycast(MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f), out a, 30))
+		RaycastHit hit;
+		if (MainCamera != null && Physics.Raycast(MainCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f), out hit, 30))
 		{
-			return a.transform.name;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}
 
 	string RaycastFunct2DCamera(Vector3 tach)
 	{
-		RaycastHit a;
-		Ray b = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-		if (Physics.Raycast(b, out a, 30))
+		RaycastHit hit;
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if (Physics.Raycast(ray, out hit, 30))
 		{
-			return a.transform.name;
+			return hit.transform.name;
 		}
 		return string.Empty;
 	}
