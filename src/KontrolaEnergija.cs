@@ -40,7 +40,7 @@ public class KontrolaEnergija : MonoBehaviour
 
 	float spavanje, hrana, kupatilo, cistoca, zubi, zabava;
 	bool pereSe;
-	float t;
+	float sledeceCuvanje;
 
 	void Awake()
 	{
@@ -93,9 +93,9 @@ public class KontrolaEnergija : MonoBehaviour
 			Probudi();
 		}
 
-		if (t < Time.time)
+		if (sledeceCuvanje < Time.time)
 		{
-			t = Time.time + 1f;
+			sledeceCuvanje = Time.time + 1f;
 			Sacuvaj();
 		}
 	}
