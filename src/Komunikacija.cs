@@ -344,21 +344,21 @@ public class Komunikacija : MonoBehaviour {
     }
 
     public bool ProveriSpremnostNativeInterstitial() {
-        bool tempTrue = false;
+        bool spremna = false;
         if (interstitialData1.SpremnaReklamaSaSlikom()) {
-            tempTrue = true;
+            spremna = true;
         } else {
             UcitajNoviNativeInterstitialAd();
         }
 
         if (interstitialData2.SpremnaReklamaSaSlikom()) {
-            tempTrue = true;
+            spremna = true;
         } else {
             UcitajNoviNativeInterstitialAd2();
         }
 
 
-        return tempTrue;
+        return spremna;
     }
 
     string arg_za_reklame = "";
@@ -367,22 +367,22 @@ public class Komunikacija : MonoBehaviour {
     {
         int scena_index = SceneManager.GetActiveScene().buildIndex;
 
-        string temppom = arg;
+        string lokacija = arg;
         if(scena_index == 4){
-            temppom = "Juicy_Splash";
+            lokacija = "Juicy_Splash";
         }else if(scena_index == 5){
-            temppom = "Tic_Tac_Toe";
+            lokacija = "Tic_Tac_Toe";
         }else if(scena_index == 6){
-            temppom = "Clash_of_Pets";
+            lokacija = "Clash_of_Pets";
         }else if(scena_index == 7){
-            temppom = "Catch_the_Cake";
+            lokacija = "Catch_the_Cake";
         }else if(scena_index == 8){
-            temppom = "Color_Switch";
+            lokacija = "Color_Switch";
         }else if(scena_index == 9){
-            temppom = "Draw_Lines";
+            lokacija = "Draw_Lines";
         }
         
-        arg = temppom;
+        arg = lokacija;
 
         arg_za_reklame = arg;
 
@@ -1400,9 +1400,9 @@ public class Komunikacija : MonoBehaviour {
     
     public void LogujStartVideoReklameMiniGames(string arg)
     {
-        int pom_int = int.Parse(arg.Substring(arg.Length - 1, 1));
+        int scena_index = int.Parse(arg.Substring(arg.Length - 1, 1));
         
-        switch (pom_int){
+        switch (scena_index){
            case 4:
                 LogujFirebase("rw_Juicy_Splash_start");
                 break;
@@ -1659,32 +1659,32 @@ public class Komunikacija : MonoBehaviour {
     
     public void UpaliPrviKameraPermisijaDijalog(string arg)
     {
-        GameObject pom = GameObject.Find("KontrolaProtokaKrozEkrane");
+        GameObject kontrolaProtoka = GameObject.Find("KontrolaProtokaKrozEkrane");
 
-        if (pom != null)
+        if (kontrolaProtoka != null)
         {
-            pom.GetComponent<KontrolaProtokaKrozEkrane>().KameraPermisijaDijalog1();
+            kontrolaProtoka.GetComponent<KontrolaProtokaKrozEkrane>().KameraPermisijaDijalog1();
         }
        
     }
 
     public void UpaliDrugiKameraPermisijaDijalog(string arg)
     {
-        GameObject pom = GameObject.Find("KontrolaProtokaKrozEkrane");
+        GameObject kontrolaProtoka = GameObject.Find("KontrolaProtokaKrozEkrane");
 
-        if (pom != null)
+        if (kontrolaProtoka != null)
         {
-            pom.GetComponent<KontrolaProtokaKrozEkrane>().KameraPermisijaDijalog2();
+            kontrolaProtoka.GetComponent<KontrolaProtokaKrozEkrane>().KameraPermisijaDijalog2();
         }
     }
 
     public void PokreniSelfieSekvencu(string arg)
     {
-        GameObject pom = GameObject.Find("KontrolaProtokaKrozEkrane");
+        GameObject kontrolaProtoka = GameObject.Find("KontrolaProtokaKrozEkrane");
 
-        if (pom != null)
+        if (kontrolaProtoka != null)
         {
-            pom.GetComponent<KontrolaProtokaKrozEkrane>().UpaliSlikanjeKameromSobu();
+            kontrolaProtoka.GetComponent<KontrolaProtokaKrozEkrane>().UpaliSlikanjeKameromSobu();
         }
     }
     
@@ -1696,15 +1696,15 @@ public class Komunikacija : MonoBehaviour {
 
     public void OpenExtern(string bundleID)
     {
-        AndroidJavaClass toastdohvatifrom = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject pom2 = toastdohvatifrom.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject pakmenazer = pom2.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject aktivnost = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject pakmenazer = aktivnost.Call<AndroidJavaObject>("getPackageManager");
         print(" ********LaunchOtherApp ");
         AndroidJavaObject intent = null;
         try
         {
             intent = pakmenazer.Call<AndroidJavaObject>("getLaunchIntentForPackage", bundleID);
-            pom2.Call("startActivity", intent);
+            aktivnost.Call("startActivity", intent);
         }
         catch (System.Exception e)
         {
@@ -1714,9 +1714,9 @@ public class Komunikacija : MonoBehaviour {
 
     public bool IsAppInstalled(string bundleID)
     {
-        AndroidJavaClass toastdohvatifrom = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject pom2 = toastdohvatifrom.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject pakmenazer = pom2.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject aktivnost = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject pakmenazer = aktivnost.Call<AndroidJavaObject>("getPackageManager");
         print(" ********LaunchOtherApp ");
         AndroidJavaObject intent = null;
         try
@@ -1830,39 +1830,39 @@ public class Komunikacija : MonoBehaviour {
 
         int scena_index = SceneManager.GetActiveScene().buildIndex;
 
-        string temppom = "unknown";
+        string lokacija = "unknown";
         if(scena_index == 4){
-            temppom = "Juicy_Splash";
+            lokacija = "Juicy_Splash";
         }else if(scena_index == 5){
-            temppom = "Tic_Tac_Toe";
+            lokacija = "Tic_Tac_Toe";
         }else if(scena_index == 6){
-            temppom = "Clash_of_Pets";
+            lokacija = "Clash_of_Pets";
         }else if(scena_index == 7){
-            temppom = "Catch_the_Cake";
+            lokacija = "Catch_the_Cake";
         }else if(scena_index == 8){
-            temppom = "Color_Switch";
+            lokacija = "Color_Switch";
         }else if(scena_index == 9){
-            temppom = "Draw_Lines";
+            lokacija = "Draw_Lines";
         }
         else if (scena_index == 2) {
             if (Konstante.kojaSoba == 0) {
-                temppom = "Bubble_Dnevna";
+                lokacija = "Bubble_Dnevna";
             } else if (Konstante.kojaSoba == 1) {
-                temppom = "Bubble_Kuhinja";
+                lokacija = "Bubble_Kuhinja";
             } else if (Konstante.kojaSoba == 2) {
-                temppom = "Bubble_Kupatilo";
+                lokacija = "Bubble_Kupatilo";
             } else if (Konstante.kojaSoba == 3) {
                 if (Konstante.spavaAvatar) {
-                    temppom = "Bubble_Sleep";
+                    lokacija = "Bubble_Sleep";
                 } else {
-                    temppom = "Bubble_Spavaca";
+                    lokacija = "Bubble_Spavaca";
                 }
             }
         }
-        native_bubble_mini_games_lokacija = temppom;
+        native_bubble_mini_games_lokacija = lokacija;
 
         LogujFirebase("nt_all_imp");
-        LogujFirebase ("nt_"+temppom+"_imp");
+        LogujFirebase ("nt_"+lokacija+"_imp");
 
 
     }
@@ -1876,37 +1876,37 @@ public class Komunikacija : MonoBehaviour {
       
 
 
-        string temppom = "unknown";
+        string lokacija = "unknown";
         if(scena_index == 4){
-            temppom = "Juicy_Splash";
+            lokacija = "Juicy_Splash";
         }else if(scena_index == 5){
-            temppom = "Tic_Tac_Toe";
+            lokacija = "Tic_Tac_Toe";
         }else if(scena_index == 6){
-            temppom = "Clash_of_Pets";
+            lokacija = "Clash_of_Pets";
         }else if(scena_index == 7){
-            temppom = "Catch_the_Cake";
+            lokacija = "Catch_the_Cake";
         }else if(scena_index == 8){
-            temppom = "Color_Switch";
+            lokacija = "Color_Switch";
         }else if(scena_index == 9){
-            temppom = "Draw_Lines";
+            lokacija = "Draw_Lines";
         }else if (scena_index == 2) {
             if (Konstante.kojaSoba == 0) {
-                temppom = "Bubble_Dnevna";
+                lokacija = "Bubble_Dnevna";
             } else if (Konstante.kojaSoba == 1) {
-                temppom = "Bubble_Kuhinja";
+                lokacija = "Bubble_Kuhinja";
             } else if (Konstante.kojaSoba == 2) {
-                temppom = "Bubble_Kupatilo";
+                lokacija = "Bubble_Kupatilo";
             } else if (Konstante.kojaSoba == 3) {
                 if (Konstante.spavaAvatar) {
-                    temppom = "Bubble_Sleep";
+                    lokacija = "Bubble_Sleep";
                 } else {
-                    temppom = "Bubble_Spavaca";
+                    lokacija = "Bubble_Spavaca";
                 }
             }
         }
 
             LogujFirebase("nt_all_cl");
-            LogujFirebase ("nt_"+temppom+"_cl");
+            LogujFirebase ("nt_"+lokacija+"_cl");
 
       
 
