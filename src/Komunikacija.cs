@@ -442,10 +442,8 @@ public class Komunikacija : MonoBehaviour {
 
     bool VremenskaBlokadaReklama()
     {
-        float pom = Time.realtimeSinceStartup;
 
-
-        if (pom - vremeZadnjePrikazaReklame >30)
+        if (Time.realtimeSinceStartup - vremeZadnjePrikazaReklame >30)
         {
             Debug.Log("VREMENSKA BLOKADA REKLAMA TRUE");
             return true;
@@ -499,9 +497,7 @@ public class Komunikacija : MonoBehaviour {
     public void ProveriIronsourceVideo(GameObject kutija)
     {
         kutijaZaVideoReklame = kutija;
-        string metoda = "hmmm";
-
-        PozoviEclipse("ProveriIronsourceVideo", metoda);
+        PozoviEclipse("ProveriIronsourceVideo", "hmmm");
 
     }
 
@@ -1573,8 +1569,6 @@ public class Komunikacija : MonoBehaviour {
                 PodesiShopInstalirane();
                 
                 vremeVracanja = Time.realtimeSinceStartup;
-
-                float tempDifference = vremeVracanja - vremeIzlaska;
 
                 pozvanInApp = false;
                 UpaliZvukZaVideoReklame("asdas");
