@@ -155,7 +155,7 @@ public class xmlParser : MonoBehaviour {
 			}else		if (ProveriJezikZaFont(jezik))
 					VratiSpecijalniFont();
 			else		if (jezik!="Tajlandski")
-					VartiObicanFont ();
+					VratiObicanFont ();
 		
 			for (int i=0; i<texts.Length; i++) {
 				if (texts[i].textTransform != null) {
@@ -194,7 +194,7 @@ public class xmlParser : MonoBehaviour {
 		}
 	}
 
-	void VartiObicanFont()
+	void VratiObicanFont()
 	{
 		for (int i=0; i<texts.Length; i++) {
 			if (texts[i].textTransform == null) continue;

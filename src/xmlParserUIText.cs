@@ -100,7 +100,7 @@ public class xmlParserUIText : MonoBehaviour {
 		}else if (ProveriJezikZaFont(lokalizacija)) {
 			VratiSpecijalniFont ();
 		}else if( lokalizacija != "Tajlandski"){
-			VartiObicanFont ();
+			VratiObicanFont ();
 		}
 		for (int i=0; i< texts.Length; i++) {
 			if (texts [i] != null && texts [i].textTransform != null) {
@@ -128,7 +128,7 @@ public class xmlParserUIText : MonoBehaviour {
 			}
 		}
 	}
-	void VartiObicanFont(){//u slucaju kad je jezik drugaciji od povratka na obican font nakon zamene fonta
+	void VratiObicanFont(){//u slucaju kad je jezik drugaciji od povratka na obican font nakon zamene fonta
 		for (int i = 0; i < texts.Length; i++) {
 			if (texts [ i ] != null && texts [ i ].textTransform != null) {
 				texts[i].textTransform.GetComponent<Text> ().font = StandardFont;

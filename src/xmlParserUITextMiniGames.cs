@@ -182,7 +182,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 		else if (ProveriJezikZaFont(trenutni) == true)
 			VratiSpecijalniFont();
 		else if (trenutni != "Tajlandski")
-			VartiObicanFont();
+			VratiObicanFont();
 
 
 		for (int i = 0; i < texts.Length; i++)
@@ -222,7 +222,7 @@ public class xmlParserUITextMiniGames : MonoBehaviour
 
 	}
 
-	private void VartiObicanFont()
+	private void VratiObicanFont()
 	{
 		for (int i = 0; i < texts.Length; i++)
 		{
