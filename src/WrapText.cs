@@ -20,7 +20,6 @@ public class WrapText : MonoBehaviour
     /// </summary>
     public string SrediDuzinuTekstaCustom(string text, int duzina)
     {
-
         if (text != wrappedText)
         {
             int lineCharCount = 0;

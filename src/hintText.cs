@@ -57,7 +57,6 @@ public class hintText : MonoBehaviour {
 
 	string LokalizujTekst(int arg)
 	{
-		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		Debug.Log ("Jezik je : " + jezik);
 		// Loads the whole file on each call; a language with no file leaves aset null and the load

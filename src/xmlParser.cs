@@ -251,7 +251,6 @@ public class xmlParser : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekst(int arg)
 	{
-		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFile+jezik);
 		

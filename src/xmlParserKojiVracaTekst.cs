@@ -22,7 +22,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekstItems(int arg)
 	{
-		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileItems+jezik);
 		
@@ -46,7 +45,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 
 	public string VratiMiTekstInterfejs(int arg)
 	{
-		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileInterfejs+jezik);
 		
@@ -71,7 +69,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekstInterfejsBezEntera(int arg)
 	{
-		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileInterfejs+jezik);
 		
@@ -98,7 +95,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 	/// </summary>
 	public string VratiMiTekst(int arg)
 	{
-		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFile+jezik);
 		
@@ -123,7 +119,6 @@ public class xmlParserKojiVracaTekst : MonoBehaviour {
 		/// </summary>
 		public string VratiMiTekstFortune(int arg)
 	{
-		
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		aset=(TextAsset)Resources.Load(pathToLocalizationFileFortune+jezik);
 		
