@@ -50,13 +50,7 @@ public static partial class Sceni
 		SaveGameEkran save = Dijalog<SaveGameEkran>(g, 28, "xDugme", "NoviSaveDugme");
 		save.HudCamera = g.hudKamera; save.kontrolaProtoka = p;
 		save.noviSaveDugme = save.transform.Find("NoviSaveDugme").gameObject;
-		save.slotovi = new GameObject[4];
-		save.opisiSlotova = new TextMesh[4];
-		for (int i = 0; i < 4; i++)
-		{
-			save.slotovi[i] = Dugme("Slot" + (i + 1), save.transform, new Vector3(-1.5f, 2 - 1.2f * i, -3));
-			save.opisiSlotova[i] = Tekst("Vreme", save.slotovi[i].transform);
-		}
+		Slotovi(save.transform, out save.slotovi, out save.opisiSlotova);
 		OverWriteDijalog over = Dijalog<OverWriteDijalog>(g, 22, "xDugme", "YesDugme", "NoDugme");
 		over.HudCamera = g.hudKamera; over.kontrolaProtoka = p; over.SaveGameSkripta = save;
 		// Save/load (17) from the drawer; load (29) lists the slots as the save screen does, are-you-sure (23) asks first.
@@ -64,13 +58,7 @@ public static partial class Sceni
 		saveLoad.HudCamera = g.hudKamera; saveLoad.kontrolaProtoka = p; saveLoad.kojiZvuk = g.zvuk;
 		LoadGameEkran load = Dijalog<LoadGameEkran>(g, 29, "xDugme");
 		load.HudCamera = g.hudKamera; load.kontrolaProtoka = p; load.kojiZvuk = g.zvuk;
-		load.slotovi = new GameObject[4];
-		load.opisiSlotova = new TextMesh[4];
-		for (int i = 0; i < 4; i++)
-		{
-			load.slotovi[i] = Dugme("Slot" + (i + 1), load.transform, new Vector3(-1.5f, 2 - 1.2f * i, -3));
-			load.opisiSlotova[i] = Tekst("Vreme", load.slotovi[i].transform);
-		}
+		Slotovi(load.transform, out load.slotovi, out load.opisiSlotova);
 		AreYouSureDijalog siguran = Dijalog<AreYouSureDijalog>(g, 23, "xDugme", "YesDugme", "NoDugme");
 		siguran.HudCamera = g.hudKamera; siguran.kontrolaProtoka = p; siguran.kojiZvuk = g.zvuk; siguran.LoadGameSkripta = load;
 
@@ -114,6 +102,18 @@ public static partial class Sceni
 	/// The Connect mini game's scene (build index 4; its play is not in the game's scripts): the level manager holding
 	/// the round's coins, the inactive end screen with its texts and buttons, and the inactive loader back home through scene 1.
 	/// </summary>
+	// The four save slots that the save screen and the load screen each list, with their time texts.
+	static void Slotovi(Transform ekran, out GameObject[] slotovi, out TextMesh[] opisi)
+	{
+		slotovi = new GameObject[4];
+		opisi = new TextMesh[4];
+		for (int i = 0; i < 4; i++)
+		{
+			slotovi[i] = Dugme("Slot" + (i + 1), ekran, new Vector3(-1.5f, 2 - 1.2f * i, -3));
+			opisi[i] = Tekst("Vreme", slotovi[i].transform);
+		}
+	}
+
 	public static void ScenaConnect()
 	{
 		Camera cam = Kamera("Main Camera", new Vector3(0, 0, -10), "MainCamera");
